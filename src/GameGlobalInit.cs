@@ -12,6 +12,7 @@ public class GameGlobalInit
 {
     private static bool sIsInited = false;
 
+    [RuntimeInitializeOnLoadMethod]
     public static void Init()
     {
         // Static guard, so calls after the first do nothing for the rest of the process.

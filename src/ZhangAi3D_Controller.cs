@@ -329,7 +329,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
                 // colour to the shared end colour (220/255, 0, 1), roughly (0.863, 0, 1). Alpha
                 // stays 1 at both ends. If LiZiColor matches none of the branches, no burst is
                 // spawned.
-                if (GetComponent<ZAColor>().LiZiColor == ZAMyColor.Huangsequ)
+                if (GetComponent<ZAColor>().LiZiColor == ZAMyColor.Huangse)
                 {
                     ZAdead = GamePool.ZAdead障碍碎块(this);
 
@@ -444,7 +444,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
             {
                 // The child "99" must exist with a ZAColor, or this lookup throws before any burst
                 // is spawned.
-                if (transform.Find("99").GetComponent<ZAColor>().LiZiColor == ZAMyColor.Huangsequ)
+                if (transform.Find("99").GetComponent<ZAColor>().LiZiColor == ZAMyColor.Huangse)
                 {
                     ZAdead = GamePool.ZAdead障碍碎块(this);
 

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class GameScenes
+{
+    static void BuildMain()
+    {
+        HostTools.Basics();
+    }
+}

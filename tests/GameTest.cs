@@ -1,0 +1,58 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of the job tests: each test starts as a fresh start of the program would, with empty
+/// PlayerPrefs, the engine emptied and the game's static state back to its initial values, then
+/// loads scenes through SceneManager with the host's builders.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected GameTest()
+    {
+        HostTools.Register();
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        ResetStatics(typeof(GameGlobalInit).Assembly);
+        Engine.RunInitializeOnLoadMethods(typeof(GameGlobalInit).Assembly);
+    }
+
+    public virtual void Dispose()
+    {
+        Engine.Reset();
+    }
+
+    /// <summary>Static fields back to their defaults, then the static initialisers run again.</summary>
+    static void ResetStatics(Assembly assembly)
+    {
+        foreach (Type t in assembly.GetTypes())
+        {
+            if (t.IsGenericTypeDefinition) continue;
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (f.IsLiteral) continue;
+                try { f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null); } catch (FieldAccessException) { }
+            }
+            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+        }
+    }
+
+    protected static void Load(string scene, int frames = 2)
+    {
+        SceneManager.LoadScene(scene);
+        Engine.Step(frames);
+    }
+
+    protected static string ActiveScene { get { return SceneManager.GetActiveScene().name; } }
+
+    protected static void Seconds(float s) { Engine.Step((int)Math.Round(s / 0.02f)); }
+
+    protected static void Click(string path) { Assert.True(HostTools.Click(path), "no active button at " + path); }
+
+    protected static GameObject Find(string path) { return HostTools.Find(path); }
+}
