@@ -106,10 +106,10 @@ public static class HostTools
         if (b != null && (!b.interactable || !b.enabled)) return false;
         if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(go);
         PointerEventData data = new PointerEventData(EventSystem.current);
+        data.position = go.transform.position;
         ExecuteEvents.Execute(go, data, ExecuteEvents.pointerDownHandler);
         ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
         ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
-        if (b != null) b.onClick.Invoke();
         return true;
     }
 
@@ -143,7 +143,10 @@ public static class HostTools
         {
             if (img.sprite != null) sb.Append("  [").Append(img.sprite.name).Append(']');
             if (img.fillAmount < 1f) sb.Append("  fill ").Append(img.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+            if (img.color != Color.white) sb.Append("  ").Append(img.color == Color.green ? "green" : img.color.ToString());
         }
+        CanvasGroup cg = t.GetComponent<CanvasGroup>();
+        if (cg != null && cg.alpha < 1f) sb.Append("  alpha ").Append(cg.alpha.ToString("0.00", CultureInfo.InvariantCulture));
         Button b = t.GetComponent<Button>();
         if (b != null && !b.interactable) sb.Append("  (disabled)");
         sb.Append('\n');

@@ -95,7 +95,7 @@ public class ButtonController_CarShop : MonoBehaviour
     /// </summary>
     public string OldInit(string name)  //初始化old
     {
-        string equipedCarName = PlayerPrefs.GetString("old");
+        string equipedCarName = PlayerPrefs.GetString("Old");
         if (equipedCarName != "Random")
         {
             // When the number is above 7, Old is returned as it stands and is not matched against
@@ -222,11 +222,12 @@ public class ButtonController_CarShop : MonoBehaviour
         num当前页数 = GameObject.Find("Canvas/Scroll View").GetComponent<DDPageView>().mPageIndex第几页0起;
     }
     /// <summary>
-    /// Needs current, which is set by OnButtonClick鼠标按下. Called before any click, current is null.
-    /// Nothing happens unless the model is owned.
+    /// Selects current, the model last clicked (OnButtonClick鼠标按下). Nothing happens before a model
+    /// was clicked, or unless the model is owned.
     /// </summary>
     public void OnButtonClick_Choose选择已有模型()
     {
+        if (current == null) return;
         // The previous selection's markers are cleared on the page its number maps to, before the
         // new selection gets its markers.
         if (GamePref.sInstance.Player_Dic[current.name] == true)
@@ -258,7 +259,7 @@ public class ButtonController_CarShop : MonoBehaviour
             red.SetActive(true);
             
             GamePref.sInstance.IsChoose = true;
-            GamePref.sInstance.Old = current.name;
+            GamePref.sInstance.Old = GamePref.sInstance.ChooseName_Player = current.name;
         }
     }
     public void OnButtonClick鼠标按下()  //在选择面板上面
@@ -397,7 +398,7 @@ public class ButtonController_CarShop : MonoBehaviour
             }
             // Ownership and the selection are saved last, after the UI has been updated.
             GamePref.sInstance.SettingPlayerDic(current.name, true);
-            GamePref.sInstance.Old = current.name;
+            GamePref.sInstance.Old = GamePref.sInstance.ChooseName_Player = current.name;
             GamePref.sInstance.IsChoose = true;
         }
         else

@@ -13,7 +13,7 @@ public class ButtonController_Main : MonoBehaviour {
 	GameObject player;
 	GameObject smallZhuan;
 	GameObject o;
-	GameObject close;
+	public GameObject close;
 
 	public GameObject tips_CN;
 	public GameObject tips_EN;
@@ -85,6 +85,9 @@ public class ButtonController_Main : MonoBehaviour {
 		}
 
 
+		if (GamePref.sInstance.Get转盘Num != 0) {
+			AddZuan();
+		}
 		if (GamePref.sInstance.is是否能够购买()) {
 			hongDian.gameObject.SetActive(true);
 		}
@@ -451,7 +454,6 @@ public class ButtonController_Main : MonoBehaviour {
 		}
 		GamePref.sInstance.Get转盘Num = 0;
 		DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").gameObject.SetActive(true);
-		StopCoroutine("CreatZuan");
 	}
 
 	public void LoadPlayer_ShopScene() {

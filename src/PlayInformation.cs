@@ -310,12 +310,13 @@ public class PlayInformation : MonoBehaviour
             //保存离线时间的游戏进度
             GamePref.sInstance.SettingDayMoney(GamePref.sInstance.MoneyDailyLevel.ToString(), GamePref.sInstance.W * GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.MoneyDailyLevel));
 
-            // Restarting TwoTime together with zeroing W keeps the same span from being paid out
-            // twice.
+            // Restarting the income clock (OneTime, its tick count Q and the day) together with
+            // zeroing W keeps the same span from being paid out twice.
             T1 = DDDateTool.Now;
-            GamePref.sInstance.Q = GamePref.sInstance.Number;//保存原本的数值
+            GamePref.sInstance.Q = 0;
             GamePref.sInstance.W = 0;//由于是强制离开的 在点击屏幕之前离开的记录会存进去 再进入时又会触发一次 变成了2倍 Reset to 0
-            GamePref.sInstance.TwoTime = T1.ToString();//保存本次时间
+            XMainBth.DayTime = 24 * 60 * 60;
+            GamePref.sInstance.OneTime = T1.ToString();//保存本次时间
             //升级减少金币
             GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) - (int)GameUpdateCenter.DayMoney日常收益升级费用(GamePref.sInstance.MoneyDayNeedMoney, GamePref.sInstance.MoneyDaylyRan, GamePref.sInstance.MoneyDaylyte)).ToString();
             //赋值成本

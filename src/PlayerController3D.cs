@@ -479,6 +479,7 @@ public class PlayerController3D : MonoBehaviour
             ifbossdead();
         }
         ZhangAi_Daoju_ins();
+        eaemy_ins();
 
     }
 
@@ -527,6 +528,7 @@ public class PlayerController3D : MonoBehaviour
         if (HelpOver)
         {
             GamePref.sInstance.IsOneFilm = false;
+            moveSpeed = GamePref.sInstance.movespeed;
             HelpMe.SetActive(false);
             HelpOver = false;
             ishelp = false;
@@ -733,6 +735,7 @@ public class PlayerController3D : MonoBehaviour
     {
         if (!win) {
             btl_fire();
+            miss_ins();
         }
         
         if (isAttack)

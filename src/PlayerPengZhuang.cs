@@ -408,7 +408,7 @@ public class PlayerPengZhuang : MonoBehaviour
 				}
 			}
 			// While smashing, an obstacle with a ZhangAi3D_Controller scores once, guarded by
-			// zhangai.count, and is then broken by zeroing its hp.
+			// zhangai.isAddScore, and is then broken by zeroing its hp.
 			if (isJiSui && other.gameObject.tag != "GuTi_ZA" && other.gameObject.tag != "eaemybtl" &&
 				other.gameObject.tag != "Daodan" && other.gameObject.tag != "eaemy1" &&
 				other.gameObject.GetComponent<ZhangAi3D_Controller>())
@@ -416,7 +416,7 @@ public class PlayerPengZhuang : MonoBehaviour
 				ZhangAi3D_Controller zhangai = other.gameObject.GetComponent<ZhangAi3D_Controller>();
 				if (zhangai.isAddScore && zhangai.count == 0)
 				{
-					zhangai.count = 1;
+					zhangai.isAddScore = false;
 					pc3.AddScore分数加一();
 					pc3.num穿过障碍数量++;
 					pc3.moveSpeed += 0.01f;

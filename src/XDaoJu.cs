@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The power-ups on the Player object. A timed one gets a "daojuTime" countdown icon (daojutime),
 /// which keeps its PlayerPengZhuang flag on until its time runs out; daoju_gb is the icon column
-/// in order. The untimed ones act at once: the missile fires PlayerController3D's missile volley,
-/// hpup heals.
+/// in order. The untimed ones act at once: the missile sets off PlayerController3D's missile
+/// volley (three pairs, 0.5 s apart), hpup heals.
 /// </summary>
 public class XDaoJu : MonoBehaviour
 {
@@ -53,16 +53,6 @@ public class XDaoJu : MonoBehaviour
             // 20 % of full hp per recovery level from 1 (hpLevelQ 0) to 5 (full).
             double max = GameUpdateCenter.PlayerHp玩家Hp(GamePref.sInstance.PlayerHpLevel);
             PlayerPengZhuang.hp = System.Math.Min(max, PlayerPengZhuang.hp + max * 0.2 * (GamePref.sInstance.hpLevelQ + 1));
-        }
-    }
-
-    void FixedUpdate()
-    {
-        // PlayerController3D's volley (three pairs, 0.5 s apart) runs while missfire is on and
-        // clears it at the end.
-        if (PlayerPengZhuang.missfire)
-        {
-            SendMessage("miss_ins");
         }
     }
 }

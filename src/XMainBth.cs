@@ -425,6 +425,7 @@ public class XMainBth : MonoBehaviour
             for (int i = 0; i < GamePref.sInstance.日常收益.Count; i++)
             {
                 GamePref.sInstance.日常收益[i] = 0;
+                PlayerPrefs.DeleteKey(i + "money");
             }
 
             //添加宝箱个数
@@ -494,6 +495,7 @@ public class XMainBth : MonoBehaviour
         for (int i = 0; i < GamePref.sInstance.日常收益.Count; i++)
         {
             GamePref.sInstance.日常收益[i] = 0;
+            PlayerPrefs.DeleteKey(i + "money");
         }
 
         //添加宝箱个数
@@ -563,6 +565,7 @@ public class XMainBth : MonoBehaviour
             for (int i = 0; i < GamePref.sInstance.日常收益.Count; i++)
             {
                 GamePref.sInstance.日常收益[i] = 0;
+                PlayerPrefs.DeleteKey(i + "money");
             }
 
             //添加宝箱个数

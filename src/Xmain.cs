@@ -1284,7 +1284,7 @@ public class Xmain : MonoBehaviour
         {
             Collect_on = false;
             Xmain.UIpushCount = 0;
-            contract.SetActive(false);
+            Collect.SetActive(false);
             if (GamePref.sInstance.IsMusicPlay)
             {
                 GamePool.SpawnButtonClick_按钮点击(this);

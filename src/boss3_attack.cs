@@ -35,6 +35,7 @@ public class boss3_attack : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (!myMonth) return;
         myhp();
     }
 

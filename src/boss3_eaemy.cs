@@ -40,6 +40,8 @@ public class boss3_eaemy : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // A minion whose boss is gone goes with it.
+        if (!mymon) { Destroy(gameObject); return; }
         moveGo();
     }
 

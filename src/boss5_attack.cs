@@ -41,6 +41,16 @@ public class boss5_attack : MonoBehaviour {
 	void FixedUpdate()
 	{
 		myhp();
+		// Dead or fled, it ends as the other big bosses do: killed it lets the next boss come, fled
+		// it keeps its hp for next time.
+		if (hp <= 0 || transform.parent.GetComponent<boss5_move>().isrun)
+		{
+			PlayerController3D pc = GameObject.Find("Player").GetComponent<PlayerController3D>();
+			pc.da_bossdead = true;
+			pc.NowBoss = false;
+			if (hp > 0) ButtonController_Stop.dabosshp = hp;
+			else { PlayerController3D.nextboss = true; Destroy(transform.parent.gameObject); }
+		}
 	}
 	
 	public void btl_ins()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Test: spawns 10 copies of cube2 at start and tries to destroy one every 2 seconds.
+/// Test: spawns 10 copies of cube2 at start and destroys one every 2 seconds.
 /// </summary>
 public class css : MonoBehaviour
 {
@@ -51,6 +51,7 @@ public class css : MonoBehaviour
             //遍历子弹数组，销毁第一个对象
             for (int j = 0; j < cube.Length; j++)
             {
+                if (!cube[j]) continue;
                 Destroy(cube[j].gameObject);
                 break;
             }

@@ -26,7 +26,7 @@ public class player_btl : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "GuTiZA")
+        if (other.gameObject.tag == "GuTi_ZA")
         {
             //碰到障碍物删除
             GamePool.Despawn(gameObject);

@@ -58,7 +58,6 @@ public class player_miss : MonoBehaviour
             dead.transform.position = transform.position;
             GamePool.Despawn(gameObject);
         }
-        // Tag here is "GuTi_ZA", not the "GuTiZA" used by player bullets.
         if (other.gameObject.tag == "GuTi_ZA")
         {
             ParticleSystem dead = GamePool.dead爆炸(this);

@@ -38,7 +38,13 @@ public abstract class GameTest : IDisposable
                 if (f.IsLiteral) continue;
                 try { f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null); } catch (FieldAccessException) { }
             }
-            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+            if (t.TypeInitializer == null) continue;
+            // ConstructorInfo.Invoke does not run a type initializer again on .NET; a call from IL does.
+            var rerun = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, t.Module, true);
+            var il = rerun.GetILGenerator();
+            il.Emit(System.Reflection.Emit.OpCodes.Call, t.TypeInitializer);
+            il.Emit(System.Reflection.Emit.OpCodes.Ret);
+            ((Action)rerun.CreateDelegate(typeof(Action)))();
         }
     }
 

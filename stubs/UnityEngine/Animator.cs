@@ -10,14 +10,15 @@ namespace UnityEngine
         readonly List<string> transitions = new List<string>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         string state = "";
-        float entered, frozen = -1f;
+        // An Animator that is not playing (never enabled, or disabled) reads normalizedTime 0, as in Unity.
+        float entered, frozen;
 
         // Stand-in's own: the state that SetTrigger(parameter), or SetBool(parameter, true) while false, enters
         // (without one, the state named like the parameter).
         public void AddTransition(string parameter, string toState) { transitions.Add(parameter); transitions.Add(toState); }
 
         void OnEnable() { bools.Clear(); Enter(defaultState, 0f); }
-        void OnDisable() { frozen = Elapsed(); }
+        void OnDisable() { frozen = 0f; }
 
         float Elapsed() => frozen >= 0 ? frozen : Time.time - entered;
         void Enter(string name, float normalizedTime) { state = name; frozen = -1f; entered = Time.time - normalizedTime; }

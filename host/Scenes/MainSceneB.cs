@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class GameScenes
+{
+    static void BuildMainB() { }
+}

@@ -1,0 +1,206 @@
+using System;
+using DD;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class WheelAndShopTests : GameTest
+{
+    const string Shop = "Canvas/Scroll View/Viewport/Content/";
+
+    public WheelAndShopTests()
+    {
+        DDLang.SetLangType(DDLang.LangType.en);
+        UnityEngine.Random.InitState(5);
+    }
+
+    static GamePref Pref { get { return GamePref.sInstance; } }
+
+    /// <summary>Runs until the spinning wheel has stopped on its multiplier.</summary>
+    static void UntilStopped()
+    {
+        for (int i = 0; i < 500 && ZhuanPanRotate.n == 0; i++) Engine.Step(1);
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void TheSpinStopsOnAMultiplierPaysItInCoinsAndOpensMain(bool won)
+    {
+        Pref.Council = 20;
+        Pref.ZuanShiMoney = "100";
+        Pref.CurrentLevel = 3;
+        Pref.DeadNumber = 1;
+        PlayerController3D.YesWinGame = won;
+        Load("ZhuanPan");
+        Click("Canvas/jiazi/Spin_Ios");
+        Seconds(2f);
+        Assert.False(Find("Canvas/jiazi/Spin_Ios").GetComponent<Button>().enabled);
+        UntilStopped();
+        int n = ZhuanPanRotate.n;
+        Assert.InRange(n, 3, 10);
+        Seconds(0.6f);
+        Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<ZuanshiGo>());
+        Seconds(1.2f);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<ZuanshiGo>());
+        Assert.Equal((100 + n * 20).ToString(), Pref.ZuanShiMoney);
+        Seconds(1.5f);
+        Assert.Equal("main", ActiveScene);
+        Assert.Equal(won ? 4 : 3, Pref.CurrentLevel);
+        Assert.Equal(won ? 0 : 2, Pref.DeadNumber);
+    }
+
+    [Fact]
+    public void TheClaimStoresTheRewardWithAFourHourCooldownAndOpensMain()
+    {
+        Load("ZhuanPan");
+        Click("Canvas/jiazi/Spin_Ios");
+        UntilStopped();
+        Click("Canvas/TanChuang/OK");
+        Engine.Step(1);
+        Assert.Equal("main", ActiveScene);
+        Assert.Equal(ZhuanPanRotate.n, Pref.Get转盘Num);
+        Assert.False(Pref.IsZhuanPanTimeEnd);
+        Assert.InRange((Pref.ForeverTime - DateTime.Now).TotalHours, 3.99, 4.01);
+    }
+
+    [Fact]
+    public void TheDoubleClaimNeedsTheRewardedAd()
+    {
+        Load("ZhuanPan");
+        Click("Canvas/jiazi/Spin_Ios");
+        UntilStopped();
+        DDAd.sInstance.mTestRewardFails = true;
+        Click("Canvas/TanChuang/X2");
+        Engine.Step(1);
+        Assert.Equal("ZhuanPan", ActiveScene);
+        Assert.Equal(0, Pref.Get转盘Num);
+        Assert.True(Pref.IsZhuanPanTimeEnd);
+        DDAd.sInstance.mTestRewardFails = false;
+        Click("Canvas/TanChuang/X2");
+        Engine.Step(1);
+        Assert.Equal("main", ActiveScene);
+        Assert.Equal(ZhuanPanRotate.n * 2, Pref.Get转盘Num);
+        Assert.False(Pref.IsZhuanPanTimeEnd);
+    }
+
+    static bool On(string path) { return Find(Shop + path).activeInHierarchy; }
+
+    static bool Green(string path) { return On(path) && Find(Shop + path).GetComponent<Image>().color == Color.green; }
+
+    [Fact]
+    public void TheShopOpensWithOwnedCarsMarkedAndTheChosenOneGreen()
+    {
+        Pref.ZuanShiMoney = "1234";
+        Pref.SettingPlayerDic("Player_3", true);
+        Pref.SettingPlayerDic("Player_9", true);
+        Pref.ChooseName_Player = "Player_3";
+        Load("Player_Shop");
+        Assert.False(On("Page0/zuan/Player_3/num") || On("Page0/yello/Player_3") || On("Page1/zuan/Player_9/num"));
+        Assert.True(Green("Page0/ok/Player_3") && On("Page0/red/Player_3"));
+        Assert.False(On("Page0/red/Player_0") || On("Page1/ok/Player_9"));
+        Assert.True(On("Page0/zuan/Player_1/num") && On("Page0/yello/Player_1"));
+        Assert.Equal("1234", Find("Canvas/Scroll View/UI/zuan/ZuanShiNum").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void AModelClickedIsBoughtWhenAffordableThenSelectedAndPlayed()
+    {
+        Pref.ZuanShiMoney = "1000";
+        Load("Player_Shop");
+        Click(Shop + "Page0/BaiKuang/Player_1");
+        Assert.Equal("400", Pref.ZuanShiMoney);
+        Assert.True(Pref.Player_Dic["Player_1"]);
+        Assert.True(Green("Page0/ok/Player_1") && !On("Page0/zuan/Player_1/num") && !On("Page0/red/Player_0"));
+        Assert.Equal("Player_1", Pref.ChooseName_Player);
+        Seconds(1f);
+        Assert.True(Find("Canvas/panel").activeSelf && Find("Canvas/particle").activeSelf);
+        Seconds(2.5f);
+        Assert.False(Find("Canvas/panel").activeSelf);
+        Click(Shop + "Page0/BaiKuang/Player_0");
+        Assert.Equal("Player_0", Pref.ChooseName_Player);
+        Assert.True(Green("Page0/ok/Player_0") && On("Page0/red/Player_0") && !On("Page0/red/Player_1"));
+        Assert.Equal("400", Pref.ZuanShiMoney);
+    }
+
+    [Fact]
+    public void AModelTooDearShowsTheNotEnoughPanel()
+    {
+        Pref.ZuanShiMoney = "700";
+        Load("Player_Shop");
+        CanvasGroup panel = Find("Canvas/NotEnough_EN").GetComponent<CanvasGroup>();
+        Click(Shop + "Page0/BaiKuang/Player_7");
+        Seconds(0.4f);
+        Assert.True(panel.alpha > 0.9f);
+        Seconds(0.6f);
+        Assert.True(panel.alpha < 0.1f);
+        Assert.Equal("700", Pref.ZuanShiMoney);
+        Assert.False(Pref.Player_Dic["Player_7"]);
+        Assert.Equal("Player_0", Pref.ChooseName_Player);
+    }
+
+    [Fact]
+    public void RandomPicksAnOwnedCarAtTheNextRun()
+    {
+        Pref.SettingPlayerDic("Player_2", true);
+        Pref.SettingPlayerDic("Player_4", true);
+        Pref.IsChoose = true;
+        Load("Player_Shop");
+        Click(Shop + "Page0/Random");
+        Assert.Equal("Random", Pref.Old);
+        Assert.True(Green("Page0/ok/Random") && !On("Page0/red/Player_0"));
+        var picked = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 30; i++)
+        {
+            Pref.RandomChoose随机选择Init();
+            picked.Add(Pref.ChooseName_Player);
+        }
+        Assert.Equal(new[] { "Player_0", "Player_2", "Player_4" }, new System.Collections.Generic.SortedSet<string>(picked));
+        Load("Player_Shop");
+        Assert.True(Green("Page0/ok/Random") && On("Page0/red/Random"));
+    }
+
+    [Fact]
+    public void BackLoadsMain()
+    {
+        Load("Player_Shop");
+        Click("Canvas/Scroll View/UI/Back");
+        Engine.Step(1);
+        Assert.Equal("main", ActiveScene);
+    }
+
+    [Fact]
+    public void ACarOnTheSecondPageIsBoughtOnThatPage()
+    {
+        Pref.ZuanShiMoney = "5000";
+        Load("Player_Shop");
+        Click("Canvas/Scroll View/UI/Right");
+        Engine.Step(1);
+        Click(Shop + "Page1/BaiKuang/Player_8");
+        Assert.Equal("1000", Pref.ZuanShiMoney);
+        Assert.True(Green("Page1/ok/Player_8") && On("Page1/red/Player_8") && !On("Page1/zuan/Player_8/num"));
+        Assert.Equal("Player_8", Pref.ChooseName_Player);
+    }
+
+    [Fact]
+    public void TheChooseButtonPressedFirstChangesNothing()
+    {
+        Load("Player_Shop");
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try { Click("Canvas/Scroll View/UI/Choose"); }
+        finally { Console.SetOut(console); }
+        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.Equal("Player_0", Pref.Old);
+        Assert.True(Green("Page0/ok/Player_0"));
+    }
+
+    [Fact]
+    public void TheShopReadsTheStoredChoiceUnderItsKey()
+    {
+        Pref.Old = "Player_3";
+        Load("Player_Shop");
+        Assert.Equal("Player_3", Find(Shop.TrimEnd('/')).GetComponent<ButtonController_CarShop>().OldInit("Player_3"));
+    }
+}
