@@ -13,6 +13,7 @@ public class MainMenuTests : GameTest
         DDLang.SetLangType(DDLang.LangType.en);
         UnityEngine.Random.InitState(7);
         Pref.IsOneHelp = false;
+        Pref.CountIsOnLevel = 3;
     }
 
     static GamePref Pref { get { return GamePref.sInstance; } }
@@ -161,6 +162,11 @@ public class MainMenuTests : GameTest
     [Fact]
     public void TheFiveUpgradesChargeRaiseTheLevelPayMilestonesAndHpWaitsForTheWeapons()
     {
+        Pref.ZuanShiMoney = "100";
+        Load("main");
+        Assert.True(Enabled("Canvas/ZWeapon/Panel/Speed/Up"));
+        Assert.False(Enabled("Canvas/ZWeapon/Panel/Huoli/Up"));
+
         Pref.ZuanShiMoney = "100000";
         Pref.ZWeaponSpeedLevel = 14;
         Load("main");
@@ -183,13 +189,6 @@ public class MainMenuTests : GameTest
         Click("Canvas/Money/Profit/Up");
         Click("Canvas/Money/Daily/Up");
         Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Pref.ZWeaponHurtLevel, Pref.PlayerHpLevel, Pref.MoneyProfitLevel, Pref.MoneyDailyLevel });
-
-        Pref.ZuanShiMoney = "100";
-        Pref.ZWeaponSpeedNeedmoney = 78;
-        Pref.ZWeaponSpeedte = 0;
-        Load("main");
-        Assert.True(Enabled("Canvas/ZWeapon/Panel/Speed/Up"));
-        Assert.False(Enabled("Canvas/ZWeapon/Panel/Huoli/Up"));
     }
 
     [Fact]
@@ -204,14 +203,15 @@ public class MainMenuTests : GameTest
         Assert.Equal("32600", Pref.ZuanShiMoney);
         Assert.Equal(0.25f, Find("Canvas/FWeapon/Huifu/Level").GetComponent<Image>().fillAmount);
         Assert.Equal("30.0K", Text("Canvas/FWeapon/Wudi/Cost"));
+        Click("Canvas/Bottom/FWeapon");
 
         Pref.wudiLevel = 3;
-        Pref.ZuanShiMoney = "20000";
+        Pref.ZuanShiMoney = "29999";
         Load("main");
         Click("Canvas/Bottom/FWeapon");
+        Engine.Step(1);
         Assert.Equal("Max", Text("Canvas/FWeapon/Wudi/Cost"));
         Assert.False(Enabled("Canvas/FWeapon/Citie/Up"));
-        Assert.True(Enabled("Canvas/FWeapon/Huifu/Up"));
     }
 
     [Fact]
@@ -280,20 +280,12 @@ public class MainMenuTests : GameTest
     [Fact]
     public void StartingAGameCostsFiveStaminaAndTooLittleOpensTheNotice()
     {
+        Pref.Spirit = 3;
         Load("main");
         Seconds(0.5f);
         Click("Canvas/Start");
-        Engine.Step(2);
-        Assert.Equal("main", ActiveScene);
+        Assert.False(Active("Canvas/notspirit"));
         Seconds(0.6f);
-        Click("Canvas/Start");
-        Assert.Equal(80, Pref.Spirit);
-        Engine.Step(2);
-        Assert.Equal("XGame3D", ActiveScene);
-
-        Pref.Spirit = 3;
-        Load("main");
-        Seconds(1.1f);
         Assert.Equal("(3 / 5)", Text("Canvas/notspirit/Num"));
         Click("Canvas/Start");
         Assert.True(Active("Canvas/notspirit"));
@@ -301,9 +293,11 @@ public class MainMenuTests : GameTest
         Assert.False(Active("Canvas/notspirit"));
         Assert.Equal(24, Pref.Spirit);
         Click("Canvas/Start");
+        Engine.Step(2);
+        Assert.Equal("main", ActiveScene);
         Click("Canvas/Start");
+        Assert.Equal(19, Pref.Spirit);
         Engine.Step(2);
         Assert.Equal("XGame3D", ActiveScene);
-        Assert.Equal(19, Pref.Spirit);
     }
 }

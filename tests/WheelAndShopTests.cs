@@ -57,9 +57,9 @@ public class WheelAndShopTests : GameTest
         Click("Canvas/jiazi/Spin_Ios");
         UntilStopped();
         Click("Canvas/TanChuang/OK");
+        Assert.Equal(ZhuanPanRotate.n, Pref.Get转盘Num);
         Engine.Step(1);
         Assert.Equal("main", ActiveScene);
-        Assert.Equal(ZhuanPanRotate.n, Pref.Get转盘Num);
         Assert.False(Pref.IsZhuanPanTimeEnd);
         Assert.InRange((Pref.ForeverTime - DateTime.Now).TotalHours, 3.99, 4.01);
     }
@@ -78,9 +78,9 @@ public class WheelAndShopTests : GameTest
         Assert.True(Pref.IsZhuanPanTimeEnd);
         DDAd.sInstance.mTestRewardFails = false;
         Click("Canvas/TanChuang/X2");
+        Assert.Equal(ZhuanPanRotate.n * 2, Pref.Get转盘Num);
         Engine.Step(1);
         Assert.Equal("main", ActiveScene);
-        Assert.Equal(ZhuanPanRotate.n * 2, Pref.Get转盘Num);
         Assert.False(Pref.IsZhuanPanTimeEnd);
     }
 

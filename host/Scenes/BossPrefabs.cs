@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,18 +10,21 @@ using UnityEngine.UI;
 public static partial class GameScenes
 {
     const float Wall = -23.3f;
+    // The lasers' ray layers: the craft's (PlayerPengZhuang puts it on layer 8).
     const int CraftLayerMask = 1 << 8;
 
     static void RegisterBossPrefabs()
     {
         foreach (string fx in new[] { "boss_tip", "xiaohuohua", "LiZi/dead", "Boss/dead" })
             Engine.RegisterPrefab(fx, r => { var m = r.AddComponent<ParticleSystem>().main; m.loop = false; m.duration = 1f; });
+        // The incoming missile: its body on the wall ("Daodan"); move drifts it and ends it after 3 s.
         Engine.RegisterPrefab("XFire_btl/5", r =>
         {
             r.AddComponent<move>();
             Box(HostTools.Child(r, "body"), new Vector3(6, 6, 12), false, "Daodan").transform.localPosition = new Vector3(0, Wall, 0);
         });
         Engine.RegisterPrefab("XFire_btl/boss_btl", r => { Box(r, new Vector3(4, 4, 6), false); r.AddComponent<BtlHurt>(); r.AddComponent<boss_btl>(); });
+        // An enemy fighter's shot: a spread of three, the centre moved by the btl1move emeay1 adds.
         Engine.RegisterPrefab("XFire_btl/eaemy1btl", r =>
         {
             Box(r, new Vector3(3, 3, 6), false, "eaemybtl");
@@ -40,6 +42,7 @@ public static partial class GameScenes
             e.lizi = Asset("LiZi/dead").GetComponent<ParticleSystem>();
             e.btl = Asset("XFire_btl/eaemy1btl");
         });
+        // The machine gun's bullet (jipaobtldead ends it after 0.5 s) and the power-up missile.
         Engine.RegisterPrefab("XFire_btl/playbtl", r =>
         {
             r.tag = "playbtl";

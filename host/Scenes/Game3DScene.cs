@@ -25,6 +25,7 @@ public static partial class GameScenes
         HostTools.Make("YuanGuan/GuanDao/1", typeof(MeshRenderer));
         HostTools.Make("YuanGuan/DaoJuFactory");
         GameObject goal = HostTools.Inactive(HostTools.Make("YuanGuan/ZhangAiFactory/ZhongDian"));
+        goal.transform.localPosition = new Vector3(0, 0, 100000);  // placed ahead by PlayerController3D once the level is cleared
         GameObject[] qis = new GameObject[4], huas = new GameObject[6];
         for (int i = 0; i < 4; i++) qis[i] = HostTools.Child(goal, "ZhongDian/qi" + i);
         for (int i = 0; i < 6; i++) huas[i] = HostTools.Inactive(HostTools.Child(goal, "ZhongDian/hua" + i, typeof(ParticleSystem)));
@@ -144,11 +145,9 @@ public static partial class GameScenes
         ui.notlucky = HostTools.Make("Canvas/gameoverend/luck/notlucky");
         ui.addmoney_one_text = HostTools.Text("Canvas/gameoverend/Collect/Text");
         ui.addmoney_Thr_text = HostTools.Text("Canvas/gameoverend/CollectX3/Text");
-        ui.NotMoney = new[]
-        {
-            HostTools.Button("Canvas/gameoverend/Collect", stop.Collect领取).gameObject,
-            HostTools.Button("Canvas/gameoverend/CollectX3", stop.CollectX3三倍领取).gameObject
-        };
+        HostTools.Button("Canvas/gameoverend/Collect", stop.Collect领取);
+        HostTools.Button("Canvas/gameoverend/CollectX3", stop.CollectX3三倍领取);
+        ui.NotMoney = new[] { HostTools.Make("Canvas/gameoverend/Collect/coin"), HostTools.Make("Canvas/gameoverend/CollectX3/coin") };
         HostTools.Button("Canvas/gameoverend/Lucky", ui.Luckybtn幸运大奖抽奖);
         BuildGame3DBosses();
     }

@@ -20,8 +20,9 @@ namespace UnityEngine
         void OnEnable() { bools.Clear(); Enter(defaultState, 0f); }
         void OnDisable() { frozen = 0f; }
 
-        float Elapsed() => frozen >= 0 ? frozen : Time.time - entered;
-        void Enter(string name, float normalizedTime) { state = name; frozen = -1f; entered = Time.time - normalizedTime; }
+        float Elapsed() => frozen >= 0 ? frozen : Mathf.Max(0f, Time.time - entered);
+        // A state entered between frames (by the host's input or a scene load) starts with the next frame, as input does.
+        void Enter(string name, float normalizedTime) { state = name; frozen = -1f; entered = Time.time - normalizedTime + (Engine.inFrame ? 0f : Time.deltaTime); }
         void Fire(string parameter)
         {
             int i = transitions.IndexOf(parameter);

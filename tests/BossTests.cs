@@ -1,0 +1,458 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Bosses, incoming missiles, enemy fighters and the player's projectiles, in the run "XGame3D" as the
+/// host builds it: the level is played with the touch held (full speed, main gun firing) and the craft
+/// invincible until the boss is out.
+/// </summary>
+public class BossTests : GameTest
+{
+    readonly StringWriter log = new StringWriter();
+    readonly TextWriter console = Console.Out;
+
+    public BossTests() { Console.SetOut(log); }
+
+    public override void Dispose()
+    {
+        Console.SetOut(console);
+        Input.SetMouseButton(0, false);
+        base.Dispose();
+    }
+
+    /// <summary>Starts the run at a level with the touch held and the craft invincible.</summary>
+    static void Run(int level, int seed = 1)
+    {
+        GamePref.sInstance.CurrentLevel = level;
+        UnityEngine.Random.InitState(seed);
+        Load("XGame3D");
+        PlayerPengZhuang.iswudi = true;
+        Input.SetMouseButton(0, true);
+    }
+
+    static GameObject Root(string name) =>
+        SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+
+    static int Count(string name) => SceneManager.GetActiveScene().GetRootGameObjects().Count(g => g.name == name && g.activeInHierarchy);
+
+    /// <summary>Runs frames until the condition holds (false after the time is up).</summary>
+    static bool Until(Func<bool> done, float seconds = 30f)
+    {
+        for (int i = 0; i < seconds / 0.02f; i++)
+        {
+            if (done()) return true;
+            Engine.Step(1);
+        }
+        return done();
+    }
+
+    static float PlayerZ => Find("Player").transform.position.z;
+
+    /// <summary>Plays the level until the boss (a root named name) has met the craft and keeps pace with it.</summary>
+    static GameObject Fight(string name)
+    {
+        GameObject boss = null;
+        Assert.True(Until(() => (boss = Root(name)) != null), name + " never came");
+        float last = float.MaxValue;
+        Assert.True(Until(() =>
+        {
+            float gap = boss.transform.position.z - PlayerZ, was = last;
+            last = gap;
+            return Mathf.Abs(gap - was) < 0.01f;
+        }), name + " never met the craft");
+        return boss;
+    }
+
+    static Image Bar(GameObject owner) => owner.transform.Find("hp/hp/Image").GetComponent<Image>();
+
+    static bool Won => Find("YuanGuan/ZhangAiFactory/ZhongDian").activeSelf && Root("BaoXiang(Clone)") != null;
+
+    void NoExceptions() => Assert.DoesNotContain("Exception:", log.ToString());
+
+    static boss3_eaemy[] Minions => UnityEngine.Object.FindObjectsOfType<boss3_eaemy>();
+
+    /// <summary>Turns the camera (and the craft) to a roll by a one-frame drag of the held mouse
+    /// (0.4° a pixel).</summary>
+    static void Face(float roll)
+    {
+        float turn = roll - Find("Player/3DThreeCamera").transform.eulerAngles.z;
+        turn = (turn % 360f + 540f) % 360f - 180f;
+        Input.mousePosition += new Vector3(turn / 0.4f, 0, 0);
+        Engine.Step(1);
+    }
+
+    /// <summary>Samples a value each frame for the given time.</summary>
+    static void Watch(float seconds, Action sample) => Until(() => { sample(); return false; }, seconds);
+
+    static GameObject[] Icons => Enumerable.Range(0, 8).Select(i => Find("Canvas/Missile/icon" + i)).ToArray();
+
+    [Fact]
+    public void SmallBossFollowsDiesSoTheLevelCanEndAndItsBulletsShowOnTheHpBar()
+    {
+        Run(3);
+        GameObject boss = Fight("small_boss(Clone)");
+        float gap = boss.transform.position.z - PlayerZ;
+        Seconds(0.5f);
+        Assert.Equal(gap, boss.transform.position.z - PlayerZ, 1);
+        Assert.True(Until(() => !boss, 20f), "the main gun never killed the small boss");
+        Assert.NotNull(Root("dead(Clone)"));
+        Assert.Equal(0, GamePref.sInstance.GuanDao);
+        Assert.True(Until(() => Won, 5f));
+        NoExceptions();
+
+        // A tougher boss (Punishment) outlives the gun long enough to aim and hit the craft: each
+        // bullet takes a tenth of the boss's hp, and the craft's hp bar (hp.cs) shows what is left.
+        GamePref.sInstance.Punishment = 100f;
+        GamePref.sInstance.PlayerHpLevel = 999;
+        Run(3, 2);
+        Fight("small_boss(Clone)");
+        PlayerPengZhuang.iswudi = false;
+        Assert.True(Until(() => PlayerPengZhuang.hp < 500, 20f), "no boss bullet hit the craft");
+        Assert.Equal(250.0, PlayerPengZhuang.hp);
+        Assert.Equal(0.5f, Find("Canvas/PlayerHp/hp").GetComponent<Image>().fillAmount);
+    }
+
+    [Fact]
+    public void BigBossAttacksDropsPowerUpsFleesKeepingItsHpThenDies()
+    {
+        // A fresh fight (boss_run 3): hp from the player's weapon, saved as the bar's maximum; hits
+        // fill the bar down and at 70 % it flees keeping its hp, which ends the level.
+        GamePref.sInstance.bigboss_ins = 6;
+        GamePref.sInstance.boss_run = 3;
+        Run(6);
+        Assert.True(Until(() => Find("Canvas/BigBoss_caution").activeSelf));
+        GameObject boss = Fight("bigboss0(Clone)");
+        Assert.False(Find("Canvas/BigBoss_caution").activeSelf);
+        Assert.Equal(125f, GamePref.sInstance.boss0_oldhp);
+        Image bar = Bar(boss);
+        Assert.True(Until(() => !boss.activeSelf, 20f), "the boss never fled");
+        Assert.True(bar.transform.parent.gameObject.activeSelf);
+        Assert.InRange(bar.fillAmount, 0.6f, 0.7f);
+        Assert.Equal(bar.fillAmount * 125.0, ButtonController_Stop.dabosshp, 3);
+        Assert.False(PlayerController3D.nextboss);
+        Assert.True(Until(() => Won, 5f));
+
+        // Next time (boss_run 0: no more flight) it starts from the kept hp. While the gun does no
+        // harm it shoots, sweeps and spins (its roll visits every quarter) and drops a power-up every 5 s.
+        GamePref.sInstance.boss_run = 0;
+        GamePref.sInstance.boss0_hp = 20f;
+        GamePref.sInstance.ZWeaponHurt = 0;
+        Run(6);
+        boss = Fight("bigboss0(Clone)");
+        Assert.Equal(22f / 125f, Bar(boss).fillAmount, 3);
+        var quarters = new HashSet<int>();
+        var before = UnityEngine.Object.FindObjectsOfType<DaoJuController>().ToList();
+        var drops = new HashSet<DaoJuController>();
+        int shots = 0;
+        Watch(21f, () =>
+        {
+            shots = Math.Max(shots, Count("boss_btl(Clone)"));
+            quarters.Add((int)(boss.transform.eulerAngles.z / 90f) % 4);
+            drops.UnionWith(UnityEngine.Object.FindObjectsOfType<DaoJuController>().Except(before));
+        });
+        Assert.Equal(4, quarters.Count);
+        Assert.InRange(drops.Count, 4, 5);
+        Assert.True(shots > 0);
+        // With the gun back it dies and lets the next boss come.
+        GamePref.sInstance.ZWeaponHurt = 1;
+        Assert.True(Until(() => !boss, 10f), "the boss never died");
+        Assert.True(PlayerController3D.nextboss);
+        Assert.Equal(20f, Root("dead(Clone)").transform.localScale.x);
+        Assert.True(Until(() => Won, 5f));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void Boss4AimsSweepsAndItsLaserHurtsWhileItTouchesTheCraft()
+    {
+        GamePref.sInstance.bigboss_ins = 6;
+        GamePref.sInstance.boss_lvl = 1;
+        GamePref.sInstance.ZWeaponHurt = 0;
+        GamePref.sInstance.PlayerHpLevel = 999;
+        Run(6);
+        GameObject boss = Fight("boss4(Clone)");
+        GameObject laser = boss.transform.Find("boss/laser").gameObject;
+        double before = PlayerPengZhuang.hp, burnt = 0, elsewhere = 0;
+        float minRoll = 0, maxRoll = 0;
+        int shots = 0;
+        Watch(15f, () =>
+        {
+            float roll = boss.transform.eulerAngles.z;
+            if (roll > 180f) roll -= 360f;
+            minRoll = Mathf.Min(minRoll, roll);
+            maxRoll = Mathf.Max(maxRoll, roll);
+            shots = Math.Max(shots, Count("boss4_btl(Clone)"));
+            if (laser.activeSelf) burnt += before - PlayerPengZhuang.hp; else elsewhere += before - PlayerPengZhuang.hp;
+            before = PlayerPengZhuang.hp;
+        });
+        Assert.True(shots > 0);
+        Assert.True(maxRoll - minRoll > 80f, "no sweep");
+        Assert.True(burnt > 0, "the laser never burnt the craft");
+        Assert.Equal(0, elsewhere);
+        NoExceptions();
+    }
+
+    [Fact]
+    public void Boss3SummonsMinionsThatAttackGiveBackTheirHpAndDie()
+    {
+        // Its max hp is saved as boss3_oldhp, which its mover reads.
+        GamePref.sInstance.bigboss_ins = 6;
+        GamePref.sInstance.boss_lvl = 2;
+        GamePref.sInstance.boss_run = 3;
+        Run(6);
+        Fight("boss3(Clone)");
+        Assert.Equal(250f, GamePref.sInstance.boss3_oldhp);
+
+        // A later fight from kept hp, the gun harmless: two minions come, shoot or burn, and after
+        // 20-24 s fly back and give their hp back to the boss.
+        GamePref.sInstance.boss_run = 0;
+        GamePref.sInstance.boss3_hp = 200f;
+        GamePref.sInstance.ZWeaponHurt = 0;
+        GamePref.sInstance.PlayerHpLevel = 999;
+        Run(6);
+        GameObject boss = Fight("boss3(Clone)");
+        Image bar = Bar(boss);
+        Assert.True(Until(() => Minions.Length == 2, 15f), "no minions");
+        float paid = bar.fillAmount;
+        Assert.True(paid < 225f / 250f);
+        bool attacked = false;
+        Assert.True(Until(() =>
+        {
+            attacked |= Count("boss4_btl(Clone)") > 0 || UnityEngine.Object.FindObjectsOfType<boss3_attack>().Any(a => a.jg[0].activeSelf);
+            return Minions.Length == 0;
+        }, 30f), "the minions never went back");
+        Assert.True(attacked);
+        Assert.True(bar.fillAmount > paid);
+
+        // With the gun back, a minion the craft turns to dies.
+        GamePref.sInstance.ZWeaponHurt = 1;
+        Assert.True(Until(() => Minions.Length == 2, 15f));
+        Face(Minions[0].transform.eulerAngles.z);
+        Assert.True(Until(() => Minions.Length == 1, 5f), "no minion died");
+        // The boss dies to the missile power-up while a minion is still out: the minion goes with it.
+        GamePref.sInstance.missLevel = 10;
+        PlayerPengZhuang.missfire = true;
+        Assert.True(Until(() => !boss, 5f), "the boss never died");
+        Seconds(0.1f);
+        Assert.Empty(Minions);
+        Assert.True(PlayerController3D.nextboss);
+        Assert.True(Until(() => Won, 5f));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void Boss5FiresVolleysAWarnedLaserSweepAndAMoonOfSunsThenEndsTheLevel()
+    {
+        GamePref.sInstance.bigboss_ins = 6;
+        GamePref.sInstance.boss_lvl = 3;
+        GamePref.sInstance.ZWeaponHurt = 0;
+        GamePref.sInstance.PlayerHpLevel = 999;
+        Run(6);
+        GameObject boss = Fight("boss5(Clone)");
+        GameObject warning = boss.transform.Find("boss/jiguang_tip").gameObject, laser = boss.transform.Find("boss/laser").gameObject;
+        int volley = 0, suns = 0;
+        bool warnedFirst = false, moon = false;
+        double before = PlayerPengZhuang.hp, burnt = 0;
+        Watch(25f, () =>
+        {
+            volley = Math.Max(volley, Count("boss5_xiaobtl"));
+            if (!laser.activeSelf && warning.activeSelf && burnt == 0) warnedFirst = true;
+            if (laser.activeSelf && boss.transform.eulerAngles.z != 0f) burnt += before - PlayerPengZhuang.hp;
+            before = PlayerPengZhuang.hp;
+            moon |= Root("boss5_zhongbtl") != null;
+            suns = Math.Max(suns, Count("boss5_fsunbtl"));
+        });
+        Assert.True(volley > 0);
+        Assert.True(warnedFirst && burnt > 0, "no warned laser sweep");
+        Assert.True(moon);
+        Assert.Equal(6, suns);
+
+        // Fled (fresh, boss_run 3, at 70 %) it keeps its hp; killed it lets the next boss come: either way the level ends.
+        GamePref.sInstance.ZWeaponHurt = 1;
+        GamePref.sInstance.boss_run = 3;
+        Run(6);
+        boss = Fight("boss5(Clone)");
+        Assert.True(Until(() => !boss.activeSelf, 20f), "boss5 never fled");
+        Assert.InRange(ButtonController_Stop.dabosshp, 150.0, 175.0);
+        Assert.False(PlayerController3D.nextboss);
+        Assert.True(Until(() => Won, 5f));
+        GamePref.sInstance.boss_run = 0;
+        GamePref.sInstance.boss5_hp = 10f;
+        Run(6);
+        boss = Fight("boss5(Clone)");
+        Assert.True(Until(() => !boss, 10f), "boss5 never died");
+        Assert.True(PlayerController3D.nextboss);
+        Assert.True(Until(() => Won, 5f));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void EnemyFightersFromLevel4ComeEvery3SecondsFireAndDieUnderTheGun()
+    {
+        GamePref.sInstance.Num每关所需要生成的障碍数量 = 13;
+        Run(2);
+        Seconds(7f);
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<emeay1move>());
+
+        // Two come on level 4 while its 13 obstacles last, 3 s apart, 300 ahead, at a multiple of 45°.
+        Run(4);
+        var times = new List<float>();
+        var fighters = new HashSet<emeay1move>();
+        Assert.True(Until(() =>
+        {
+            foreach (emeay1move f in UnityEngine.Object.FindObjectsOfType<emeay1move>())
+                if (fighters.Add(f))
+                {
+                    times.Add(Time.time);
+                    Assert.InRange(f.transform.position.z - PlayerZ, 290f, 305f);
+                    Assert.Equal(0f, Mathf.Round(f.transform.eulerAngles.z) % 45f);
+                }
+            return fighters.Count == 2;
+        }, 10f));
+        Assert.Equal(3f, times[1] - times[0], 1);
+        // They fire; the craft turns to the second, the gun shows its bar and kills it.
+        Assert.True(Until(() => Root("eaemy1btl(Clone)") != null, 3f), "no fighter fired");
+        emeay1move target = fighters.Last();
+        Face(target.transform.eulerAngles.z);
+        GameObject bar = target.transform.Find("hp").gameObject;
+        bool shown = false;
+        Assert.True(Until(() =>
+        {
+            shown |= target && bar.activeSelf;
+            return !target;
+        }, 5f), "the fighter never died");
+        Assert.True(shown);
+        NoExceptions();
+    }
+
+    [Fact]
+    public void MissilesWarnFromEightSidesAndKillUnlessInvincible()
+    {
+        // Off while the first-run prompt is on; shown here while a tough small boss holds the level.
+        GamePref.sInstance.IsOneFilm = false;
+        GamePref.sInstance.Punishment = 1000f;
+        Run(3);
+        Fight("small_boss(Clone)");
+        // A warning icon, then its missile 500 ahead, turned to the icon's side (k × 45°), then the tip.
+        int k = -1;
+        Assert.True(Until(() => Icons.All(i => !i.activeSelf), 8f));
+        var old = SceneManager.GetActiveScene().GetRootGameObjects().Where(g => g.name == "5(Clone)").ToList();
+        Assert.True(Until(() => (k = Array.FindIndex(Icons, i => i.activeSelf)) >= 0, 8f));
+        GameObject missile = null;
+        Assert.True(Until(() => (missile = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(g => g.name == "5(Clone)" && !old.Contains(g))) != null, 1f));
+        Assert.InRange(missile.transform.position.z - PlayerZ, 490f, 505f);
+        Assert.Equal(45f * k, missile.transform.eulerAngles.z, 1);
+        Assert.True(Until(() => Find("Canvas/Missile/tip" + k).activeSelf, 2f));
+        // The craft turns to that side: invincible, it lives through the hit; the missile drifts on
+        // and is gone after 3 s.
+        Face(360f - 45f * k);
+        float z = missile.transform.position.z;
+        Assert.True(Until(() => missile.transform.position.z - PlayerZ < 0f, 3f));
+        Assert.True(PlayerPengZhuang.hp > 0);
+        Assert.True(missile.transform.position.z > z);
+        Assert.True(Until(() => !missile, 3f));
+
+        // Not invincible, the next missile on its side kills.
+        GameObject next = null;
+        Assert.True(Until(() => (next = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(g => g.name == "5(Clone)" && g != missile)) != null, 10f));
+        Face(360f - next.transform.eulerAngles.z);
+        Assert.True(Until(() => next.transform.position.z - PlayerZ < 40f, 3f));
+        PlayerPengZhuang.iswudi = false;
+        Assert.True(Until(() => PlayerPengZhuang.hp <= 0, 1f), "the missile did not kill");
+    }
+
+    [Fact]
+    public void MissileVolleysAreHeldInSafeZonesAndStopWhenTheBossIsGone()
+    {
+        GamePref.sInstance.IsOneFilm = false;
+        GamePref.sInstance.bigboss_ins = 6;
+        GamePref.sInstance.boss0_hp = 100000f;
+        Run(6);
+        Fight("bigboss0(Clone)");
+        // A volley: three icons in turn, two of them up at once.
+        Assert.True(Until(() => Icons.Count(i => i.activeSelf) == 2, 60f), "no volley");
+        // In a safe zone (isDonFire, set while the craft is in a "GTZA" trigger) only single missiles come.
+        PlayerPengZhuang.isDonFire = true;
+        Engine.Step(1);
+        int rounds = 0, most = 0;
+        bool up = false;
+        Watch(16f, () =>
+        {
+            PlayerPengZhuang.isDonFire = true;
+            int n = Icons.Count(i => i.activeSelf);
+            if (n > 0 && !up) rounds++;
+            up = n > 0;
+            most = Math.Max(most, n);
+        });
+        Assert.True(rounds >= 2);
+        Assert.Equal(1, most);
+        // The boss dies (to the missile power-up): no new warning comes.
+        GamePref.sInstance.missLevel = 1000;
+        PlayerPengZhuang.missfire = true;
+        Assert.True(Until(() => Root("bigboss0(Clone)") == null, 5f));
+        var shown = Icons.Where(i => i.activeSelf).ToList();
+        Watch(8f, () => Assert.True(Icons.Where(i => i.activeSelf).All(shown.Contains)));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void MachineGunBulletsLastHalfASecondAndTheyAndMissilesStopAtFixedObstacles()
+    {
+        // After the small boss nothing is left ahead but the chest and the goal.
+        Run(3);
+        GameObject boss = Fight("small_boss(Clone)");
+        Assert.True(Until(() => !boss, 20f));
+        PlayerPengZhuang.btlfire = true;
+        GameObject bullet = null;
+        Assert.True(Until(() => (bullet = Root("playbtl(Clone)")) != null, 1f));
+        float born = Time.time;
+        Assert.True(Until(() => !bullet, 1f));
+        Assert.Equal(0.5f, Time.time - born, 1);
+        PlayerPengZhuang.btlfire = false;
+        Seconds(0.6f);
+
+        // A fixed obstacle ahead: bullets and power-up missiles go back to the pool there, missiles
+        // with an explosion.
+        GameObject wall = new GameObject("wall", typeof(BoxCollider));
+        wall.tag = "GuTi_ZA";
+        wall.GetComponent<BoxCollider>().size = new Vector3(100, 100, 40);
+        wall.transform.position = new Vector3(0, 0, PlayerZ + 400f);
+        PlayerPengZhuang.btlfire = PlayerPengZhuang.missfire = true;
+        bool stopped = false, blown = false;
+        Watch(1.3f, () =>
+        {
+            float z = wall.transform.position.z;
+            foreach (GameObject g in SceneManager.GetActiveScene().GetRootGameObjects())
+            {
+                if ((g.name == "playbtl(Clone)" || g.name == "Playermiss(Clone)") && g.activeSelf) Assert.True(g.transform.position.z < z + 20f, g.name + " went through");
+                stopped |= g.name == "playbtl(Clone)" && !g.activeSelf;
+                blown |= g.name == "dead(Clone)" && g.activeSelf && Mathf.Abs(g.transform.position.z - z) <= 25f;
+            }
+        });
+        Assert.True(stopped && blown);
+        NoExceptions();
+    }
+
+    [Fact]
+    public void UpgradesReachingAMilestoneRaiseTheNextPrice()
+    {
+        GamePref.sInstance.ZuanShiMoney = "100000000";
+        GamePref.sInstance.MoneyDailyLevel = 28;
+        GamePref.sInstance.MoneyProfitLevel = 8;
+        GamePref.sInstance.missLevel = 6;
+        Load("main");
+        Click("Canvas/Bottom/Money");
+        Click("Canvas/Money/Daily/Up");
+        Click("Canvas/Money/Profit/Up");
+        Click("Canvas/Bottom/FWeapon");
+        Click("Canvas/FWeapon/Daodan/Up");
+        Assert.Equal(new[] { 29, 9, 7 }, new[] { GamePref.sInstance.MoneyDailyLevel, GamePref.sInstance.MoneyProfitLevel, GamePref.sInstance.missLevel });
+        Assert.Equal(new[] { 10000, 3000, 200000 }, new[] { GamePref.sInstance.MoneyDaylyte, GamePref.sInstance.MoneyProfitte, GamePref.sInstance.misste });
+    }
+}
