@@ -267,6 +267,17 @@ public class RunTests : GameTest
         Assert.NotNull(GameObject.Find("ZAdead(Clone)"));
         Assert.NotNull(GameObject.Find("addmoney(Clone)"));
         Assert.Contains(GameObject.Find("DDPool_Audio").GetComponents<AudioSource>(), a => a.clip.name == "bolisui");
+
+        // A block of parts (99, 912, 913, 914): a hit on a part counts against the whole block.
+        Run(level: 2, seed: 3, types: new[] { 11 });
+        first = Obstacles.First(o => o.transform.position.z == -200);
+        Assert.Equal(4, first.GetComponentsInChildren<ZhangAierzi>().Length);
+        Hold();
+        Engine.Step(1);
+        TurnTo(first.transform.eulerAngles.z + 90);
+        Until(() => !first, 5);
+        Assert.True(Z < -220);
+        Assert.Equal(1, Passed);
     }
 
     [Fact]
@@ -590,7 +601,7 @@ public class RunTests : GameTest
     {
         GamePref.sInstance.ZuanShiMoney = "1000";
         Crash(40);
-        Seconds(4.2f);
+        Seconds(4.5f);
         Assert.True(Find("Canvas/gameoverend").activeSelf);
         Assert.Equal("40", TextAt("Canvas/gameoverend/Collect/Text"));
         Assert.Equal("120", TextAt("Canvas/gameoverend/CollectX3/Text"));
@@ -604,7 +615,7 @@ public class RunTests : GameTest
 
         // Three times the coins behind a rewarded ad; an ad not watched pays nothing.
         Crash(40);
-        Seconds(4.2f);
+        Seconds(4.5f);
         DDAd.sInstance.mTestRewardFails = true;
         Click("Canvas/gameoverend/CollectX3");
         Engine.Step(2);
@@ -676,7 +687,7 @@ public class RunTests : GameTest
         Seconds(0.4f);
         Assert.Equal(1f, Time.timeScale, 3);
 
-        // Luck: a run that ends with coins adds 20; the arc starts to climb to it once the end panel is up.
+        // Luck: a run that ends with coins adds 20; the arc climbs to it once the end panel is up.
         GamePref.sInstance.lucky = 30;
         GamePref.sInstance.oldlucky = 30;
         GamePref.sInstance.PlayerHpLevel = 0;
@@ -685,7 +696,7 @@ public class RunTests : GameTest
         Assert.Equal(50, GamePref.sInstance.lucky);
         Assert.Equal(0.3f, Find("Canvas/gameoverend/luck").GetComponent<Image>().fillAmount, 3);
         Seconds(6);
-        Assert.InRange(GamePref.sInstance.oldlucky, 31, 50);
+        Assert.Equal(50, GamePref.sInstance.oldlucky);
         Assert.Equal(GamePref.sInstance.oldlucky / 100f, Find("Canvas/gameoverend/luck").GetComponent<Image>().fillAmount, 3);
         Assert.True(Find("Canvas/gameoverend/luck/notlucky").activeSelf);
     }

@@ -10,7 +10,8 @@ namespace UnityEngine
         readonly List<string> transitions = new List<string>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         string state = "";
-        // An Animator that is not playing (never enabled, or disabled) reads normalizedTime 0, as in Unity.
+        // An Animator never enabled, or whose object was deactivated, reads normalizedTime 0; one whose
+        // component was disabled stops where it was.
         float entered, frozen;
 
         // Stand-in's own: the state that SetTrigger(parameter), or SetBool(parameter, true) while false, enters
@@ -18,7 +19,7 @@ namespace UnityEngine
         public void AddTransition(string parameter, string toState) { transitions.Add(parameter); transitions.Add(toState); }
 
         void OnEnable() { bools.Clear(); Enter(defaultState, 0f); }
-        void OnDisable() { frozen = 0f; }
+        void OnDisable() { frozen = gameObject.activeInHierarchy ? Elapsed() : 0f; }
 
         float Elapsed() => frozen >= 0 ? frozen : Mathf.Max(0f, Time.time - entered);
         // A state entered between frames (by the host's input or a scene load) starts with the next frame, as input does.
