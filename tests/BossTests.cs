@@ -107,11 +107,13 @@ public class BossTests : GameTest
         NoExceptions();
 
         // A tougher boss (Punishment) outlives the gun long enough to aim and hit the craft: each
-        // bullet takes a tenth of the boss's hp, and the craft's hp bar (hp.cs) shows what is left.
+        // bullet takes a tenth of the boss's hp, and the craft's hp bar (hp.cs) shows what is left
+        // (Game3D_UI fills the same bar: it is switched off to see hp.cs alone).
         GamePref.sInstance.Punishment = 100f;
         GamePref.sInstance.PlayerHpLevel = 999;
         Run(3, 2);
         Fight("small_boss(Clone)");
+        Find("Player").GetComponent<Game3D_UI>().enabled = false;
         PlayerPengZhuang.iswudi = false;
         Assert.True(Until(() => PlayerPengZhuang.hp < 500, 20f), "no boss bullet hit the craft");
         Assert.Equal(250.0, PlayerPengZhuang.hp);
@@ -159,8 +161,8 @@ public class BossTests : GameTest
         Assert.Equal(4, quarters.Count);
         Assert.InRange(drops.Count, 4, 5);
         Assert.True(shots > 0);
-        // With the gun back it dies and lets the next boss come.
-        GamePref.sInstance.ZWeaponHurt = 1;
+        // The machine gun (its power-up) kills it, and it lets the next boss come.
+        PlayerPengZhuang.btlfire = true;
         Assert.True(Until(() => !boss, 10f), "the boss never died");
         Assert.True(PlayerController3D.nextboss);
         Assert.Equal(20f, Root("dead(Clone)").transform.localScale.x);
@@ -257,7 +259,7 @@ public class BossTests : GameTest
         GameObject boss = Fight("boss5(Clone)");
         GameObject warning = boss.transform.Find("boss/jiguang_tip").gameObject, laser = boss.transform.Find("boss/laser").gameObject;
         int volley = 0, suns = 0;
-        bool warnedFirst = false, moon = false;
+        bool warnedFirst = false, moon = false, orbit = false;
         double before = PlayerPengZhuang.hp, burnt = 0;
         Watch(25f, () =>
         {
@@ -267,11 +269,15 @@ public class BossTests : GameTest
             before = PlayerPengZhuang.hp;
             moon |= Root("boss5_zhongbtl") != null;
             suns = Math.Max(suns, Count("boss5_fsunbtl"));
+            // The suns leave 60° apart and then orbit the tube's axis.
+            foreach (GameObject sun in SceneManager.GetActiveScene().GetRootGameObjects().Where(g => g.name == "boss5_fsunbtl"))
+                orbit |= sun.transform.eulerAngles.z % 60f > 1f && sun.transform.eulerAngles.z % 60f < 59f;
         });
         Assert.True(volley > 0);
         Assert.True(warnedFirst && burnt > 0, "no warned laser sweep");
         Assert.True(moon);
         Assert.Equal(6, suns);
+        Assert.True(orbit);
 
         // Fled (fresh, boss_run 3, at 70 %) it keeps its hp; killed it lets the next boss come: either way the level ends.
         GamePref.sInstance.ZWeaponHurt = 1;
@@ -316,18 +322,23 @@ public class BossTests : GameTest
             return fighters.Count == 2;
         }, 10f));
         Assert.Equal(3f, times[1] - times[0], 1);
-        // They fire; the craft turns to the second, the gun shows its bar and kills it.
+        // They fire; the craft turns to the second, the gun shows its bar, fills it down (before any
+        // power-up weapon joins in) and kills it.
         Assert.True(Until(() => Root("eaemy1btl(Clone)") != null, 3f), "no fighter fired");
         emeay1move target = fighters.Last();
         Face(target.transform.eulerAngles.z);
         GameObject bar = target.transform.Find("hp").gameObject;
+        Image fill = bar.transform.Find("hp/Image").GetComponent<Image>();
         bool shown = false;
+        float gap = 0f;
         Assert.True(Until(() =>
         {
-            shown |= target && bar.activeSelf;
+            shown |= target && bar.activeSelf && fill.fillAmount > 0f && fill.fillAmount < 1f && !PlayerPengZhuang.btlfire && !PlayerPengZhuang.missfire;
+            if (target) gap = target.transform.position.z - PlayerZ;
             return !target;
         }, 5f), "the fighter never died");
         Assert.True(shown);
+        Assert.True(gap > 0f, "the fighter was only left behind");
         NoExceptions();
     }
 
@@ -337,6 +348,8 @@ public class BossTests : GameTest
         // Off while the first-run prompt is on; shown here while a tough small boss holds the level.
         GamePref.sInstance.IsOneFilm = false;
         GamePref.sInstance.Punishment = 1000f;
+        // The craft's hp outlasts the boss's bullets (2500 each), so only the missile can kill it below.
+        GamePref.sInstance.PlayerHpLevel = 99999;
         Run(3);
         Fight("small_boss(Clone)");
         // A warning icon, then its missile 500 ahead, turned to the icon's side (k × 45°), then the tip.
@@ -365,6 +378,8 @@ public class BossTests : GameTest
         Assert.True(Until(() => next.transform.position.z - PlayerZ < 40f, 3f));
         PlayerPengZhuang.iswudi = false;
         Assert.True(Until(() => PlayerPengZhuang.hp <= 0, 1f), "the missile did not kill");
+        // The run is over: no warning comes any more.
+        Watch(8f, () => Assert.True(Icons.All(i => !i.activeSelf)));
     }
 
     [Fact]
