@@ -95,7 +95,7 @@ public class MainMenuBTests : GameTest
     public void TheUpgradeTutorialPassesEachClickOnOnce()
     {
         Pref.IsOneHelp = false;
-        Pref.ZuanShiMoney = "200";
+        Pref.ZuanShiMoney = "1000";
         Load("main");
         Seconds(1.1f);
         Assert.True(Active("Canvas/LevelUpHelp"));
@@ -110,7 +110,7 @@ public class MainMenuBTests : GameTest
         Click("Canvas/ZWeapon/LevelUpHelp");
         Engine.Step(1);
         Assert.Equal(1, Pref.ZWeaponSpeedLevel);
-        Assert.Equal("122", Pref.ZuanShiMoney);
+        Assert.Equal("922", Pref.ZuanShiMoney);
         Assert.Equal(3, Pref.CountIsOnLevel);
         Assert.False(Active("Canvas/ZWeapon/LevelUpHelp"));
         Assert.True(Active("Canvas/ZWeapon"));

@@ -138,21 +138,21 @@ public class MainMenuTests : GameTest
     public void TheDailyIncomeUpgradeRestartsTheClockAndPaidSumsStayPaidAfterARestart()
     {
         Pref.ZuanShiMoney = "100000";
-        Pref.OneTime = Ago(3600);
+        Pref.OneTime = Ago(90000);
         Load("main");
         Click("Canvas/Bottom/Money");
         Click("Canvas/Money/Daily/Up");
         Seconds(0.1f);
         Assert.Equal(1, Pref.MoneyDailyLevel);
         Assert.Matches("^(23:59:5\\d|24:00:00)$", Text("Canvas/DayMoney/Time"));
-        Assert.Equal("432", Text("Canvas/DayMoney/Num"));
+        Assert.Equal("10.4K", Text("Canvas/DayMoney/Num"));
         Pref.OneTime = Ago(600);
         Seconds(0.1f);
-        Assert.Equal("576", Text("Canvas/DayMoney/Num"));
+        Assert.Equal("10.5K", Text("Canvas/DayMoney/Num"));
         long coins = long.Parse(Pref.ZuanShiMoney);
         Click("Canvas/DayMoney/Collect");
         Click("Canvas/DayMoneyThree/One");
-        Assert.Equal(coins + 576, long.Parse(Pref.ZuanShiMoney));
+        Assert.Equal(coins + 10512, long.Parse(Pref.ZuanShiMoney));
 
         typeof(GamePref).GetField("_pref", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Load("main");
@@ -211,15 +211,20 @@ public class MainMenuTests : GameTest
         Click("Canvas/Bottom/FWeapon");
         Engine.Step(1);
         Assert.Equal("Max", Text("Canvas/FWeapon/Wudi/Cost"));
+        Click("Canvas/FWeapon/Wudi/Up");
+        Assert.Equal(3, Pref.wudiLevel);
         Assert.False(Enabled("Canvas/FWeapon/Citie/Up"));
     }
 
     [Fact]
     public void TheCarouselHintsPricesBuysAndSelectsTheVehicle()
     {
-        Pref.ZuanShiMoney = "7000";
+        Pref.ZuanShiMoney = "5000";
         Load("main");
         Click("Canvas/Bottom/ZWeapon");
+        Engine.Step(1);
+        Assert.False(Active("Canvas/ZWeapon/Right/Tip"));
+        Pref.ZuanShiMoney = "7000";
         Engine.Step(1);
         Assert.True(Active("Canvas/ZWeapon/Right/Tip"));
         Assert.False(Active("Canvas/ZWeapon/Left/Tip"));
@@ -255,6 +260,12 @@ public class MainMenuTests : GameTest
         Pref.ZuanShiMoney = "100000";
         Load("main");
         Seconds(1f);
+        Click("Canvas/Bottom/FWeapon");
+        Click("Canvas/Start");
+        Engine.Step(2);
+        Assert.False(Active("Canvas/FWeapon"));
+        Assert.Equal("main", ActiveScene);
+
         string[] panels = { "Canvas/ZWeapon", "Canvas/FWeapon", "Canvas/Money", "Canvas/contract", "Canvas/Collect" };
         string[] buttons = { "Canvas/Bottom/ZWeapon", "Canvas/Bottom/FWeapon", "Canvas/Bottom/Money", "Canvas/_main/Buttons/Setting", "Canvas/Bottom/Collect" };
         Assert.True(Active("Canvas/Bottom/ZWeapon/Tip"));
@@ -266,12 +277,6 @@ public class MainMenuTests : GameTest
         Assert.False(Active("Canvas/Bottom/ZWeapon/Tip"));
         Click("Canvas/Bottom/Collect");
         Assert.False(Active("Canvas/Collect"));
-
-        Click("Canvas/Bottom/FWeapon");
-        Click("Canvas/Start");
-        Engine.Step(2);
-        Assert.False(Active("Canvas/FWeapon"));
-        Assert.Equal("main", ActiveScene);
         Click("Canvas/Start");
         Engine.Step(2);
         Assert.Equal("XGame3D", ActiveScene);

@@ -37,7 +37,7 @@ public static partial class GameScenes
         for (int i = 0; i < 3; i++)
         {
             xm.customs[i] = HostTools.Text("Canvas/Level/L" + i);
-            xm.icom[i] = HostTools.Make("Canvas/Level/L" + i + "/Boss", typeof(Image));
+            xm.icom[i] = HostTools.Inactive(HostTools.Make("Canvas/Level/L" + i + "/Boss", typeof(Image)));
         }
         xm.myMoney_text = HostTools.Text("Canvas/Coin/Num");
         GameObject z = HostTools.Make("Canvas/Coin/Z", typeof(ZuanShiRotate), typeof(BoxCollider));

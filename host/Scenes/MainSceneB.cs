@@ -25,14 +25,14 @@ public static partial class GameScenes
         HostTools.Button(B + "Music", bc.OnButtonClick_Music音乐开关);
         bc.close = HostTools.Inactive(HostTools.Make(B + "Music/close", typeof(Image)));
         HostTools.Button(B + "Shop", bc.OnButtonClick_Shop打开商城界面);
-        bc.hongDian = HostTools.Make(B + "Shop/hongDian", typeof(Image));
+        bc.hongDian = HostTools.Inactive(HostTools.Make(B + "Shop/hongDian", typeof(Image)));
         bc.tips_CN = HostTools.Make(B + "BG_Tips/Tips_CN");
         bc.tips_EN = HostTools.Make(B + "BG_Tips/Tips_EN");
         bc.panel = HostTools.Inactive(HostTools.Make("Canvas/Black", typeof(Image)));
         bc.panel.GetComponent<Image>().color = Color.black;
         HostTools.Inactive(HostTools.Make("Canvas/loadButton", typeof(Image)));
         HostTools.Button(B + "ZhuanPan", bc.OnButtonClick_ZhuanPan每4小时抽奖);
-        HostTools.Make(B + "ZhuanPan/DescMask_Zhuan", typeof(CanvasGroup), typeof(ZhuanMaskController));
+        HostTools.Make(B + "ZhuanPan/DescMask_Zhuan", typeof(CanvasGroup), typeof(ZhuanMaskController)).GetComponent<CanvasGroup>().alpha = 0;
         HostTools.Text(B + "ZhuanPan/DescMask_Zhuan/_Zhuan/Text");
         string[] links = { "Review", "MoreApps", "Facebook", "Share", "Twitter", "Privacy", "Terms", "IAPRules", "NoAds", "XShop", "BeiJing" };
         UnityAction[] linked = { bc.OnButtonClick_DianZan点赞, bc.OnButtonClick_APP更多APP, bc.OnButtonClick_FaceBook, bc.OnButtonClick_Share分享,
