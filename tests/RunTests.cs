@@ -187,6 +187,15 @@ public class RunTests : GameTest
         GameObject set = Enumerable.Range(0, 5).Select(i => GameObject.Find("GuTi" + i + "(Clone)")).FirstOrDefault(g => g != null);
         Assert.NotNull(set);
         Assert.Equal(3, set.GetComponentsInChildren<GuTi_ZADeat>().Length);
+        // A second after the craft has passed its gate, the set is removed.
+        Run(level: 2, types: new[] { 17 });
+        PlayerPengZhuang.iswudi = true;
+        set = UnityEngine.Object.Instantiate(pc.tesu特殊障碍[0], new Vector3(0, 0, Z + 100), Quaternion.identity);
+        Hold();
+        Until(() => PlayerPengZhuang.guoguan, 5);
+        Assert.True(set);
+        Seconds(1.1f);
+        Assert.False(set);
     }
 
     [Fact]
@@ -511,6 +520,12 @@ public class RunTests : GameTest
         GamePref.sInstance.PlayerHpLevel = 4;
         Crash();
         float z = Z;
+        // An ad not watched revives nothing.
+        DDAd.sInstance.mTestRewardFails = true;
+        Click("Canvas/Gameover/Button");
+        Seconds(0.2f);
+        Assert.True(PlayerPengZhuang.hp <= 0);
+        DDAd.sInstance.mTestRewardFails = false;
         Click("Canvas/Gameover/Button");
         Seconds(0.2f);
         Assert.Equal(1.25, PlayerPengZhuang.hp, 4);

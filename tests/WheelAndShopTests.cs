@@ -36,6 +36,7 @@ public class WheelAndShopTests : GameTest
         Click("Canvas/jiazi/Spin_Ios");
         Seconds(2f);
         Assert.False(Find("Canvas/jiazi/Spin_Ios").GetComponent<Button>().enabled);
+        Assert.NotEqual(0f, Find("Canvas/ZhuanPan").transform.eulerAngles.z);
         UntilStopped();
         int n = ZhuanPanRotate.n;
         Assert.InRange(n, 3, 10);
