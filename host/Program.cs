@@ -27,6 +27,8 @@ public static class Program
                 Console.WriteLine("error: " + e.Message);
             }
         }
+        // Unity writes PlayerPrefs to disk when the application quits.
+        PlayerPrefs.Save();
         return 0;
     }
 }
