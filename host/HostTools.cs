@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using DD;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -85,15 +86,7 @@ public static class HostTools
     /// <summary>Finds an object by its path in the active scene, inactive ones too.</summary>
     public static GameObject Find(string path)
     {
-        string[] parts = path.Split(new[] { '/' }, 2);
-        foreach (GameObject root in SceneManager.GetActiveScene().GetRootGameObjects())
-        {
-            if (root.name != parts[0]) continue;
-            if (parts.Length == 1) return root.gameObject;
-            Transform t = root.transform.Find(parts[1]);
-            if (t != null) return t.gameObject;
-        }
-        return null;
+        return SceneManager.GetActiveScene().ddexFindDescendantGO(path);
     }
 
     /// <summary>Clicks what stands at the path as a player's tap would: selects it, then runs its
