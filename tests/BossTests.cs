@@ -42,16 +42,6 @@ public class BossTests : GameTest
     static int Count(string name) => SceneManager.GetActiveScene().GetRootGameObjects().Count(g => g.name == name && g.activeInHierarchy);
 
     /// <summary>Runs frames until the condition holds (false after the time is up).</summary>
-    static bool Until(Func<bool> done, float seconds = 30f)
-    {
-        for (int i = 0; i < seconds / 0.02f; i++)
-        {
-            if (done()) return true;
-            Engine.Step(1);
-        }
-        return done();
-    }
-
     static float PlayerZ => Find("Player").transform.position.z;
 
     /// <summary>Plays the level until the boss (a root named name) has met the craft and keeps pace with it.</summary>

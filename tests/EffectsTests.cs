@@ -18,8 +18,6 @@ public class EffectsTests : GameTest
         return Resources.Load<GameObject>("p11/" + name);
     }
 
-    static int Count(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
-
     static void Press(KeyCode key)
     {
         Input.SetKey(key, true);

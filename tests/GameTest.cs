@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -61,4 +62,20 @@ public abstract class GameTest : IDisposable
     protected static void Click(string path) { Assert.True(HostTools.Click(path), "no active button at " + path); }
 
     protected static GameObject Find(string path) { return HostTools.Find(path); }
+
+    protected static string Text(string path) { return Find(path).GetComponent<UnityEngine.UI.Text>().text; }
+
+    /// <summary>How many objects of that name are alive.</summary>
+    protected static int Count(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
+
+    /// <summary>Runs frames until the condition holds; false when it still does not after the given seconds of frames.</summary>
+    protected static bool Until(Func<bool> done, float seconds = 30f)
+    {
+        for (int i = 0; i < seconds / 0.02f; i++)
+        {
+            if (done()) return true;
+            Engine.Step(1);
+        }
+        return done();
+    }
 }

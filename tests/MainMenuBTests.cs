@@ -17,8 +17,6 @@ public class MainMenuBTests : GameTest
 
     static GamePref Pref { get { return GamePref.sInstance; } }
 
-    static string Text(string path) { return Find(path).GetComponent<Text>().text; }
-
     static bool Active(string path) { return Find(path) != null && Find(path).activeInHierarchy; }
 
     /// <summary>The menu after the first-run help was seen and the tutorial done.</summary>

@@ -18,8 +18,6 @@ public class MainMenuTests : GameTest
 
     static GamePref Pref { get { return GamePref.sInstance; } }
 
-    static string Text(string path) { return Find(path).GetComponent<Text>().text; }
-
     static bool Active(string path) { return Find(path).activeInHierarchy; }
 
     static bool Enabled(string path) { return Find(path).GetComponent<Button>().interactable; }

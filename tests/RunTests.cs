@@ -65,17 +65,8 @@ public class RunTests : GameTest
         return null;
     }
 
-    static int Count(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
-
     /// <summary>Runs frames until the condition holds, failing after the given seconds of frames.</summary>
-    static void Until(Func<bool> done, float seconds = 30)
-    {
-        for (int i = 0; !done(); i++)
-        {
-            Assert.True(i < seconds / 0.02f, "timed out");
-            Engine.Step(1);
-        }
-    }
+    static new void Until(Func<bool> done, float seconds = 30) { Assert.True(GameTest.Until(done, seconds), "timed out"); }
 
     float Z { get { return pc.transform.position.z; } }
 
@@ -609,8 +600,6 @@ public class RunTests : GameTest
         Assert.Equal("75", Find("Canvas/sprite/Text").GetComponent<Text>().text);
     }
 
-    static string TextAt(string path) { return Find(path).GetComponent<Text>().text; }
-
     [Fact]
     public void TheRunsCoinsArePaidOnceOrThriceBehindAnAdAndTheLuckyButtonGoesOnToTheWheel()
     {
@@ -618,8 +607,8 @@ public class RunTests : GameTest
         Crash(40);
         Seconds(4.5f);
         Assert.True(Find("Canvas/gameoverend").activeSelf);
-        Assert.Equal("40", TextAt("Canvas/gameoverend/Collect/Text"));
-        Assert.Equal("120", TextAt("Canvas/gameoverend/CollectX3/Text"));
+        Assert.Equal("40", Text("Canvas/gameoverend/Collect/Text"));
+        Assert.Equal("120", Text("Canvas/gameoverend/CollectX3/Text"));
         Click("Canvas/gameoverend/Collect");
         Engine.Step(2);
         Assert.Equal("1040", GamePref.sInstance.ZuanShiMoney);
@@ -666,20 +655,20 @@ public class RunTests : GameTest
         GamePref.sInstance.PlayerHpLevel = 1000;
         GamePref.sInstance.ZWeaponHurt = 0;
         Run(level: 2, types: new[] { 17 });
-        Assert.Equal("1.2M", TextAt("Canvas/mymoney/Text"));
-        Assert.Equal(new[] { "1", "2", "3", "4" }, Enumerable.Range(0, 4).Select(i => TextAt("Canvas/pass/now" + i)));
+        Assert.Equal("1.2M", Text("Canvas/mymoney/Text"));
+        Assert.Equal(new[] { "1", "2", "3", "4" }, Enumerable.Range(0, 4).Select(i => Text("Canvas/pass/now" + i)));
         Assert.True(Find("Canvas/pass/icom2").activeSelf);
         Assert.False(Find("Canvas/pass/icom1").activeSelf);
         PlayerPengZhuang.hp = 125.125;
         GamePref.sInstance.Council = 1234;
         Seconds(0.3f);
         Assert.Equal(0.25f, Find("Canvas/PlayerHp/hp").GetComponent<Image>().fillAmount, 3);
-        Assert.Equal("1.2K", TextAt("Canvas/addmoney"));
-        Assert.Equal("3.7K", TextAt("Canvas/gameoverend/CollectX3/Text"));
+        Assert.Equal("1.2K", Text("Canvas/addmoney"));
+        Assert.Equal("3.7K", Text("Canvas/gameoverend/CollectX3/Text"));
         Hold();
         Until(() => Passed == 2);
         Engine.Step(1);
-        Assert.Equal("80%", TextAt("Canvas/slip/Text0"));
+        Assert.Equal("80%", Text("Canvas/slip/Text0"));
         Assert.Equal(0.2f, Find("Canvas/slip/bar").GetComponent<Image>().fillAmount, 3);
 
         // Settings: the panel pauses the run to slow motion; music and vibration switch with their sprites.
@@ -733,11 +722,11 @@ public class RunTests : GameTest
         Assert.Equal(z + 5, Z, 1);
         Hold(false);
         Seconds(1.5f);
-        Assert.InRange(TextAt("Canvas/HelpMe/Text").Length, 20, 90);
+        Assert.InRange(Text("Canvas/HelpMe/Text").Length, 20, 90);
         Assert.Equal(1f, Time.timeScale, 3);
         Seconds(1.6f);
         Assert.True(Find("Canvas/HelpMe/0").activeSelf);
-        Assert.StartsWith("Black obstacles can't be broken", TextAt("Canvas/HelpMe/Text"));
+        Assert.StartsWith("Black obstacles can't be broken", Text("Canvas/HelpMe/Text"));
         Click("Canvas/HelpMe");
         Assert.False(Find("Canvas/HelpMe").activeSelf);
         Assert.False(GamePref.sInstance.IsOneFilm);
