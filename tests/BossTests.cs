@@ -39,7 +39,7 @@ public class BossTests : GameTest
     static GameObject Root(string name) =>
         SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
-    static int Count(string name) => SceneManager.GetActiveScene().GetRootGameObjects().Count(g => g.name == name && g.activeInHierarchy);
+    static new int Count(string name) => SceneManager.GetActiveScene().GetRootGameObjects().Count(g => g.name == name && g.activeInHierarchy);
 
     /// <summary>Runs frames until the condition holds (false after the time is up).</summary>
     static float PlayerZ => Find("Player").transform.position.z;
