@@ -1179,6 +1179,8 @@ public class PlayerController3D : MonoBehaviour
     /// </summary>
     private void PlayerPre_Init()
     {
+        // With "Random" chosen in the car shop, each run plays a random owned car.
+        GamePref.sInstance.RandomChoose随机选择Init();
         player = Instantiate(DDResourcesDD.Load("New_Player/" + GamePref.sInstance.ChooseName_Player)) as GameObject;
         player.name = GamePref.sInstance.ChooseName_Player;
         player.transform.SetParent(GameObject.Find("Player").transform, true);

@@ -151,10 +151,12 @@ public class WheelAndShopTests : GameTest
         Assert.Equal("Random", Pref.Old);
         Assert.True(Green("Page0/ok/Random") && !On("Page0/red/Player_0"));
         var picked = new System.Collections.Generic.HashSet<string>();
-        for (int i = 0; i < 30; i++)
+        for (int i = 0; i < 15 && picked.Count < 3; i++)
         {
-            Pref.RandomChoose随机选择Init();
-            picked.Add(Pref.ChooseName_Player);
+            Load("XGame3D");
+            string car = Pref.ChooseName_Player;
+            Assert.NotNull(Find("Player/3DThreeCamera/" + car + "/" + car));
+            picked.Add(car);
         }
         Assert.Equal(new[] { "Player_0", "Player_2", "Player_4" }, new System.Collections.Generic.SortedSet<string>(picked));
         Load("Player_Shop");
