@@ -136,8 +136,8 @@ public class ButtonController_CarShop : MonoBehaviour
 
             for (int i = 0; i < cars.Length; i++)
             {
-                // In Random mode the Random markers are set again on every pass. Only owned models
-                // on Page0 have their price and lock hidden.
+                // In Random mode the Random markers are set again on every pass. Owned models have
+                // their price and lock hidden on their own page.
                 if (GamePref.sInstance.Old == "Random")
                 {
                     transform.Find("Page0/red/Random").gameObject.SetActive(true);
@@ -146,13 +146,11 @@ public class ButtonController_CarShop : MonoBehaviour
                     if (GamePref.sInstance.Player_Dic[cars[i].name] == true)
                     {
                         int pa = int.Parse(cars[i].name.Remove(0, 7));
-                        if (pa <= 7)
-                        {
-                        }
-                        transform.Find("Page0/zuan/" + cars[i].name + "/num").gameObject.SetActive(false);
-                        transform.Find("Page0/zuan/" + cars[i].name + "/zuan").gameObject.SetActive(false);
-                        transform.Find("Page0/ok/" + cars[i].name).gameObject.SetActive(false);
-                        transform.Find("Page0/yello/" + cars[i].name).gameObject.SetActive(false);
+                        string page = pa <= 7 ? "Page0" : "Page1";
+                        transform.Find(page + "/zuan/" + cars[i].name + "/num").gameObject.SetActive(false);
+                        transform.Find(page + "/zuan/" + cars[i].name + "/zuan").gameObject.SetActive(false);
+                        transform.Find(page + "/ok/" + cars[i].name).gameObject.SetActive(false);
+                        transform.Find(page + "/yello/" + cars[i].name).gameObject.SetActive(false);
                     }
                 }
                 else
@@ -222,12 +220,12 @@ public class ButtonController_CarShop : MonoBehaviour
         num当前页数 = GameObject.Find("Canvas/Scroll View").GetComponent<DDPageView>().mPageIndex第几页0起;
     }
     /// <summary>
-    /// Selects current, the model last clicked (OnButtonClick鼠标按下). Nothing happens before a model
-    /// was clicked, or unless the model is owned.
+    /// Selects current, the model last clicked (OnButtonClick鼠标按下). Nothing happens unless the last
+    /// click was on a model, and an owned one.
     /// </summary>
     public void OnButtonClick_Choose选择已有模型()
     {
-        if (current == null) return;
+        if (current == null || !GamePref.sInstance.Player_Dic.ContainsKey(current.name)) return;
         // The previous selection's markers are cleared on the page its number maps to, before the
         // new selection gets its markers.
         if (GamePref.sInstance.Player_Dic[current.name] == true)
@@ -282,8 +280,9 @@ public class ButtonController_CarShop : MonoBehaviour
                     transform.Find("Page0/red/Random").gameObject.SetActive(true);
                     transform.Find("Page0/ok/Random").gameObject.SetActive(true);
 
-                    transform.Find("Page0/red/" + GamePref.sInstance.Old).gameObject.SetActive(false);
-                    transform.Find("Page0/ok/" + GamePref.sInstance.Old).gameObject.SetActive(false);
+                    string page = int.Parse(GamePref.sInstance.Old.Remove(0, 7)) <= 7 ? "Page0" : "Page1";
+                    transform.Find(page + "/red/" + GamePref.sInstance.Old).gameObject.SetActive(false);
+                    transform.Find(page + "/ok/" + GamePref.sInstance.Old).gameObject.SetActive(false);
                     transform.Find("Page0/ok/Random").GetComponent<Image>().color = Color.green;
                     // Searched across the whole scene, not under transform. This needs a single
                     // active object at a path ending "Page0/Random".

@@ -190,8 +190,6 @@ public class ZhuanPanRotate : MonoBehaviour {
 			GamePref.sInstance.ZuanShiMoney = "999999999999999999";
 		}
 
-		// Gives the gem animation one second before the main scene activates.
-		yield return new WaitForSeconds(1f);
 		if (GamePref.sInstance.CurrentLevel % 2 == 0) {
 			GamePref.sInstance.scienceNext = true;
 		}
@@ -203,6 +201,8 @@ public class ZhuanPanRotate : MonoBehaviour {
 			GamePref.sInstance.DeadNumber++;
 		}
 		PlayerController3D.YesWinGame = false;
+		// Gives the gem animation one second before the main scene activates.
+		yield return new WaitForSeconds(1f);
 		// Makes the main menu fade in its panel when it loads.
 		ButtonController_Main.panelsettrue = true;
 		async.allowSceneActivation = true;

@@ -45,10 +45,12 @@ public class WheelAndShopTests : GameTest
         Seconds(1.2f);
         Assert.Empty(UnityEngine.Object.FindObjectsOfType<ZuanshiGo>());
         Assert.Equal((100 + n * 20).ToString(), Pref.ZuanShiMoney);
-        Seconds(1.5f);
-        Assert.Equal("main", ActiveScene);
+        // The level is counted with the payout, so a claim before main opens keeps it.
         Assert.Equal(won ? 4 : 3, Pref.CurrentLevel);
         Assert.Equal(won ? 0 : 2, Pref.DeadNumber);
+        Assert.False(PlayerController3D.YesWinGame);
+        Seconds(1.5f);
+        Assert.Equal("main", ActiveScene);
     }
 
     [Fact]
@@ -145,22 +147,24 @@ public class WheelAndShopTests : GameTest
     {
         Pref.SettingPlayerDic("Player_2", true);
         Pref.SettingPlayerDic("Player_4", true);
+        Pref.SettingPlayerDic("Player_8", true);
+        Pref.ChooseName_Player = "Player_8";
         Pref.IsChoose = true;
         Load("Player_Shop");
         Click(Shop + "Page0/Random");
         Assert.Equal("Random", Pref.Old);
-        Assert.True(Green("Page0/ok/Random") && !On("Page0/red/Player_0"));
+        Assert.True(Green("Page0/ok/Random") && !On("Page1/red/Player_8") && !On("Page1/ok/Player_8"));
         var picked = new System.Collections.Generic.HashSet<string>();
-        for (int i = 0; i < 15 && picked.Count < 3; i++)
+        for (int i = 0; i < 20 && picked.Count < 4; i++)
         {
             Load("XGame3D");
             string car = Pref.ChooseName_Player;
             Assert.NotNull(Find("Player/3DThreeCamera/" + car + "/" + car));
             picked.Add(car);
         }
-        Assert.Equal(new[] { "Player_0", "Player_2", "Player_4" }, new System.Collections.Generic.SortedSet<string>(picked));
+        Assert.Equal(new[] { "Player_0", "Player_2", "Player_4", "Player_8" }, new System.Collections.Generic.SortedSet<string>(picked));
         Load("Player_Shop");
-        Assert.True(Green("Page0/ok/Random") && On("Page0/red/Random"));
+        Assert.True(Green("Page0/ok/Random") && On("Page0/red/Random") && !On("Page1/zuan/Player_8/num"));
     }
 
     [Fact]
@@ -192,11 +196,17 @@ public class WheelAndShopTests : GameTest
         var log = new System.IO.StringWriter();
         System.IO.TextWriter console = Console.Out;
         Console.SetOut(log);
-        try { Click("Canvas/Scroll View/UI/Choose"); }
+        try
+        {
+            Click("Canvas/Scroll View/UI/Choose");
+            Assert.True(Pref.Old == "Player_0" && Green("Page0/ok/Player_0"));
+            // Nor does it after Random, which is no car.
+            Click(Shop + "Page0/Random");
+            Click("Canvas/Scroll View/UI/Choose");
+        }
         finally { Console.SetOut(console); }
-        Assert.DoesNotContain("Exception", log.ToString());
-        Assert.Equal("Player_0", Pref.Old);
-        Assert.True(Green("Page0/ok/Player_0"));
+        Assert.Equal("", log.ToString());
+        Assert.True(Pref.Old == "Random" && Green("Page0/ok/Random"));
     }
 
     [Fact]
