@@ -352,6 +352,7 @@ public class ButtonController_Main : MonoBehaviour {
 			GamePool.SpawnButtonClick_按钮点击(this);
 		}
 		GamePref.sInstance.IsMusicPlay = !GamePref.sInstance.IsMusicPlay;
+		music_control.count = 1;
 		close.gameObject.SetActive(!GamePref.sInstance.IsMusicPlay);
 	}
 

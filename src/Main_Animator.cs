@@ -26,7 +26,7 @@ public class Main_Animator : MonoBehaviour
         music = GameObject.Find("Canvas/_main/Buttons/Music");
         tpis = this.gameObject.scene.ddexFindDescendantGO("Canvas/_main/Buttons/BG_Tips");
         // Only the tip matching the language is made visible; the other one keeps its scene alpha.
-        if (DDLang.IsCN_OR_TW())
+        if (DDLang.IsCN_OR_TW() && Xmain.isCH)
         {
 
             tpis.transform.Find("Tips_CN").GetComponent<CanvasGroup>().alpha = 1;
@@ -44,7 +44,7 @@ public class Main_Animator : MonoBehaviour
         PingTai平台判断();
         // da and zhan are only assigned for CN/TW, and NameAni only touches them in the same
         // branch.
-        if (DDLang.IsCN_OR_TW())
+        if (DDLang.IsCN_OR_TW() && Xmain.isCH)
         {
             da = he.transform.Find("Da").gameObject;
            
@@ -63,7 +63,7 @@ public class Main_Animator : MonoBehaviour
 
     private void PingTai平台判断()
     {
-        if (DDLang.IsCN_OR_TW())
+        if (DDLang.IsCN_OR_TW() && Xmain.isCH)
         {
             roll.transform.Find("Happy").gameObject.SetActive(false);
             he.transform.Find("Smash").gameObject.SetActive(false);
@@ -110,7 +110,7 @@ public class Main_Animator : MonoBehaviour
 
     private void NameAni()
     {
-        if (DDLang.IsCN_OR_TW())
+        if (DDLang.IsCN_OR_TW() && Xmain.isCH)
         {
             // Each letter grows to 1.2 (Zuo to 1.3) and settles back, staggered by 0.1s. A
             // negative punch of 0.3 then squeezes it briefly.

@@ -217,10 +217,10 @@ public class PlayInformation : MonoBehaviour
             profit金币价值随机值();
             //用来记录是几级
             GamePref.sInstance.MoneyProfitLevel++;
+            sp.MoneyProfit金币价值暴涨数();
             btnIsOn();
             kill.nature玩家主属性数据();
             kill.money金币();
-            sp.MoneyProfit金币价值暴涨数();
         }
         else
         {
@@ -325,10 +325,10 @@ public class PlayInformation : MonoBehaviour
             daile日常收益随机值();
             //等级
             GamePref.sInstance.MoneyDailyLevel++;
+            sp.MoneyDayte日常收益暴涨数();
             btnIsOn();
             kill.nature玩家主属性数据();
             kill.money金币();
-            sp.MoneyDayte日常收益暴涨数();
             
         }
         else
@@ -431,10 +431,10 @@ public class PlayInformation : MonoBehaviour
             }
             //用来记录是几级
             GamePref.sInstance.ZWeaponSpeedLevel++;
+            sp.ZWeaponSpeed攻速暴涨数();
             btnIsOn();
             kill.nature玩家主属性数据();
             kill.money金币();
-            sp.ZWeaponSpeed攻速暴涨数();
             // Finishing the fire-rate upgrade during tutorial step 2 advances the tutorial and
             // removes the highlight that Update keeps applying.
             if (GamePref.sInstance.CountIsOnLevel == 2)
@@ -555,10 +555,10 @@ public class PlayInformation : MonoBehaviour
             // Hurt伤害 at that index. Hurt伤害 must therefore have room for the maximum level.
             GamePref.sInstance.SettingHurt(GamePref.sInstance.ZWeaponHurtLevel.ToString(), (int)GameUpdateCenter.GetFire火力());
             GamePref.sInstance.Hurt伤害[GamePref.sInstance.ZWeaponHurtLevel] = PlayerPrefs.GetInt("等级" + GamePref.sInstance.ZWeaponHurtLevel);
+            sp.ZWeaponHurt火力暴涨数();
             btnIsOn();
             kill.nature玩家主属性数据();
             kill.money金币();
-            sp.ZWeaponHurt火力暴涨数();
         }
         else
         {
@@ -704,10 +704,10 @@ public class PlayInformation : MonoBehaviour
                 //用来记录是几级
                 GamePref.sInstance.PlayerHpLevel++;
 
+                sp.PlayerHp生命暴涨数();
                 btnIsOn();
                 kill.nature玩家主属性数据();
                 kill.money金币();
-                sp.PlayerHp生命暴涨数();
             }
             else
             {

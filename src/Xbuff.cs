@@ -291,16 +291,16 @@ public class Xbuff : MonoBehaviour
 			// level the player is leaving. For example, buying level 8 from level 7 still uses the
 			// 10000 to 99999 band.
 			daodan导弹随机数 ();
-			// The level is raised last. Start() on the next line then redraws every label and
-			// button from the new state.
+			// The level is raised last. special then sets the surge, and Start() redraws every
+			// label and button from the new state.
 			GamePref.sInstance.missLevel = GamePref.sInstance.missLevel + 1;
+			// The missile and cannon upgrades also notify special. The other five do not.
+			sp.Daoju导弹暴涨数 ();
 			// Start() is called again as a refresh. It reformats all seven cost labels and
 			// re-evaluates every button against the reduced balance.
 			Start ();
 			// Refreshes the currency display on Xmain after the balance changes.
 			kill.money金币 ();
-			// The missile and cannon upgrades also notify special. The other five do not.
-			sp.Daoju导弹暴涨数 ();
 		} else if (GamePref.sInstance.missLevel >= 40 ) {
 			Debug.Log ("最高级");
 		} else {
@@ -400,9 +400,9 @@ public class Xbuff : MonoBehaviour
 				jipao机炮随机数 ();
 				GamePref.sInstance.jipaoHurtLevel = GamePref.sInstance.jipaoHurtLevel + 1;
 			}
+			sp.Daoju机炮暴涨数 ();
 			Start ();
 			kill.money金币 ();
-			sp.Daoju机炮暴涨数 ();
 		} else if (GamePref.sInstance.jipaoSpeedLevel + GamePref.sInstance.jipaoHurtLevel >= 40) {
 
 			Debug.Log ("最高级");

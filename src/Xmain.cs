@@ -19,8 +19,8 @@ public class Xmain : MonoBehaviour
     [Header("|音效振动面板|")]
     public GameObject contract;
     /// <summary>
-    /// Panel open flags are static and shared across scenes. Opening one panel clears the others so
-    /// that only one stays open at a time.
+    /// Panel open flags are static; Start clears them. Opening one panel clears the others so that
+    /// only one stays open at a time.
     /// </summary>
     public static bool contract_on = false;
     [Header("|音效开关|")]
@@ -189,6 +189,9 @@ public class Xmain : MonoBehaviour
         MisOnBuy = true;
         leftbuy = true;
         rightbuy = true;
+        ZWeapon_on = FWeapon_on = Money_on = contract_on = Collect_on = false;
+        UIpushCount = 0;
+        VIP_Management.openvip = GamePref.sInstance.Stop = false;
         China汉化();
         ZWeapon主武器面板隐藏(); //开始类型框的隐藏
         G关卡();
@@ -518,7 +521,7 @@ public class Xmain : MonoBehaviour
         {
             hp_number_text.text = (GameUpdateCenter.PlayerHp玩家Hp(GamePref.sInstance.PlayerHpLevel) / 1000).ToString("f1") + "K";
         }
-        else if (GameUpdateCenter.PlayerHp玩家Hp(GamePref.sInstance.PlayerHpLevel) < 1000)
+        else if (GameUpdateCenter.PlayerHp玩家Hp(GamePref.sInstance.PlayerHpLevel) <= 1000)
         {
             hp_number_text.text = GameUpdateCenter.PlayerHp玩家Hp(GamePref.sInstance.PlayerHpLevel).ToString();
         }
@@ -570,7 +573,7 @@ public class Xmain : MonoBehaviour
         {
             speed_number_text.text = (GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel) / 1000).ToString("f1") + "K";
         }
-        else if (GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel) < 1000)
+        else if (GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel) <= 1000)
         {
             speed_number_text.text = GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel).ToString();
         }
@@ -620,7 +623,7 @@ public class Xmain : MonoBehaviour
         {
             huoli_number_text.text = (GameUpdateCenter.GetFire火力() / 1000).ToString("f1") + "K";
         }
-        else if (GameUpdateCenter.GetFire火力() < 1000)
+        else if (GameUpdateCenter.GetFire火力() <= 1000)
         {
             huoli_number_text.text = GameUpdateCenter.GetFire火力().ToString();
         }
@@ -671,7 +674,7 @@ public class Xmain : MonoBehaviour
         {
             money_number_text.text = (GameUpdateCenter.GetJinbi金币价值(GamePref.sInstance.MoneyProfitLevel) / 1000).ToString("f1") + "K";
         }
-        else if (GameUpdateCenter.GetJinbi金币价值(GamePref.sInstance.MoneyProfitLevel) < 1000)
+        else if (GameUpdateCenter.GetJinbi金币价值(GamePref.sInstance.MoneyProfitLevel) <= 1000)
         {
             money_number_text.text = GameUpdateCenter.GetJinbi金币价值(GamePref.sInstance.MoneyProfitLevel).ToString();
         }
@@ -722,7 +725,7 @@ public class Xmain : MonoBehaviour
         {
             daymoney_number_text.text = (GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.MoneyDailyLevel) / 1000).ToString("f1") + "K";
         }
-        else if (GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.MoneyDailyLevel) < 1000)
+        else if (GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.MoneyDailyLevel) <= 1000)
         {
             daymoney_number_text.text = GameUpdateCenter.GetDailyBonus日常收益基础回报(GamePref.sInstance.MoneyDailyLevel).ToString();
         }
@@ -1066,9 +1069,9 @@ public class Xmain : MonoBehaviour
             contract_on = false;
             Collect_on = false;
             ZWeapon.SetActive(true);
-            // Opens the page view on the currently chosen aircraft. ChooseName_Player must be a
-            // key in players.
-            pv.mPageIndex第几页0起 = players[GamePref.sInstance.ChooseName_Player];
+            // Opens the page view on the currently chosen aircraft, or on the first page when
+            // PlayerName has no page for it.
+            pv.mPageIndex第几页0起 = Math.Max(0, Array.IndexOf(PlayerName, GamePref.sInstance.ChooseName_Player));
             pv.UpdatePageViewLayout修改了属性后更新外观();
             FWeapon.SetActive(false);
             Money.SetActive(false);
@@ -1133,10 +1136,12 @@ public class Xmain : MonoBehaviour
             Xmain.UIpushCount = 1;
             MisOnBuy = false;
             contract_on = false;
+            Collect_on = false;
             ZWeapon.SetActive(false);
             FWeapon.SetActive(false);
             Money.SetActive(true);
             contract.SetActive(false);
+            Collect.SetActive(false);
             Buy_tip();
         }
     }

@@ -122,14 +122,11 @@ public class special : MonoBehaviour {
 
     public void PlayerHp生命暴涨数()
     {
-        // PlayerHptes is a decimal string used both as the exponent input and the stored result,
-        // so it must parse as a long or long.Parse throws. Example: "3" becomes 2^3 * 10000 =
-        // "80000".
+        // PlayerHptes is stored as a decimal string: 2 raised to PlayerHpmultiple, times 10000.
+        // Example: a multiple of 3 gives 2^3 * 10000 = "80000".
         if ((GamePref.sInstance.PlayerHpLevel + 1) % 10 == 0)
         {
-            // Mathf.Pow works in float, so large exponents lose precision and the long cast can
-            // overflow.
-            GamePref.sInstance.PlayerHptes = (((long)Mathf.Pow(2,long.Parse(GamePref.sInstance.PlayerHptes))) * 10000).ToString();
+            GamePref.sInstance.PlayerHptes = (((long)Mathf.Pow(2,GamePref.sInstance.PlayerHpmultiple)) * 10000).ToString();
         }
         Debug.Log(long.Parse(GamePref.sInstance.PlayerHptes));
     }

@@ -60,10 +60,14 @@ public class MainMenuBTests : GameTest
         Assert.Equal("vibrate1", Find("Canvas/contract/Vibrate").GetComponent<Image>().sprite.name);
 
         Click("Canvas/_main/Buttons/Music");
+        Engine.Step(1);
         Assert.False(Pref.IsMusicPlay);
+        Assert.False(bgm.isPlaying);
         Assert.True(Active("Canvas/_main/Buttons/Music/close"));
         Click("Canvas/_main/Buttons/Music");
+        Engine.Step(1);
         Assert.True(Pref.IsMusicPlay);
+        Assert.True(bgm.isPlaying);
         Assert.False(Active("Canvas/_main/Buttons/Music/close"));
     }
 
@@ -263,10 +267,13 @@ public class MainMenuBTests : GameTest
         LoadSeenMain();
         Click("Canvas/Debug/NextBoss");
         Assert.Equal("200000000", Pref.ZuanShiMoney);
+        Click("Canvas/Bottom/Money");
         Click("Canvas/Debug/NextLevel");
         Engine.Step(1);
         Assert.Equal(2, Pref.CurrentLevel);
         Assert.Equal("2", Text("Canvas/Level/L1"));
+        Click("Canvas/Bottom/Money");
+        Assert.True(Active("Canvas/Money"));
 
         float speed = Pref.movespeed;
         float hurt = Pref.btlhurtb;
@@ -284,6 +291,12 @@ public class MainMenuBTests : GameTest
         Click("Canvas/VIP/Back");
         Assert.False(Active("Canvas/VIP"));
         Assert.False(Pref.Stop);
+
+        // a reload with the panel open does not leave the next run paused
+        Click("Canvas/Debug/VIP");
+        Click("Canvas/Debug/NextLevel");
+        Engine.Step(1);
+        Assert.False(Pref.Stop || VIP_Management.openvip);
     }
 
     [Fact]

@@ -55,6 +55,8 @@ public class MainMenuTests : GameTest
         Engine.Step(2);
         Assert.Equal("title0", Find("Canvas/_main/Title").GetComponent<Image>().sprite.name);
         Assert.Equal("Missile", Text("Canvas/FWeapon/Daodan/Name"));
+        Assert.True(Active("Canvas/_main/gameName/Rolling/Happy"));
+        Assert.Equal(1f, Find("Canvas/_main/Buttons/BG_Tips/Tips_EN").GetComponent<CanvasGroup>().alpha);
     }
 
     [Theory]
@@ -67,12 +69,14 @@ public class MainMenuTests : GameTest
         Pref.ZuanShiMoney = coins;
         Pref.PlayerHpLevel = 2;
         Pref.ZWeaponSpeedNeedmoney = 2500;
+        Pref.ZWeaponHurt = 1000;
         Load("main");
         Assert.Equal(shown, Text("Canvas/Coin/Num"));
         Assert.Equal("(Lv 3)", Text("Canvas/ZWeapon/Panel/Hp/Level"));
         Assert.Equal("2.5K", Text("Canvas/ZWeapon/Panel/Speed/Up/Cost"));
         Assert.Equal("(Lv 1)", Text("Canvas/Money/Daily/Level"));
         Assert.Equal("12", Text("Canvas/Money/Daily/Number"));
+        Assert.Equal("1000", Text("Canvas/ZWeapon/Panel/Huoli/Number"));
     }
 
     [Fact]
@@ -181,12 +185,23 @@ public class MainMenuTests : GameTest
         Assert.Equal(1600, Pref.ZWeaponSpeedte);
         Assert.Equal("99922", Pref.ZuanShiMoney);
         Assert.Equal("(Lv 16)", Text("Canvas/ZWeapon/Panel/Speed/Level"));
+        Assert.Equal("1.8K", Text("Canvas/ZWeapon/Panel/Speed/Up/Cost"));
         Click("Canvas/ZWeapon/Panel/Huoli/Up");
         Click("Canvas/ZWeapon/Panel/Hp/Up");
         Click("Canvas/Bottom/Money");
         Click("Canvas/Money/Profit/Up");
         Click("Canvas/Money/Daily/Up");
         Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { Pref.ZWeaponHurtLevel, Pref.PlayerHpLevel, Pref.MoneyProfitLevel, Pref.MoneyDailyLevel });
+
+        // the second hp milestone doubles the first one's surge
+        Pref.PlayerHpLevel = 18;
+        Pref.PlayerHpmultiple = 2;
+        Pref.PlayerHptes = "20000";
+        Pref.ZWeaponHurtLevel = Pref.ZWeaponSpeedLevel = 20;
+        Load("main");
+        Click("Canvas/Bottom/ZWeapon");
+        Click("Canvas/ZWeapon/Panel/Hp/Up");
+        Assert.Equal("40000", Pref.PlayerHptes);
     }
 
     [Fact]
@@ -250,6 +265,13 @@ public class MainMenuTests : GameTest
         Click("Canvas/ZWeapon/Left");
         Engine.Step(1);
         Assert.Equal("Player_0", Pref.ChooseName_Player);
+
+        // a car the carousel lacks opens it on its first page
+        Pref.ChooseName_Player = "Player_9";
+        Click("Canvas/Bottom/ZWeapon");
+        Click("Canvas/Bottom/ZWeapon");
+        Engine.Step(1);
+        Assert.Equal("Player_0", Pref.ChooseName_Player);
     }
 
     [Fact]
@@ -267,7 +289,7 @@ public class MainMenuTests : GameTest
         string[] panels = { "Canvas/ZWeapon", "Canvas/FWeapon", "Canvas/Money", "Canvas/contract", "Canvas/Collect" };
         string[] buttons = { "Canvas/Bottom/ZWeapon", "Canvas/Bottom/FWeapon", "Canvas/Bottom/Money", "Canvas/_main/Buttons/Setting", "Canvas/Bottom/Collect" };
         Assert.True(Active("Canvas/Bottom/ZWeapon/Tip"));
-        for (int i = 0; i < panels.Length; i++)
+        foreach (int i in new[] { 0, 1, 2, 3, 4, 2, 4 })
         {
             Click(buttons[i]);
             Assert.Equal(Array.ConvertAll(panels, p => p == panels[i]), Array.ConvertAll(panels, Active));
