@@ -670,7 +670,7 @@ public class Game3D_UI : MonoBehaviour {
                 // Moving to the next boss resets its run count to 3.
                 if (PlayerController3D.nextboss)
                 {
-                    GamePref.sInstance.boss_lvl++;
+                    GamePref.sInstance.boss_lvl = (GamePref.sInstance.boss_lvl + 1) % pc3.big_Boss.Length;
                     GamePref.sInstance.bigboss_ins += UnityEngine.Random.Range(2, 5);
                     PlayerController3D.nextboss = false;
                     GamePref.sInstance.boss_run = 3;

@@ -146,6 +146,7 @@ public class PlayerController3D : MonoBehaviour
             }
         }
         JieSuo_Zhangai = false;
+        ishelp = false;
         zidanup = zidan + 1;
 
     }
@@ -218,11 +219,11 @@ public class PlayerController3D : MonoBehaviour
     }
 
     /// <summary>
-    /// Draws among indices 0–27 until it hits a locked one, so at least one of them must still be
-    /// locked or the loop never ends.
+    /// Draws among indices 0–27 until it hits a locked one; with none left locked it unlocks nothing.
     /// </summary>
     void JieSuo障碍解锁()
     {
+        if (!GamePref.sInstance.ZA是否解锁.ContainsValue(false)) return;
         int zanAi = UnityEngine.Random.Range(0, 28);
         while (GamePref.sInstance.ZA是否解锁[zanAi] == true)
         {

@@ -286,6 +286,8 @@ public class PlayerPengZhuang : MonoBehaviour
 			if (Stime2 >= 3)
 			{
 				YesFuHuo2 = false;
+				iswudi = false;
+				isJiSui = false;
 				Stime2 = 0;
 			}
 		}

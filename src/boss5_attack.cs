@@ -142,6 +142,7 @@ public class boss5_attack : MonoBehaviour {
 		{
 			if(other.gameObject.tag == "FX")//子弹碰撞
 			{
+				transform.Find("hp").gameObject.SetActive(true);
 				if (other.gameObject.GetComponent<ZiDan3D_Controller>().attack)
 				{
 					hp -= GameUpdateCenter.GetFire火力() * 2d;

@@ -75,6 +75,7 @@ public class daojutime : MonoBehaviour
                     break;
                 case "iswudi":
                     PlayerPengZhuang.iswudi = false;
+                    GameObject.Find("Player").GetComponentInChildren<PlayerPengZhuang>().isJiSui = false;
                     break;
                 case "isQiu":
 

@@ -151,6 +151,11 @@ public class BossTests : GameTest
         Assert.Equal(4, quarters.Count);
         Assert.InRange(drops.Count, 4, 5);
         Assert.True(shots > 0);
+        // Steered onto the next drop, the craft picks it up.
+        DaoJuController drop = null;
+        Assert.True(Until(() => (drop = UnityEngine.Object.FindObjectsOfType<DaoJuController>().FirstOrDefault(d => d.transform.position.z > PlayerZ + 50f)) != null, 6f));
+        Face(Mathf.Atan2(drop.transform.position.x, -drop.transform.position.y) * Mathf.Rad2Deg);
+        Assert.True(Until(() => !drop, 3f), "the drop was never picked up");
         // The machine gun (its power-up) kills it, and it lets the next boss come.
         PlayerPengZhuang.btlfire = true;
         Assert.True(Until(() => !boss, 10f), "the boss never died");
@@ -275,6 +280,7 @@ public class BossTests : GameTest
         Run(6);
         boss = Fight("boss5(Clone)");
         Assert.True(Until(() => !boss.activeSelf, 20f), "boss5 never fled");
+        Assert.True(boss.transform.Find("boss/hp").gameObject.activeSelf);
         Assert.InRange(ButtonController_Stop.dabosshp, 150.0, 175.0);
         Assert.False(PlayerController3D.nextboss);
         Assert.True(Until(() => Won, 5f));
@@ -285,6 +291,11 @@ public class BossTests : GameTest
         Assert.True(Until(() => !boss, 10f), "boss5 never died");
         Assert.True(PlayerController3D.nextboss);
         Assert.True(Until(() => Won, 5f));
+        // Then the first big boss comes round again.
+        Assert.True(Until(() => Find("Canvas/gameoverend").activeSelf, 20f));
+        Click("Canvas/gameoverend/Lucky");
+        Run(GamePref.sInstance.bigboss_ins);
+        Fight("bigboss0(Clone)");
         NoExceptions();
     }
 

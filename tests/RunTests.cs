@@ -178,12 +178,15 @@ public class RunTests : GameTest
         GameObject set = Enumerable.Range(0, 5).Select(i => GameObject.Find("GuTi" + i + "(Clone)")).FirstOrDefault(g => g != null);
         Assert.NotNull(set);
         Assert.Equal(3, set.GetComponentsInChildren<GuTi_ZADeat>().Length);
-        // A second after the craft has passed its gate, the set is removed.
+        // Steered into the lane beside its blocks the craft passes; a second after its gate, the set is removed.
+        GamePref.sInstance.PlayerHpLevel = 1000;
         Run(level: 2, types: new[] { 17 });
-        PlayerPengZhuang.iswudi = true;
         set = UnityEngine.Object.Instantiate(pc.tesu特殊障碍[0], new Vector3(0, 0, Z + 100), Quaternion.identity);
         Hold();
+        Engine.Step(1);
+        TurnTo(90);
         Until(() => PlayerPengZhuang.guoguan, 5);
+        Assert.True(PlayerPengZhuang.hp > 0);
         Assert.True(set);
         Seconds(1.1f);
         Assert.False(set);
@@ -408,6 +411,13 @@ public class RunTests : GameTest
         // Invincibility ends with its icon (3 s at level 0).
         Until(() => !PlayerPengZhuang.iswudi, 3);
         Assert.Null(Icon("wudi"));
+        // The smash ends with it: with a harmless gun, an obstacle rammed after that stays whole.
+        GamePref.sInstance.ZWeaponHurt = 0;
+        ZhangAi3D_Controller next = Obstacles.Where(o => o.transform.position.z > Z).OrderBy(o => o.transform.position.z).First();
+        TurnTo(next.transform.eulerAngles.z);
+        Until(() => PlayerPengZhuang.hp < hp, 3);
+        Seconds(0.1f);
+        Assert.True(next);
     }
 
     [Fact]
@@ -528,6 +538,10 @@ public class RunTests : GameTest
         Assert.True(Z > z + 50);
         Assert.True(PlayerPengZhuang.iswudi);
         Assert.False(PlayerPengZhuang.isdeat);
+        // Three seconds after the revive it can be hurt again.
+        Seconds(2);
+        Assert.False(PlayerPengZhuang.iswudi);
+        Assert.True(PlayerPengZhuang.hp > 0);
 
         // Unused, the countdown runs out in 3 s and the run ends.
         Crash();
@@ -584,6 +598,12 @@ public class RunTests : GameTest
         // Level 4 unlocks one more obstacle type; the chest gives a card.
         Engine.Step(1);
         Assert.Equal(2, Unlocked());
+        // With every type unlocked, a win's unlock draws nothing and the run goes on.
+        for (int i = 0; i < 28; i++) GamePref.sInstance.ZA是否解锁[i] = true;
+        SetF(pc, "JieSuo_Zhangai", true);
+        var win = new System.Threading.Thread(() => Engine.Step(1)) { IsBackground = true };
+        win.Start();
+        Assert.True(win.Join(2000));
         Assert.True(Find("Canvas/BX").activeSelf);
         Assert.Equal(1, Cards());
         Click("Canvas/BX");
@@ -737,5 +757,15 @@ public class RunTests : GameTest
         z = Z;
         Engine.Step(10);
         Assert.Equal(z + 40, Z, 1);
+
+        // A run that ends with the prompt up: the next one starts without it, at full speed.
+        GamePref.sInstance.IsOneFilm = true;
+        Until(() => PlayerController3D.ishelp);
+        Run(level: 2);
+        Seconds(0.3f);
+        z = Z;
+        Engine.Step(10);
+        Assert.Equal(z + 40, Z, 1);
+        Assert.False(Find("Canvas/HelpMe").activeSelf);
     }
 }

@@ -59,13 +59,15 @@ public static partial class GameScenes
             Engine.RegisterPrefab("3DZhangAi_Prefab/PTZA/PTZA" + n.ToString("00"), root => Obstacle(root, type));
         }
 
-        // Power-ups (dropped at scale 0 and grown by ZhangAi3D_Controller to 3, the missile to 2, the machine gun to 20).
+        // Power-ups at their full scale: 3, the missile 2, the machine gun 20 (ZhangAi3D_Controller drops them at 0 and
+        // grows them to it; the big boss drops them as they are).
         foreach (string p in new[] { "huoli", "gongsu", "DaojuMiss", "jipao", "wudi", "citie", "hpup" })
         {
             float size = p == "jipao" ? 20 : p == "DaojuMiss" ? 2 : 3;
             Engine.RegisterPrefab("3DGame_Prefab/" + p, root =>
             {
                 root.tag = "DaoJu";
+                root.transform.localScale = V(size);
                 root.AddComponent<MeshRenderer>();
                 root.AddComponent<DaoJuController>();
                 BoxCollider c = root.AddComponent<BoxCollider>();
@@ -177,8 +179,8 @@ public static partial class GameScenes
         }
     }
 
-    /// <summary>A special set: black fixed blocks (GuTi_ZA) on alternate halves of the tube, the first-run
-    /// prompt's trigger at its entry, the missile safe zone over it and the gate that counts it passed.</summary>
+    /// <summary>A special set: black fixed blocks (GuTi_ZA) on alternate halves of the tube, a lane free beside each, the
+    /// first-run prompt's trigger at its entry, the missile safe zone over it and the gate that counts it passed.</summary>
     static void SpecialSet(GameObject root, int set)
     {
         root.AddComponent<XGuTi_ZADeat>();
@@ -190,7 +192,7 @@ public static partial class GameScenes
             GameObject b = HostTools.Child(root, "GuTi_ZA" + i, typeof(MeshRenderer), typeof(GuTi_ZADeat));
             b.tag = "GuTi_ZA";
             b.transform.localPosition = new Vector3(0, (i + set) % 2 == 0 ? -14 : 14, 80 + i * 100);
-            b.AddComponent<BoxCollider>().size = new Vector3(56, 26, 6);
+            b.AddComponent<BoxCollider>().size = new Vector3(30, 26, 6);
         }
     }
 
