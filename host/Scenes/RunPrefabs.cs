@@ -180,11 +180,12 @@ public static partial class GameScenes
     }
 
     /// <summary>A special set: black fixed blocks (GuTi_ZA) on alternate halves of the tube, a lane free beside each, the
-    /// first-run prompt's trigger at its entry, the missile safe zone over it and the gate that counts it passed.</summary>
+    /// first-run prompt's trigger 100 ahead (the prompt can close before the first block), the missile safe zone over it
+    /// and the gate that counts it passed.</summary>
     static void SpecialSet(GameObject root, int set)
     {
         root.AddComponent<XGuTi_ZADeat>();
-        Trigger(root, "education", new Vector3(0, 0, 0), new Vector3(60, 60, 4));
+        Trigger(root, "education", new Vector3(0, 0, -100), new Vector3(60, 60, 4));
         Trigger(root, "GTZA", new Vector3(0, 0, 175), new Vector3(60, 60, 350));
         Trigger(root, "GuTI_ZA_G", new Vector3(0, 0, 350), new Vector3(60, 60, 4));
         for (int i = 0; i < 3; i++)
