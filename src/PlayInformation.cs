@@ -224,9 +224,7 @@ public class PlayInformation : MonoBehaviour
         }
         else
         {
-            // This branch compares against the full max, while the success check above uses max
-            // minus one. So at level max-1 the "not enough coins" message is logged.
-            if (GamePref.sInstance.MoneyProfitLevel < GameUpdateCenter.GetMaxJinbi金币价值最大级别())
+            if (GamePref.sInstance.MoneyProfitLevel < (GameUpdateCenter.GetMaxJinbi金币价值最大级别() - 1))
             {
                 DDLog.Log("升级失败，金币不够");
             }
@@ -448,7 +446,7 @@ public class PlayInformation : MonoBehaviour
         }
         else
         {
-            if (GamePref.sInstance.ZWeaponSpeedLevel < GameUpdateCenter.GetMaxShesu射速最大级别())
+            if (GamePref.sInstance.ZWeaponSpeedLevel < (GameUpdateCenter.GetMaxShesu射速最大级别() - 1))
             {
                 DDLog.Log("升级失败，金币不够");
             }
@@ -562,7 +560,7 @@ public class PlayInformation : MonoBehaviour
         }
         else
         {
-            if (GamePref.sInstance.ZWeaponHurtLevel < GameUpdateCenter.GetMaxFireLevel火力最大级别())
+            if (GamePref.sInstance.ZWeaponHurtLevel < (GameUpdateCenter.GetMaxFireLevel火力最大级别() - 1))
             {
                 DDLog.Log("升级失败，金币不够");
             }
@@ -631,8 +629,7 @@ public class PlayInformation : MonoBehaviour
 
     }
     /// <summary>
-    /// Keyed on level + 1. Values from 80 to 88 match no branch, so the previous roll is kept for
-    /// those levels.
+    /// Keyed on level + 1; every level above 79 shares 10000..19999.
     /// </summary>
     private void BtlHurt火力随机值()
     {
@@ -660,7 +657,7 @@ public class PlayInformation : MonoBehaviour
         {
             GamePref.sInstance.ZWeaponHurtRan = UnityEngine.Random.Range(10000, 20000);
         }
-        else if ((GamePref.sInstance.ZWeaponHurtLevel + 1) >= 89)
+        else if ((GamePref.sInstance.ZWeaponHurtLevel + 1) > 79)
         {
             GamePref.sInstance.ZWeaponHurtRan = UnityEngine.Random.Range(10000, 20000);
         }
@@ -716,7 +713,7 @@ public class PlayInformation : MonoBehaviour
         }
         else if (GamePref.sInstance.PlayerHpLevel == GamePref.sInstance.ZWeaponHurtLevel || GamePref.sInstance.PlayerHpLevel == GamePref.sInstance.ZWeaponSpeedLevel)
         {
-            if (GamePref.sInstance.PlayerHpLevel >= 200)
+            if (GamePref.sInstance.PlayerHpLevel >= 199)
             {
                 Debug.Log("最高级");
             }

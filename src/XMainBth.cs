@@ -412,9 +412,8 @@ public class XMainBth : MonoBehaviour
 
             GamePref.sInstance.OneTime = t1.ToString();
 
-            // Daymoney is cut to int before it is added, so values above int range overflow; the
-            // saved total is capped at 18 nines.
-            GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + (int)GamePref.sInstance.Daymoney).ToString();
+            // The saved total is capped at 18 nines.
+            GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + (long)GamePref.sInstance.Daymoney).ToString();
             if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 999999999999999999)
             {
                 GamePref.sInstance.ZuanShiMoney = "999999999999999999";
@@ -481,7 +480,7 @@ public class XMainBth : MonoBehaviour
 
         GamePref.sInstance.OneTime = t1.ToString();
 
-        GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + (int)GamePref.sInstance.Daymoney).ToString();
+        GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + (long)GamePref.sInstance.Daymoney).ToString();
         if (long.Parse(GamePref.sInstance.ZuanShiMoney)>=999999999999999999)
         {
             GamePref.sInstance.ZuanShiMoney = "999999999999999999";
@@ -551,9 +550,7 @@ public class XMainBth : MonoBehaviour
             GamePref.sInstance.W = 0;
 
             GamePref.sInstance.OneTime = t1.ToString();
-            // The cast binds before the multiply, so (int)Daymoney is tripled as an int and can
-            // overflow for large amounts.
-            GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + (int)GamePref.sInstance.Daymoney*3).ToString();
+            GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + (long)GamePref.sInstance.Daymoney*3).ToString();
             if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 999999999999999999)
             {
                 GamePref.sInstance.ZuanShiMoney = "999999999999999999";

@@ -96,17 +96,14 @@ public class ZhuanPanRotate : MonoBehaviour {
 				}
 			}
 		}
-		// This G branch is always overwritten by the T branch below, since anything above 10^15 is
-		// also above 10^12.
 		if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000000) {
 			string str_GA = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0 + ".00";
 			int tempGA = str_GA.IndexOf(".");
 			// Keeps the integer part plus the dot and one decimal, e.g. 2500000 / 10^6 = "2.5.00"
 			// gives "2.5M"; the appended ".00" guarantees a dot exists.
-			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "G";
+			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "P";
 			moneyNum.text = GAOK;
-		}
-		if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000) {
+		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000) {
 			string str_TA = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000.0 + ".00";
 			int tempTA = str_TA.IndexOf(".");
 			string TAOK = str_TA.Substring(0, tempTA).Trim() + str_TA.Substring(tempTA, 2).Trim() + "T";

@@ -209,6 +209,10 @@ public class sellname : MonoBehaviour
             {
                 GamePref.sInstance.FengHuo_num = GamePref.sInstance.FengHuo_num - 1;
                 GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + 25).ToString();
+                if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 999999999999999999)
+                {
+                    GamePref.sInstance.ZuanShiMoney = "999999999999999999";
+                }
             }
         }
         else if (mymonth.GetComponent<XCollect>().names == MyName.yichuan)

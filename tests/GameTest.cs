@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -67,6 +68,17 @@ public abstract class GameTest : IDisposable
 
     /// <summary>How many objects of that name are alive.</summary>
     protected static int Count(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
+
+    /// <summary>What the scripts log while the action runs.</summary>
+    protected static string Log(Action act)
+    {
+        TextWriter was = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try { act(); }
+        finally { Console.SetOut(was); }
+        return log.ToString();
+    }
 
     /// <summary>Runs frames until the condition holds; false when it still does not after the given seconds of frames.</summary>
     protected static bool Until(Func<bool> done, float seconds = 30f)

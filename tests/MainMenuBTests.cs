@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using DD;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,16 +24,6 @@ public class MainMenuBTests : GameTest
         Pref.IsOneHelp = false;
         Pref.CountIsOnLevel = 3;
         Load("main");
-    }
-
-    static string Log(Action act)
-    {
-        TextWriter was = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try { act(); }
-        finally { Console.SetOut(was); }
-        return log.ToString();
     }
 
     [Fact]
@@ -179,6 +168,12 @@ public class MainMenuBTests : GameTest
         Assert.Equal("1", Text("Canvas/Collect/Card1/Num"));
         Click("Canvas/Collect/Sell/Back");
         Assert.False(Active("Canvas/Collect/Sell"));
+
+        Pref.FengHuo_num = 1;
+        Pref.ZuanShiMoney = "999999999999999990";
+        Click("Canvas/Collect/Card4");
+        Click("Canvas/Collect/Sell/Sell1");
+        Assert.Equal("999999999999999999", Pref.ZuanShiMoney);
     }
 
     [Fact]

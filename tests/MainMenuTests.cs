@@ -134,6 +134,19 @@ public class MainMenuTests : GameTest
         Click("Canvas/DayMoney/Collect");
         Assert.False(Active("Canvas/DayMoneyThree"));
         Assert.Equal("1740", Pref.ZuanShiMoney);
+
+        // income past the int range is paid in full, at once, once and three times
+        foreach (string button in new[] { null, "One", "Three" })
+        {
+            long coins = long.Parse(Pref.ZuanShiMoney);
+            Pref.日常收益[1] = 3e10;
+            Pref.OneTime = Ago(button == null ? 100 : 3600);
+            Seconds(0.1f);
+            long due = (long)Pref.Daymoney;
+            Click("Canvas/DayMoney/Collect");
+            if (button != null) Click("Canvas/DayMoneyThree/" + button);
+            Assert.Equal(coins + (button == "Three" ? 3 : 1) * due, long.Parse(Pref.ZuanShiMoney));
+        }
     }
 
     [Fact]
@@ -202,6 +215,35 @@ public class MainMenuTests : GameTest
         Click("Canvas/Bottom/ZWeapon");
         Click("Canvas/ZWeapon/Panel/Hp/Up");
         Assert.Equal("40000", Pref.PlayerHptes);
+    }
+
+    [Fact]
+    public void FirepowerRollsItsCostStepAtEveryLevelAndTheTopLevelIsReportedAsSuch()
+    {
+        Pref.ZuanShiMoney = "100000000";
+        Pref.ZWeaponHurtLevel = 80;
+        Pref.ZWeaponHurtRan = 5;
+        Load("main");
+        Click("Canvas/Bottom/ZWeapon");
+        Click("Canvas/ZWeapon/Panel/Huoli/Up");
+        Assert.Equal(81, Pref.ZWeaponHurtLevel);
+        Assert.InRange(Pref.ZWeaponHurtRan, 10000, 19999);
+
+        Pref.ZWeaponHurtLevel = Pref.PlayerHpLevel = 199;
+        Pref.ZWeaponSpeedLevel = 399;
+        Pref.MoneyProfitLevel = 999;
+        Load("main");
+        string log = Log(() =>
+        {
+            Click("Canvas/Bottom/ZWeapon");
+            foreach (string up in new[] { "Speed", "Huoli", "Hp" })
+                Click("Canvas/ZWeapon/Panel/" + up + "/Up");
+            Click("Canvas/Bottom/Money");
+            Click("Canvas/Money/Profit/Up");
+        });
+        Assert.DoesNotContain("金币不够", log);
+        Assert.Equal(4, log.Split("最高级").Length - 1);
+        Assert.False(Active("Canvas/ZWeapon/HpNotUp"));
     }
 
     [Fact]

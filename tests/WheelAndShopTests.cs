@@ -56,7 +56,9 @@ public class WheelAndShopTests : GameTest
     [Fact]
     public void TheClaimStoresTheRewardWithAFourHourCooldownAndOpensMain()
     {
+        Pref.ZuanShiMoney = "2500000000000000";
         Load("ZhuanPan");
+        Assert.Equal("2.5P", Text("Canvas/zuan/ZuanShiNum"));
         Click("Canvas/jiazi/Spin_Ios");
         UntilStopped();
         Click("Canvas/TanChuang/OK");
