@@ -67,8 +67,8 @@ public class ButtonController_CarShop : MonoBehaviour
 
         PlayerPrefs.DeleteKey("_num穿过关卡数量");
         SC_shakeCamera.isshakeCamera = false;
-        // One shared sequence drives the idle bob of every model. Buy购买成功动画 pauses it and later
-        // starts Ani模型动画 again.
+        // One shared sequence drives the idle bob of every model. Buy购买成功动画 pauses it and plays
+        // it again after the showcase.
         s = DOTween.Sequence();
         StartCoroutine("Ani模型动画");
     }
@@ -464,7 +464,8 @@ public class ButtonController_CarShop : MonoBehaviour
         go.transform.DOLocalMove(oldVe, 0.4f);
         go.transform.DOScale(oldSc, 0.4f);
         yield return new WaitForSeconds(1f);
-        // Restarts the idle bob by appending again to the same sequence s.
+        // Resumes the idle bob, then runs Ani模型动画 again on the same sequence s.
+        s.Play();
         StartCoroutine("Ani模型动画");
         StopCoroutine("Buy购买成功动画");
         DDLog.LogMethod(null);

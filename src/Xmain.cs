@@ -277,10 +277,9 @@ public class Xmain : MonoBehaviour
             // never shows a left tip.
             if (pv.mPageIndex第几页0起 > 1)
             {
-                // The tip shows when coins strictly exceed the neighbour's price and that aircraft
-                // is not owned. A player with exactly the price sees no tip, although BuyCar
-                // accepts an equal amount.
-                if (BuyaircraftMoney[pv.mPageIndex第几页0起 - 1] < long.Parse(GamePref.sInstance.ZuanShiMoney) && !GamePref.sInstance.Player_Dic[PlayerName[pv.mPageIndex第几页0起 - 1]])
+                // The tip shows when coins reach the neighbour's price, as BuyCar accepts, and
+                // that aircraft is not owned.
+                if (BuyaircraftMoney[pv.mPageIndex第几页0起 - 1] <= long.Parse(GamePref.sInstance.ZuanShiMoney) && !GamePref.sInstance.Player_Dic[PlayerName[pv.mPageIndex第几页0起 - 1]])
                 {
                     left_tip.SetActive(true);
                 }
@@ -304,7 +303,7 @@ public class Xmain : MonoBehaviour
             // Page 6 is the last index in PlayerName, so there is no right neighbour there.
             if (pv.mPageIndex第几页0起 < 6)
             {
-                if (BuyaircraftMoney[pv.mPageIndex第几页0起 + 1] < long.Parse(GamePref.sInstance.ZuanShiMoney) && !GamePref.sInstance.Player_Dic[PlayerName[pv.mPageIndex第几页0起 + 1]])
+                if (BuyaircraftMoney[pv.mPageIndex第几页0起 + 1] <= long.Parse(GamePref.sInstance.ZuanShiMoney) && !GamePref.sInstance.Player_Dic[PlayerName[pv.mPageIndex第几页0起 + 1]])
                 {
                     right_tip.SetActive(true);
                 }
@@ -370,8 +369,8 @@ public class Xmain : MonoBehaviour
         if (ZWisOnBuy)
         {
             // A panel's tip shows if at least one of its upgrades costs strictly less than the
-            // current coins. The flag is cleared once the panel is opened, which hides the tip
-            // until the next Start.
+            // current coins, as PlayInformation's upgrades require. The flag is cleared once the
+            // panel is opened, which hides the tip until the next Start.
             if (GameUpdateCenter.GetFireUpdateCoins火力升级费用(GamePref.sInstance.ZWeaponHurtNeedmoney, GamePref.sInstance.ZWeaponHurtRan, GamePref.sInstance.ZWeaponHurtte) < long.Parse(GamePref.sInstance.ZuanShiMoney)
                 || GameUpdateCenter.BtlFactoryRate射速金币升级费用(GamePref.sInstance.ZWeaponSpeedNeedmoney, GamePref.sInstance.ZWeaponSpeedRan, GamePref.sInstance.ZWeaponSpeedte) < long.Parse(GamePref.sInstance.ZuanShiMoney)
                 || GameUpdateCenter.PlayerNeedMoney玩家hp(long.Parse(GamePref.sInstance.PlayerHpNeddmoneys), GamePref.sInstance.PlayerHpRan, long.Parse(GamePref.sInstance.PlayerHptes)) < long.Parse(GamePref.sInstance.ZuanShiMoney)
@@ -391,15 +390,16 @@ public class Xmain : MonoBehaviour
         }
         if (FWisOnBuy)
         {
-            // For these upgrades, a cost of 0 is treated as unavailable (for example, at the
-            // highest level), so a cost of 0 does not turn the tip on.
-            if ((GameUpdateCenter.PlayerattackspeedNeedMoney攻速升级费用(GamePref.sInstance.gongsuLevel) < long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayerattackspeedNeedMoney攻速升级费用(GamePref.sInstance.gongsuLevel) != 0)
-                || (GameUpdateCenter.PlayercitieNeedMoney磁铁升级费用(GamePref.sInstance.citieLevel) < long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayercitieNeedMoney磁铁升级费用(GamePref.sInstance.citieLevel) != 0)
-                || (GameUpdateCenter.PlayerhpNeedMoney恢复升级费用(GamePref.sInstance.hpLevelQ) < long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayerhpNeedMoney恢复升级费用(GamePref.sInstance.hpLevelQ) != 0)
-                || (GameUpdateCenter.PlayerjipaoNeedMoney(GamePref.sInstance.jipaoNeedmoney, GamePref.sInstance.jipaoRan, GamePref.sInstance.jipaote) < long.Parse(GamePref.sInstance.ZuanShiMoney))
-                || GameUpdateCenter.PlayermissNeedMoney导弹升级费用(GamePref.sInstance.missNeedmoney, GamePref.sInstance.missRan, GamePref.sInstance.misste) < long.Parse(GamePref.sInstance.ZuanShiMoney)
-                || (GameUpdateCenter.Playerwudi无敌升级费用(GamePref.sInstance.wudiLevel) < long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.Playerwudi无敌升级费用(GamePref.sInstance.wudiLevel) != 0)
-                || (GameUpdateCenter.PlayerattackNeedMoney火力升级费用(GamePref.sInstance.huoliLevel) < long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayerattackNeedMoney火力升级费用(GamePref.sInstance.huoliLevel) != 0)
+            // Power-ups are bought at an equal amount (Xbuff), so this tip shows at the exact price.
+            // A cost of 0 is treated as unavailable (for example, at the highest level), so a
+            // cost of 0 does not turn the tip on.
+            if ((GameUpdateCenter.PlayerattackspeedNeedMoney攻速升级费用(GamePref.sInstance.gongsuLevel) <= long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayerattackspeedNeedMoney攻速升级费用(GamePref.sInstance.gongsuLevel) != 0)
+                || (GameUpdateCenter.PlayercitieNeedMoney磁铁升级费用(GamePref.sInstance.citieLevel) <= long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayercitieNeedMoney磁铁升级费用(GamePref.sInstance.citieLevel) != 0)
+                || (GameUpdateCenter.PlayerhpNeedMoney恢复升级费用(GamePref.sInstance.hpLevelQ) <= long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayerhpNeedMoney恢复升级费用(GamePref.sInstance.hpLevelQ) != 0)
+                || (GameUpdateCenter.PlayerjipaoNeedMoney(GamePref.sInstance.jipaoNeedmoney, GamePref.sInstance.jipaoRan, GamePref.sInstance.jipaote) <= long.Parse(GamePref.sInstance.ZuanShiMoney))
+                || GameUpdateCenter.PlayermissNeedMoney导弹升级费用(GamePref.sInstance.missNeedmoney, GamePref.sInstance.missRan, GamePref.sInstance.misste) <= long.Parse(GamePref.sInstance.ZuanShiMoney)
+                || (GameUpdateCenter.Playerwudi无敌升级费用(GamePref.sInstance.wudiLevel) <= long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.Playerwudi无敌升级费用(GamePref.sInstance.wudiLevel) != 0)
+                || (GameUpdateCenter.PlayerattackNeedMoney火力升级费用(GamePref.sInstance.huoliLevel) <= long.Parse(GamePref.sInstance.ZuanShiMoney) && GameUpdateCenter.PlayerattackNeedMoney火力升级费用(GamePref.sInstance.huoliLevel) != 0)
                 )
             {
                 FWeapon_tip.SetActive(true);
@@ -934,14 +934,14 @@ public class Xmain : MonoBehaviour
             addspirit_gb.SetActive(true);
         }
         T1 = Convert.ToDateTime(GamePref.sInstance.ThreeTime);
-        // Number of whole or partial five-minute (300 second) periods since ThreeTime, rounded up.
-        // Because of Ceil, any elapsed time above zero already counts as one period. For example,
-        // 301 seconds gives 2.
+        // Number of whole or partial five-minute (300 second) periods since ThreeTime, rounded up,
+        // so the one under way counts too: 301 seconds gives 2, and the countdown below runs to
+        // that period's end.
         GamePref.sInstance.Notspirit = (int)Mathf.Ceil((float)((DDDateTool.Now - T1).TotalSeconds / 300));
         // Addspirit remembers how many periods have already been paid out, so each period adds one
-        // stamina only once across frames. Both counters are reset to 0 whenever stamina is at or
-        // above 85.
-        while (GamePref.sInstance.Addspirit < GamePref.sInstance.Notspirit)
+        // stamina only once across frames, and only once it has ended. Both counters are reset to
+        // 0 whenever stamina is at or above 85.
+        while (GamePref.sInstance.Addspirit < GamePref.sInstance.Notspirit - 1)
         {
             //增加体力的相同次数      
             GamePref.sInstance.Addspirit++;

@@ -85,14 +85,14 @@ public class MainMenuTests : GameTest
         Pref.Spirit = 80;
         Pref.ThreeTime = Pref.FourTime = Ago(601);
         Load("main");
-        Assert.Equal(83, Pref.Spirit);
-        Assert.Equal("83", Text("Canvas/Spirit/Num"));
+        Assert.Equal(82, Pref.Spirit);
+        Assert.Equal("82", Text("Canvas/Spirit/Num"));
         Assert.Matches("^04:5[89]$", Text("Canvas/Spirit/Time"));
 
         DDAd.sInstance.mTestRewardFails = true;
         Click("Canvas/Spirit/Add");
         Engine.Step(1);
-        Assert.Equal(83, Pref.Spirit);
+        Assert.Equal(82, Pref.Spirit);
         DDAd.sInstance.mTestRewardFails = false;
         Click("Canvas/Spirit/Add");
         Engine.Step(1);
@@ -207,6 +207,10 @@ public class MainMenuTests : GameTest
     [Fact]
     public void TheSevenPowerUpsUpgradeUntilTheirCap()
     {
+        // the tip shows at the cheapest power-up's exact price
+        Pref.ZuanShiMoney = "8700";
+        Load("main");
+        Assert.True(Active("Canvas/Bottom/FWeapon/Tip"));
         Pref.ZuanShiMoney = "100000";
         Load("main");
         Click("Canvas/Bottom/FWeapon");
@@ -237,7 +241,7 @@ public class MainMenuTests : GameTest
         Click("Canvas/Bottom/ZWeapon");
         Engine.Step(1);
         Assert.False(Active("Canvas/ZWeapon/Right/Tip"));
-        Pref.ZuanShiMoney = "7000";
+        Pref.ZuanShiMoney = "6000";
         Engine.Step(1);
         Assert.True(Active("Canvas/ZWeapon/Right/Tip"));
         Assert.False(Active("Canvas/ZWeapon/Left/Tip"));
@@ -252,7 +256,7 @@ public class MainMenuTests : GameTest
         Click("Canvas/ZWeapon/Buy");
         Engine.Step(1);
         Assert.True(Pref.Player_Dic["Player_1"]);
-        Assert.Equal("1000", Pref.ZuanShiMoney);
+        Assert.Equal("0", Pref.ZuanShiMoney);
         Assert.Equal("Player_1", Pref.ChooseName_Player);
         Assert.False(Active("Canvas/ZWeapon/Buy"));
         Assert.Equal("car1", Find("Canvas/ZWeapon/Car").GetComponent<Image>().sprite.name);
@@ -316,12 +320,12 @@ public class MainMenuTests : GameTest
         Assert.True(Active("Canvas/notspirit"));
         Click("Canvas/notspirit/Ad");
         Assert.False(Active("Canvas/notspirit"));
-        Assert.Equal(24, Pref.Spirit);
+        Assert.Equal(23, Pref.Spirit);
         Click("Canvas/Start");
         Engine.Step(2);
         Assert.Equal("main", ActiveScene);
         Click("Canvas/Start");
-        Assert.Equal(19, Pref.Spirit);
+        Assert.Equal(18, Pref.Spirit);
         Engine.Step(2);
         Assert.Equal("XGame3D", ActiveScene);
     }

@@ -120,6 +120,11 @@ public class WheelAndShopTests : GameTest
         Assert.True(Find("Canvas/panel").activeSelf && Find("Canvas/particle").activeSelf);
         Seconds(2.5f);
         Assert.False(Find("Canvas/panel").activeSelf);
+        // The idle bob goes on after the showcase.
+        Seconds(0.5f);
+        Transform bob = Find(Shop + "Page0/BaiKuang/Player_0/Player_0").transform;
+        float y = bob.localPosition.y;
+        Assert.True(Until(() => bob.localPosition.y != y, 0.5f));
         Click(Shop + "Page0/BaiKuang/Player_0");
         Assert.Equal("Player_0", Pref.ChooseName_Player);
         Assert.True(Green("Page0/ok/Player_0") && On("Page0/red/Player_0") && !On("Page0/red/Player_1"));
