@@ -268,8 +268,8 @@ public class ButtonController_CarShop : MonoBehaviour
         GameObject go = EventSystem.current.currentSelectedGameObject;
         current = go;
         red = transform.Find("Page" + num当前页数 + "/red/" + go.name).gameObject;
-        // IsChoose false means nothing was picked yet, so only Random, Player_0 and buying are
-        // handled. Player_0 is the free default.
+        // IsChoose false means nothing was picked here yet, so only Random, Player_0 and other
+        // cars (bought, or chosen when already owned) are handled. Player_0 is the free default.
         if (GamePref.sInstance.IsChoose) //原来可能是其他车
         {
             // Clicking the model that is already selected does nothing.
@@ -332,7 +332,15 @@ public class ButtonController_CarShop : MonoBehaviour
             else
             {
                 num = int.Parse(transform.Find("Page" + num当前页数 + "/zuan/" + go.name + "/num").GetComponent<Text>().text);
-                Buying();
+                // The main menu's carousel buys cars too, so this one may be owned already.
+                if (GamePref.sInstance.Player_Dic[go.name])
+                {
+                    OnButtonClick_Choose选择已有模型();
+                }
+                else
+                {
+                    Buying();
+                }
             }
         }
     }

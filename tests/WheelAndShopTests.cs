@@ -104,6 +104,10 @@ public class WheelAndShopTests : GameTest
         Assert.False(On("Page0/red/Player_0") || On("Page1/ok/Player_9"));
         Assert.True(On("Page0/zuan/Player_1/num") && On("Page0/yello/Player_1"));
         Assert.Equal("1234", Find("Canvas/Scroll View/UI/zuan/ZuanShiNum").GetComponent<Text>().text);
+        // A car owned before anything was chosen here is chosen on a click, not bought again.
+        Click(Shop + "Page0/BaiKuang/Player_3");
+        Assert.Equal("1234", Pref.ZuanShiMoney);
+        Assert.True(Green("Page0/ok/Player_3") && Pref.IsChoose);
     }
 
     [Fact]
