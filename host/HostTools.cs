@@ -69,11 +69,14 @@ public static class HostTools
 
     static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
+    /// <summary>One finger, also reported as the left mouse button at its position, as Unity does on a
+    /// phone (Input.simulateMouseWithTouches is on by default).</summary>
     static void Touch(Vector2 position, string phase)
     {
         if (phase == "none")
         {
             Input.SetTouches();
+            Input.SetMouseButton(0, false);
             return;
         }
         Touch t = new Touch();
@@ -81,6 +84,8 @@ public static class HostTools
         t.position = position;
         t.phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), phase, true);
         Input.SetTouches(t);
+        Input.mousePosition = position;
+        Input.SetMouseButton(0, t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled);
     }
 
     /// <summary>Finds an object by its path in the active scene, inactive ones too.</summary>

@@ -143,7 +143,9 @@ public class Camerrota : MonoBehaviour
 					oldps = newps;
 				}
 			}
-			if (Input.GetMouseButton(0))//代表鼠标长按
+			// A touch is also reported as the mouse, so while a finger is down only the touch branch
+			// below turns the camera.
+			if (Input.GetMouseButton(0) && Input.touchCount == 0)//代表鼠标长按
 			{
 				newX = Input.mousePosition.x;
 				if (!GameObject.Find("Player").GetComponent<PlayerController3D>().isPengZhangAi && !PlayerPengZhuang.DotRotation)

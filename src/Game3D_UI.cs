@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -448,29 +449,30 @@ public class Game3D_UI : MonoBehaviour {
         // ZuanShiMoney is stored as a string and must parse as a long.
         if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000000)
         {
-            // Appending ".00" guarantees a dot exists, so the substrings keep one decimal place,
-            // e.g. 1234567 gives "1.2M". A whole quotient like 2.0 becomes "2.00" and shows "2.0".
-            var num = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0 + ".00";
+            // The quotient is written with a dot whatever the device's locale, and appending ".00"
+            // guarantees a dot exists, so the substrings keep one decimal place, e.g. 1234567
+            // gives "1.2M". A whole quotient like 2.0 becomes "2.00" and shows "2.0".
+            var num = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0).ToString(CultureInfo.InvariantCulture) + ".00";
             mymoney_text.text = num.Substring(0, num.IndexOf(".")).Trim() + num.Substring(num.IndexOf("."), 2).Trim() + "P";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000)
         {
-            var num = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000.0 + ".00";
+            var num = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000.0).ToString(CultureInfo.InvariantCulture) + ".00";
             mymoney_text.text = num.Substring(0, num.IndexOf(".")).Trim() + num.Substring(num.IndexOf("."), 2).Trim() + "T";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000)
         {
-            var num = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000.0 + ".00";
+            var num = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000.0).ToString(CultureInfo.InvariantCulture) + ".00";
             mymoney_text.text = num.Substring(0, num.IndexOf(".")).Trim() + num.Substring(num.IndexOf("."), 2).Trim() + "G";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000)
         {
-            var num = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000.0 + ".00";
+            var num = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000.0).ToString(CultureInfo.InvariantCulture) + ".00";
             mymoney_text.text = num.Substring(0, num.IndexOf(".")).Trim() + num.Substring(num.IndexOf("."), 2).Trim() + "M";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 1000)
         {
-            var num = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0 + ".00";
+            var num = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0).ToString(CultureInfo.InvariantCulture) + ".00";
             mymoney_text.text = num.Substring(0, num.IndexOf(".")).Trim() + num.Substring(num.IndexOf("."), 2).Trim() + "K";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) <= 999)

@@ -703,10 +703,11 @@ public class PlayerController3D : MonoBehaviour
         {
             count终点摄像机移动 = 1;
             // The camera tweens start once. count终点摄像机移动 guards against repeating them every
-            // frame.
+            // frame. The pause stops the move to 20, so the move to 40 drives z alone; the tilt
+            // starts after it and runs.
             threeCamera.transform.DOLocalMoveZ(20, 2f);
-            threeCamera.transform.DOBlendableRotateBy(new Vector3(5, 0, 0), 2f);
             threeCamera.transform.DOPause();
+            threeCamera.transform.DOBlendableRotateBy(new Vector3(5, 0, 0), 2f);
             threeCamera.transform.DOLocalMoveZ(40, 1f);
         }
     }
@@ -845,8 +846,8 @@ public class PlayerController3D : MonoBehaviour
                 // ZA障碍 return before it advances the spawn point or the count.
                 if (total生成障碍数量 %nums==0 && !open && total生成障碍数量 <= GamePref.sInstance.Num每关所需要生成的障碍数量 - 10)
                 {
-                    GutiZhangai();
                     IsTesu = true;
+                    GutiZhangai();
                     totalcreat_a = 99;
                 }
                 else if (total生成障碍数量 <= GamePref.sInstance.Num每关所需要生成的障碍数量 - 1)

@@ -42,10 +42,10 @@ public class ZhangAiJinBi : MonoBehaviour
                 GamePool.Despawn(other);
 
 
-                // Both tweens start together on scale, so the second overrides the first and the
-                // pop to 200 is barely seen.
+                // The icon pops to 200, then the second tween, delayed until the pop ends, shrinks
+                // it back.
                 transform.DOScale(Vector3.one * 200, 0.2f);
-                transform.DOScale(Vector3.one * 65, 0.2f);
+                transform.DOScale(Vector3.one * 65, 0.2f).SetDelay(0.2f);
             }
 
         }
@@ -67,7 +67,7 @@ public class ZhangAiJinBi : MonoBehaviour
                 p.transform.localPosition = new Vector3(215, 580, 0);
                 GamePool.Despawn(other);
                 transform.DOScale(Vector3.one * 250, 0.2f);
-                transform.DOScale(Vector3.one * 85, 0.2f);
+                transform.DOScale(Vector3.one * 85, 0.2f).SetDelay(0.2f);
             }
 
             else if (this.name == "pz")
@@ -88,7 +88,7 @@ public class ZhangAiJinBi : MonoBehaviour
 
 
                 transform.DOScale(Vector3.one * 250, 0.2f);
-                transform.DOScale(Vector3.one * 85, 0.2f);
+                transform.DOScale(Vector3.one * 85, 0.2f).SetDelay(0.2f);
             }
         }
     }

@@ -57,7 +57,7 @@ public class ZuanShiRotate : MonoBehaviour
             prefab.transform.position = transform.position;
             Destroy(other.gameObject);
             transform.DOScale(new Vector3(150, 150, 150), 0.2f);
-            transform.DOScale(new Vector3(80, 80, 80), 0.5f);
+            transform.DOScale(new Vector3(80, 80, 80), 0.5f).SetDelay(0.2f);
         }
     }
 

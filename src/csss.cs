@@ -17,8 +17,8 @@ public class csss : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
-        // Matches by object name: "cube" gets a Rigidbody on each hit, "03E" is destroyed.
-        if (collision.gameObject.name == "cube")
+        // Matches by object name: "cube" gets a Rigidbody on its first hit, "03E" is destroyed.
+        if (collision.gameObject.name == "cube" && collision.gameObject.GetComponent<Rigidbody>() == null)
         {
 
             collision.gameObject.AddComponent<Rigidbody>();

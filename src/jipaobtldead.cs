@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Removes the object 0.5 seconds after it starts.
+/// Removes the object 0.5 seconds after it starts, or after it is spawned again from the pool.
 /// </summary>
 public class jipaobtldead : MonoBehaviour
 {
@@ -9,6 +9,11 @@ public class jipaobtldead : MonoBehaviour
     void Start()
     {
 
+    }
+
+    void OnSpawned()
+    {
+        stime = 0;
     }
 
     void Update()

@@ -176,8 +176,9 @@ public class missile : MonoBehaviour {
 
                         // Runs while stime3 is still counting toward 3 seconds. It hides any icons
                         // left from an interrupted volley, once per interruption, before the next
-                        // round can start.
-                        if (count关闭固定导弹提示 == 0)//如果被炸,关闭固定导弹提示. 
+                        // round can start. A volley that finished (anew) is left to the 3-second
+                        // cool-down in GuDiFire.
+                        if (count关闭固定导弹提示 == 0 && anew == false)//如果被炸,关闭固定导弹提示. 
                         {
                             Debug.Log("我关闭了导弹系统3");
                             for (int j = 0; j < images.Length; j++)

@@ -11,6 +11,14 @@ public class player_btl : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// A bullet reused from the pool starts its 3 seconds again, whichever way it went back.
+    /// </summary>
+    void OnSpawned()
+    {
+        stime = 0;
+    }
+
     void Update()
     {
         stime += Time.deltaTime;

@@ -27,9 +27,9 @@ public class spriteGo : MonoBehaviour
             {
                 GamePool.AddSprite吃体力音乐(this);
             }
-            // Both scale tweens start together, so the shrink back to one overrides the grow.
+            // The icon grows to triple size, then shrinks back to one once the grow has ended.
             other.transform.DOScale(Vector3.one * 3, 0.2f);
-            other.transform.DOScale(Vector3.one, 0.5f);
+            other.transform.DOScale(Vector3.one, 0.5f).SetDelay(0.2f);
             // Stamina goes up one per pickup and stops at 85; the pickup is destroyed either way.
             if (GamePref.sInstance.Spirit < 85)
             {

@@ -374,7 +374,7 @@ public class BossTests : GameTest
 
         // Not invincible, the next missile on its side kills.
         GameObject next = null;
-        Assert.True(Until(() => (next = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(g => g.name == "5(Clone)" && g != missile)) != null, 10f));
+        Assert.True(Until(() => (next = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(g => g.name == "5(Clone)" && g != missile && g.transform.position.z - PlayerZ > 100f)) != null, 10f));
         Face(360f - next.transform.eulerAngles.z);
         Assert.True(Until(() => next.transform.position.z - PlayerZ < 40f, 3f));
         PlayerPengZhuang.iswudi = false;
@@ -393,6 +393,17 @@ public class BossTests : GameTest
         Fight("bigboss0(Clone)");
         // A volley: three icons in turn, two of them up at once.
         Assert.True(Until(() => Icons.Count(i => i.activeSelf) == 2, 60f), "no volley");
+        // After a volley, the next one waits the 3-second round and the volley's 3-second cool-down.
+        float end = 0f, gap = float.MaxValue;
+        bool volley = true;
+        Watch(40f, () =>
+        {
+            int n = Icons.Count(i => i.activeSelf);
+            if (n == 0 && volley) end = Time.time;
+            if (n == 2 && !volley) gap = Math.Min(gap, Time.time - end);
+            volley = n == 2 || volley && n > 0;
+        });
+        Assert.True(gap > 6f && gap < 40f, "a volley came " + gap + " s after the one before");
         // In a safe zone (isDonFire, set while the craft is in a "GTZA" trigger) only single missiles come.
         PlayerPengZhuang.isDonFire = true;
         Engine.Step(1);
@@ -452,6 +463,25 @@ public class BossTests : GameTest
             }
         });
         Assert.True(stopped && blown);
+        // A bullet that hits an obstacle goes back to the pool; each time it is reused it flies its
+        // half second again.
+        PlayerPengZhuang.btlfire = PlayerPengZhuang.missfire = false;
+        GameObject block = new GameObject("block", typeof(BoxCollider));
+        block.tag = "ZhangAi";
+        GameObject first = null;
+        for (int i = 0; i < 8; i++)
+        {
+            bullet = DD.DDPool.SpawnGO(block.scene, "XFire_btl/playbtl");
+            bullet.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            bullet.transform.position = new Vector3(0, 1000, 0);
+            block.transform.position = new Vector3(0, -1000, 0);
+            Assert.Same(first = first ?? bullet, bullet);
+            Seconds(0.4f);
+            Assert.True(bullet && bullet.activeSelf, "reused " + i + " times, it went early");
+            block.transform.position = bullet.transform.position;
+            Engine.Step(1);
+            Assert.False(bullet.activeSelf);
+        }
         NoExceptions();
     }
 

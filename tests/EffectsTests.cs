@@ -182,6 +182,10 @@ public class EffectsTests : GameTest
         Engine.Step(5);
         Assert.True(other == null);
         Assert.Single(cube.GetComponents<Rigidbody>());
+        // Hit again, it keeps its one Rigidbody.
+        cube.transform.position = mover.transform.position + new Vector3(3, 0, 0);
+        Engine.Step(3);
+        Assert.Single(cube.GetComponents<Rigidbody>());
     }
 
     [Fact]

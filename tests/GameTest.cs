@@ -68,6 +68,18 @@ public abstract class GameTest : IDisposable
     /// <summary>How many objects of that name are alive.</summary>
     protected static int Count(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 
+    /// <summary>The largest value seen while the given number of frames run.</summary>
+    protected static float Most(Func<float> value, int frames)
+    {
+        float most = value();
+        for (int i = 0; i < frames; i++)
+        {
+            Engine.Step(1);
+            most = Math.Max(most, value());
+        }
+        return most;
+    }
+
     /// <summary>Runs frames until the condition holds; false when it still does not after the given seconds of frames.</summary>
     protected static bool Until(Func<bool> done, float seconds = 30f)
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using DD;
@@ -142,6 +143,16 @@ public class RunTests : GameTest
         Vector3 p = CraftT.position;
         Assert.Equal(23.3f * Mathf.Sin(40 * Mathf.Deg2Rad), p.x, 1);
         Assert.Equal(-23.3f * Mathf.Cos(40 * Mathf.Deg2Rad), p.y, 1);
+
+        // A finger (reported as the mouse too, as on a phone) turns it once, at 0.2 degrees a pixel.
+        Hold(false);
+        Engine.Step(1);
+        HostTools.Command("touch 600 300 began");
+        Engine.Step(1);
+        HostTools.Command("touch 700 300 moved");
+        Engine.Step(1);
+        Assert.Equal(60f, Find("Player/3DThreeCamera").transform.eulerAngles.z, 1);
+        HostTools.Command("touch 700 300 none");
     }
 
     [Fact]
@@ -190,6 +201,15 @@ public class RunTests : GameTest
         Assert.True(set);
         Seconds(1.1f);
         Assert.False(set);
+
+        // From level 4, a set of another kind than the first does not hold the enemy fighters back:
+        // one comes before the craft is through its gate.
+        Run(level: 4, obstacles: 30, types: new[] { 5 });
+        PlayerPengZhuang.iswudi = true;
+        Hold();
+        Until(() => Enumerable.Range(1, 4).Any(k => GameObject.Find("GuTi" + k + "(Clone)") != null), 5);
+        Until(() => UnityEngine.Object.FindObjectsOfType<emeay1move>().Length > 0 || PlayerPengZhuang.guoguan, 5);
+        Assert.False(PlayerPengZhuang.guoguan);
     }
 
     [Fact]
@@ -330,9 +350,14 @@ public class RunTests : GameTest
         Assert.Equal(18, GamePref.sInstance.Council);
         Engine.Step(2);
         Assert.False(coin.activeSelf);
+        // The counter pops as the coin lands, then shrinks back.
+        Transform counter = Find("Canvas/zhi").transform;
+        float most = Most(() => counter.localScale.x, 15);
+        Assert.True(most > 150, "the counter grew to " + most);
         Seconds(1);
         Assert.Equal(18 * row.Length, GamePref.sInstance.Council);
         Assert.Equal((18 * row.Length).ToString(), Find("Canvas/addmoney").GetComponent<Text>().text);
+        Assert.Equal(65f, counter.localScale.x, 1);
     }
 
     [Fact]
@@ -595,6 +620,8 @@ public class RunTests : GameTest
         Assert.False(PlayerController3D.YesWinGame);
         Seconds(1.2f);
         Assert.True(PlayerController3D.YesWinGame);
+        // The finish camera has tilted 5 degrees.
+        Assert.Equal(5f, Find("Player/3DThreeCamera").transform.eulerAngles.x, 0);
         // Level 4 unlocks one more obstacle type; the chest gives a card.
         Engine.Step(1);
         Assert.Equal(2, Unlocked());
@@ -614,7 +641,10 @@ public class RunTests : GameTest
         Seconds(1.5f);
         Assert.True(Find("Canvas/gameoverend").activeSelf);
         Assert.Equal(5, UnityEngine.Object.FindObjectsOfType<spriteGo>().Length);
-        Seconds(1.5f);
+        // Each one landing makes the stamina icon pulse to three times its size.
+        Transform icon = Find("Canvas/sprite/lightning").transform;
+        float most = Most(() => icon.localScale.x, 75);
+        Assert.True(most > 2.5f, "the icon grew to " + most);
         Assert.Empty(UnityEngine.Object.FindObjectsOfType<spriteGo>());
         Assert.Equal(75, GamePref.sInstance.Spirit);
         Assert.Equal("75", Find("Canvas/sprite/Text").GetComponent<Text>().text);
@@ -723,6 +753,19 @@ public class RunTests : GameTest
         Assert.Equal(50, GamePref.sInstance.oldlucky);
         Assert.Equal(GamePref.sInstance.oldlucky / 100f, Find("Canvas/gameoverend/luck").GetComponent<Image>().fillAmount, 3);
         Assert.True(Find("Canvas/gameoverend/luck/notlucky").activeSelf);
+
+        // On a device whose locale writes a decimal comma, the coin total reads the same.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Run(level: 2);
+            Assert.Equal("1.2M", Text("Canvas/mymoney/Text"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -42,7 +42,10 @@ public class WheelAndShopTests : GameTest
         Assert.InRange(n, 3, 10);
         Seconds(0.6f);
         Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<ZuanshiGo>());
-        Seconds(1.2f);
+        // The coin icon pops as the coins land.
+        Transform z = Find("Canvas/zuan/Z").transform;
+        float most = Most(() => z.localScale.x, 60);
+        Assert.True(most > 140, "the icon grew to " + most);
         Assert.Empty(UnityEngine.Object.FindObjectsOfType<ZuanshiGo>());
         Assert.Equal((100 + n * 20).ToString(), Pref.ZuanShiMoney);
         // The level is counted with the payout, so a claim before main opens keeps it.
