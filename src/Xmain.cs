@@ -879,28 +879,28 @@ public class Xmain : MonoBehaviour
         {
             // Appending ".00" guarantees a dot when the division is exact. The code then keeps the
             // integer part plus the dot and one digit, so 1,234,567 becomes "1.2M" (truncated, not
-            // rounded). Culture-specific decimal separators would break IndexOf(".").
-            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e15) + ".00";
+            // rounded). The quotient is written with a dot whatever the device's locale.
+            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e15).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
             myMoney_text.text = zong.Substring(0, zong.IndexOf(".")).Trim() + zong.Substring(zong.IndexOf("."), 2).Trim() + "P";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000)
         {
-            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e12) + ".00";
+            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e12).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
             myMoney_text.text = zong.Substring(0, zong.IndexOf(".")).Trim() + zong.Substring(zong.IndexOf("."), 2).Trim() + "T";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000)
         {
-            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e9) + ".00";
+            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e9).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
             myMoney_text.text = zong.Substring(0, zong.IndexOf(".")).Trim() + zong.Substring(zong.IndexOf("."), 2).Trim() + "G";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000)
         {
-            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e6) + ".00";
+            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1e6).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
             myMoney_text.text = zong.Substring(0, zong.IndexOf(".")).Trim() + zong.Substring(zong.IndexOf("."), 2).Trim() + "M";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 1000)
         {
-            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0) + ".00";
+            string zong = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
             myMoney_text.text = zong.Substring(0, zong.IndexOf(".")).Trim() + zong.Substring(zong.IndexOf("."), 2).Trim() + "K";
         }
         else if (long.Parse(GamePref.sInstance.ZuanShiMoney) <= 999)

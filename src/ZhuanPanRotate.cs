@@ -97,29 +97,29 @@ public class ZhuanPanRotate : MonoBehaviour {
 			}
 		}
 		if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000000) {
-			string str_GA = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0 + ".00";
+			string str_GA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempGA = str_GA.IndexOf(".");
 			// Keeps the integer part plus the dot and one decimal, e.g. 2500000 / 10^6 = "2.5.00"
 			// gives "2.5M"; the appended ".00" guarantees a dot exists.
 			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "P";
 			moneyNum.text = GAOK;
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000) {
-			string str_TA = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000.0 + ".00";
+			string str_TA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempTA = str_TA.IndexOf(".");
 			string TAOK = str_TA.Substring(0, tempTA).Trim() + str_TA.Substring(tempTA, 2).Trim() + "T";
 			moneyNum.text = TAOK;
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000) { 
-			string str_GA = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000.0 + ".00";
+			string str_GA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempGA = str_GA.IndexOf(".");
 			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "G";
 			moneyNum.text = GAOK;
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000) {
-			string str_MA = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000.0 + ".00";
+			string str_MA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempMA = str_MA.IndexOf(".");
 			string MAOK = str_MA.Substring(0, tempMA).Trim() + str_MA.Substring(tempMA, 2).Trim() + "M";
 			moneyNum.text = MAOK;
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 1000) {
-			string str_KA = long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0 + ".00";
+			string str_KA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempKA = str_KA.IndexOf(".");
 			string KAOK = str_KA.Substring(0, tempKA).Trim() + str_KA.Substring(tempKA, 2).Trim() + "K";
 			moneyNum.text = KAOK;
