@@ -74,9 +74,10 @@ public class big_boss : MonoBehaviour
                 GameObject.Find("Player").GetComponent<PlayerController3D>().da_bossdead = true;
                 GameObject.Find("Player").GetComponent<PlayerController3D>().NowBoss = false;
                 PlayerController3D.nextboss = true;
-                // Destroying the parent also removes this component, so the death branch runs only
-                // once.
+                // The parent goes at the end of the frame; switching this component off keeps the
+                // frame's later fixed steps from running the death branch again.
                 Destroy(transform.parent.gameObject);
+                enabled = false;
             }
             else if (transform.parent.transform.gameObject.GetComponent<bigboss_move>().isrun)
             {

@@ -72,8 +72,10 @@ public class big_boss4 : MonoBehaviour {
 				GameObject.Find("Player").GetComponent<PlayerController3D>().NowBoss = false;
 				PlayerController3D.nextboss = true;
 				// Destroy takes effect at the end of the frame, after the player flags above are
-				// set.
+				// set; switching this component off keeps the frame's later fixed steps from
+				// running the death branch again.
 				Destroy(transform.parent.gameObject);
+				enabled = false;
 			} else if(transform.parent.transform.gameObject.GetComponent<boss4_move>().isrun)
 			{
 				if (count声音播放次数 == 0)

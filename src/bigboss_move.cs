@@ -300,7 +300,7 @@ public class bigboss_move : MonoBehaviour
                 if (count2记录坐标 == 0)
                 {
                     count2记录坐标 = 1;
-                    // Records the roll once and uses it as the centre of the sweep.
+                    // Records the roll at the start of each sweep and uses it as the centre.
                     oldz旧的位置 = transform.localEulerAngles.z;
                 }
 
@@ -378,6 +378,7 @@ public class bigboss_move : MonoBehaviour
                     {
                         transform.rotation = Quaternion.Euler(0, 0, oldz旧的位置 - 50);
                         count2 = 0;
+                        count2记录坐标 = 0;
                         count攻击状态 = 3;
                         stimeBB = 0;
                         count攻击提示 = 0;
@@ -392,9 +393,8 @@ public class bigboss_move : MonoBehaviour
             {
                 if (count3 == 0)
                 {
-                    // Records the start roll and picks a spin direction once per spin. The flag is
-                    // never reset here, so later pattern 3 spins reuse the first start angle and
-                    // direction.
+                    // Records the start roll and picks a spin direction once per spin; the flag is
+                    // cleared when the spin finishes.
                     if (count3记录坐标 == 0)
                     {
                         myz = transform.localEulerAngles.z;
@@ -451,6 +451,7 @@ public class bigboss_move : MonoBehaviour
                     stimeBB = 0;
                     stime攻击状态3 = 0;
                     count3 = 0;
+                    count3记录坐标 = 0;
                     stime = 0;
                     count攻击状态 = 1;
                     count攻击提示 = 0;

@@ -16,10 +16,9 @@ public class boss3_eaemy : MonoBehaviour
     internal bool run;
     internal GameObject mymon;
     /// <summary>
-    /// Static, so every minion shares it and the last one to roll decides laser or bullets for all
-    /// of them.
+    /// Each minion's own roll: laser or bullets for its next turn.
     /// </summary>
-    public static bool rage;
+    public bool rage;
     private int count随机攻击方式;
 
     private float stime逃跑时间;

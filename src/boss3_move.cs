@@ -77,7 +77,7 @@ public class boss3_move : MonoBehaviour
 		missFireTime += Time.deltaTime;
 		if (missFireTime >= 5 && missFireCount == 0)
 		{
-			if (player.transform.localEulerAngles.z <= 45 && player.transform.localEulerAngles.z <= 315)
+			if (player.transform.localEulerAngles.z <= 45 || player.transform.localEulerAngles.z >= 315)
 			{
 				missFireCount = 1;
                 missFireNum = 6;

@@ -69,8 +69,8 @@ public class boss5_attack : MonoBehaviour {
 	public void jiguang_ins()
 	{
 		jiguang_tip.SetActive(true);
-		// The warning shows for 2 seconds before the laser fires. tip_time is never reset here, so
-		// later calls fire straight away.
+		// The warning shows for 2 seconds before the laser fires; tip_time restarts when the
+		// warning is switched off (sanhua_tipOff).
 		tip_time += Time.deltaTime;
 		if (tip_time >= 2)
 		{
@@ -117,6 +117,7 @@ public class boss5_attack : MonoBehaviour {
 	public void sanhua_tipOff()
 	{
 		jiguang_tip.SetActive(false);
+		tip_time = 0;
 	}
 
 	//中子弹

@@ -170,8 +170,8 @@ public class boss5_move : MonoBehaviour {
                 if (count回血次数 == 0)
                 {
                     Debug.Log("拉萨扩大和卡拉是滴哦按此");
-                    // Healing happens once and only when boss_run is below 3.
-                    this.transform.Find("boss").GetComponent<boss5_attack>().hp += oldZ * 0.1f;
+                    // Healing happens once and only when boss_run is below 3: a tenth of max hp.
+                    this.transform.Find("boss").GetComponent<boss5_attack>().hp += GamePref.sInstance.boss5_oldhp * 0.1f;
                     count回血次数 =1;
                 }
             }

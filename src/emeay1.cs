@@ -55,7 +55,8 @@ public class emeay1 : MonoBehaviour
             btl_num = 1;
         }
         // Death is checked every physics step, so a collision with "Car" that sets hp to 0 is
-        // acted on in the next FixedUpdate.
+        // acted on in the next FixedUpdate; the component is then switched off so the frame's
+        // later fixed steps do not repeat it before the destroy.
         if (hp <= 0.0)
         {
                 Instantiate<ParticleSystem>(lizi, transform.position, transform.rotation);
@@ -66,6 +67,7 @@ public class emeay1 : MonoBehaviour
             }
            
             Destroy(transform.parent.transform.gameObject);
+            enabled = false;
         }
     }
 

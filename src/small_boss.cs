@@ -27,7 +27,8 @@ public class small_boss : MonoBehaviour {
     void FixedUpdate()
     {
         // Death cleanup runs in the first fixed step after hp reaches zero or below, and removes
-        // the whole parent object.
+        // the whole parent object; the component is switched off so a frame's later fixed steps do
+        // not run it again before the destroy.
         if (this.hp <= 0)
         {
             GamePref.sInstance.GuanDao = 0;
@@ -45,6 +46,7 @@ public class small_boss : MonoBehaviour {
             GameObject.Find("Player").GetComponent<PlayerController3D>().xiao_bossdeadPos = base.transform.position.z;
             GameObject.Find("Player").GetComponent<PlayerController3D>().NowBoss =false;
             Destroy(transform.parent.gameObject);
+            enabled = false;
         }
     }
 

@@ -82,6 +82,17 @@ public class BossTests : GameTest
 
     static GameObject[] Icons => Enumerable.Range(0, 8).Select(i => Find("Canvas/Missile/icon" + i)).ToArray();
 
+    /// <summary>Runs frames of eight physics steps each (as when a slow device's frame rate drops to an
+    /// eighth of the physics rate) until gone holds; how many explosions ("dead(Clone)") came meanwhile,
+    /// -1 if it never held.</summary>
+    static int Blasts(Func<bool> gone, float seconds)
+    {
+        int before = Count("dead(Clone)");
+        Time.fixedDeltaTime = 0.0025f;
+        try { return Until(gone, seconds) ? Count("dead(Clone)") - before : -1; }
+        finally { Time.fixedDeltaTime = 0.02f; }
+    }
+
     [Fact]
     public void SmallBossFollowsDiesSoTheLevelCanEndAndItsBulletsShowOnTheHpBar()
     {
@@ -90,8 +101,8 @@ public class BossTests : GameTest
         float gap = boss.transform.position.z - PlayerZ;
         Seconds(0.5f);
         Assert.Equal(gap, boss.transform.position.z - PlayerZ, 1);
-        Assert.True(Until(() => !boss, 20f), "the main gun never killed the small boss");
-        Assert.NotNull(Root("dead(Clone)"));
+        // The main gun kills it (in frames of eight physics steps): it blows up once.
+        Assert.Equal(1, Blasts(() => !boss, 20f));
         Assert.Equal(0, GamePref.sInstance.GuanDao);
         Assert.True(Until(() => Won, 5f));
         NoExceptions();
@@ -141,16 +152,32 @@ public class BossTests : GameTest
         var quarters = new HashSet<int>();
         var before = UnityEngine.Object.FindObjectsOfType<DaoJuController>().ToList();
         var drops = new HashSet<DaoJuController>();
-        int shots = 0;
+        int shots = 0, spins = 0, turning = 0;
+        float roll = boss.transform.eulerAngles.z, spunFrom = 0f;
+        // A spin turns it 3° a step for a whole turn (120 steps), from where its sweep ended.
+        Action spin = () =>
+        {
+            float was = roll;
+            roll = boss.transform.eulerAngles.z;
+            turning = Mathf.Abs(Mathf.Abs(((roll - was) % 360f + 540f) % 360f - 180f) - 3f) < 0.01f ? turning + 1 : 0;
+            if (turning == 1) spunFrom = was;
+            if (turning == 100) spins++;
+        };
         Watch(21f, () =>
         {
             shots = Math.Max(shots, Count("boss_btl(Clone)"));
             quarters.Add((int)(boss.transform.eulerAngles.z / 90f) % 4);
             drops.UnionWith(UnityEngine.Object.FindObjectsOfType<DaoJuController>().Except(before));
+            spin();
         });
         Assert.Equal(4, quarters.Count);
         Assert.InRange(drops.Count, 4, 5);
         Assert.True(shots > 0);
+        // The craft turns to 90°: the next cycle aims there, sweeps ±50° round it (ending at 40°)
+        // and spins a whole turn again.
+        Face(90f);
+        Assert.True(Until(() => { spin(); return spins == 2; }, 20f), "the second spin was cut short");
+        Assert.Equal(40f, spunFrom, 0);
         // Steered onto the next drop, the craft picks it up.
         DaoJuController drop = null;
         Assert.True(Until(() => (drop = UnityEngine.Object.FindObjectsOfType<DaoJuController>().FirstOrDefault(d => d.transform.position.z > PlayerZ + 50f)) != null, 6f));
@@ -158,7 +185,7 @@ public class BossTests : GameTest
         Assert.True(Until(() => !drop, 3f), "the drop was never picked up");
         // The machine gun (its power-up) kills it, and it lets the next boss come.
         PlayerPengZhuang.btlfire = true;
-        Assert.True(Until(() => !boss, 10f), "the boss never died");
+        Assert.Equal(1, Blasts(() => !boss, 10f));
         Assert.True(PlayerController3D.nextboss);
         Assert.Equal(20f, Root("dead(Clone)").transform.localScale.x);
         Assert.True(Until(() => Won, 5f));
@@ -172,6 +199,7 @@ public class BossTests : GameTest
         GamePref.sInstance.boss_lvl = 1;
         GamePref.sInstance.ZWeaponHurt = 0;
         GamePref.sInstance.PlayerHpLevel = 999;
+        GamePref.sInstance.boss4_hp = 10f;
         Run(6);
         GameObject boss = Fight("boss4(Clone)");
         GameObject laser = boss.transform.Find("boss/laser").gameObject;
@@ -192,6 +220,9 @@ public class BossTests : GameTest
         Assert.True(maxRoll - minRoll > 80f, "no sweep");
         Assert.True(burnt > 0, "the laser never burnt the craft");
         Assert.Equal(0, elsewhere);
+        // The machine gun kills it (in frames of eight physics steps): it blows up once.
+        PlayerPengZhuang.btlfire = true;
+        Assert.Equal(1, Blasts(() => !boss, 15f));
         NoExceptions();
     }
 
@@ -207,24 +238,30 @@ public class BossTests : GameTest
         Assert.Equal(250f, GamePref.sInstance.boss3_oldhp);
 
         // A later fight from kept hp, the gun harmless: two minions come, shoot or burn, and after
-        // 20-24 s fly back and give their hp back to the boss.
+        // 20-24 s fly back and give their hp back to the boss (seed 4: one minion rolls bullets while
+        // the other turns with its laser on).
         GamePref.sInstance.boss_run = 0;
         GamePref.sInstance.boss3_hp = 200f;
         GamePref.sInstance.ZWeaponHurt = 0;
         GamePref.sInstance.PlayerHpLevel = 999;
-        Run(6);
+        Run(6, 4);
         GameObject boss = Fight("boss3(Clone)");
         Image bar = Bar(boss);
         Assert.True(Until(() => Minions.Length == 2, 15f), "no minions");
         float paid = bar.fillAmount;
         Assert.True(paid < 225f / 250f);
-        bool attacked = false;
+        bool attacked = false, shotWithLaserOn = false;
+        var shots = new HashSet<GameObject>();
         Assert.True(Until(() =>
         {
             attacked |= Count("boss4_btl(Clone)") > 0 || UnityEngine.Object.FindObjectsOfType<boss3_attack>().Any(a => a.jg[0].activeSelf);
+            // Each turn is a laser turn or a bullet turn, whatever the other minion rolls meanwhile.
+            foreach (GameObject shot in SceneManager.GetActiveScene().GetRootGameObjects().Where(g => g.name == "boss4_btl(Clone)" && shots.Add(g)))
+                shotWithLaserOn |= UnityEngine.Object.FindObjectsOfType<boss3_attack>().Any(a => a.jg[0].activeSelf && (Vector2)a.transform.position == (Vector2)shot.transform.position);
             return Minions.Length == 0;
         }, 30f), "the minions never went back");
         Assert.True(attacked);
+        Assert.False(shotWithLaserOn, "a minion fired a bullet with its laser on");
         Assert.True(bar.fillAmount > paid);
 
         // With the gun back, a minion the craft turns to dies.
@@ -250,14 +287,25 @@ public class BossTests : GameTest
         GamePref.sInstance.boss_lvl = 3;
         GamePref.sInstance.ZWeaponHurt = 0;
         GamePref.sInstance.PlayerHpLevel = 999;
+        GamePref.sInstance.boss5_hp = 200f;
         Run(6);
         GameObject boss = Fight("boss5(Clone)");
         GameObject warning = boss.transform.Find("boss/jiguang_tip").gameObject, laser = boss.transform.Find("boss/laser").gameObject;
         int volley = 0, suns = 0;
-        bool warnedFirst = false, moon = false, orbit = false;
+        bool warnedFirst = false, moon = false, orbit = false, lit = false;
         double before = PlayerPengZhuang.hp, burnt = 0;
+        // How long the warning was up when each laser came on.
+        var warned = new List<float>();
+        float warnedAt = 0f;
+        Action lasers = () =>
+        {
+            if (!warning.activeSelf) warnedAt = Time.time;
+            if (laser.activeSelf && !lit) warned.Add(Time.time - warnedAt);
+            lit = laser.activeSelf;
+        };
         Watch(25f, () =>
         {
+            lasers();
             volley = Math.Max(volley, Count("boss5_xiaobtl"));
             if (!laser.activeSelf && warning.activeSelf && burnt == 0) warnedFirst = true;
             if (laser.activeSelf && boss.transform.eulerAngles.z != 0f) burnt += before - PlayerPengZhuang.hp;
@@ -273,6 +321,11 @@ public class BossTests : GameTest
         Assert.True(moon);
         Assert.Equal(6, suns);
         Assert.True(orbit);
+        // Met at 200 of its 500 hp, it healed a tenth of its maximum on contact.
+        Assert.Equal(0.5f, Bar(boss.transform.Find("boss").gameObject).fillAmount, 3);
+        // The next cycle's laser is warned for its 2 s too.
+        Assert.True(Until(() => { lasers(); return warned.Count == 2; }, 30f), "no second laser");
+        Assert.All(warned, w => Assert.Equal(2f, w, 1));
 
         // Fled (fresh, boss_run 3, at 70 %) it keeps its hp; killed it lets the next boss come: either way the level ends.
         GamePref.sInstance.ZWeaponHurt = 1;
@@ -332,12 +385,13 @@ public class BossTests : GameTest
         Image fill = bar.transform.Find("hp/Image").GetComponent<Image>();
         bool shown = false;
         float gap = 0f;
-        Assert.True(Until(() =>
+        // It dies (in frames of eight physics steps) in one burst.
+        Assert.Equal(1, Blasts(() =>
         {
             shown |= target && bar.activeSelf && fill.fillAmount > 0f && fill.fillAmount < 1f && !PlayerPengZhuang.btlfire && !PlayerPengZhuang.missfire;
             if (target) gap = target.transform.position.z - PlayerZ;
             return !target;
-        }, 5f), "the fighter never died");
+        }, 5f));
         Assert.True(shown);
         Assert.True(gap > 0f, "the fighter was only left behind");
         NoExceptions();
