@@ -102,6 +102,12 @@ public class smallboss_move : MonoBehaviour {
             {
                 pz = player.transform.parent.parent.transform.localEulerAngles.z;
                 mz = this.transform.localEulerAngles.z;
+                // The tweens below move the quaternion's four numbers straight to the end, so the
+                // last sweep's tweens are stopped and the start is set to mz's own quaternion:
+                // toward mz + 180 it turns up, toward mz - 180 down, whichever sign the last turn
+                // left the rotation in.
+                this.transform.DOKill();
+                this.transform.localRotation = Quaternion.Euler(0, 0, mz);
                 this.count记录坐标 = 1;
             }
            // The sweep covers half a turn, starting on the side away from the player.

@@ -113,12 +113,29 @@ public class BossTests : GameTest
         GamePref.sInstance.Punishment = 100f;
         GamePref.sInstance.PlayerHpLevel = 999;
         Run(3, 2);
-        Fight("small_boss(Clone)");
+        smallboss_move move = Fight("small_boss(Clone)").GetComponent<smallboss_move>();
         Find("Player").GetComponent<Game3D_UI>().enabled = false;
         PlayerPengZhuang.iswudi = false;
         Assert.True(Until(() => PlayerPengZhuang.hp < 500, 20f), "no boss bullet hit the craft");
         Assert.Equal(250.0, PlayerPengZhuang.hp);
         Assert.Equal(0.5f, Find("Canvas/PlayerHp/hp").GetComponent<Image>().fillAmount);
+
+        // Its sweeps turn half round from where each starts: up when its roll was below the craft's,
+        // down when above (the craft turned to 90° gives both).
+        PlayerPengZhuang.iswudi = true;
+        Face(90f);
+        int sweeps = 0;
+        small_boss sboss = move.GetComponentInChildren<small_boss>();
+        while (sweeps < 4 && Until(() => (int)F(move, "count攻击状态") == 1 && (int)F(move, "count记录坐标") == 1 && !(bool)F(sboss, "Overfire"), 20f))
+        {
+            float mz = (float)F(move, "mz"), pz = (float)F(move, "pz");
+            Seconds(1f);
+            float turned = ((move.transform.eulerAngles.z - mz) % 360f + 540f) % 360f - 180f;
+            Assert.True(mz < pz ? turned > 20f : turned < -20f, "a sweep from " + mz + " with the craft at " + pz + " turned " + turned);
+            sweeps++;
+            Assert.True(Until(() => (bool)F(sboss, "Overfire"), 10f), "a sweep did not end");
+        }
+        Assert.True(sweeps > 0, "the boss never swept");
     }
 
     [Fact]

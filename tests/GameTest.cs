@@ -69,6 +69,12 @@ public abstract class GameTest : IDisposable
     /// <summary>How many objects of that name are alive.</summary>
     protected static int Count(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 
+    /// <summary>A field of a script's object, private ones too.</summary>
+    protected static object F(object o, string field)
+    {
+        return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+    }
+
     /// <summary>What the scripts log while the action runs.</summary>
     protected static string Log(Action act)
     {

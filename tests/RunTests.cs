@@ -30,11 +30,6 @@ public class RunTests : GameTest
 
     static void Hold(bool held = true) { Input.SetMouseButton(0, held); }
 
-    static object F(object o, string field)
-    {
-        return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-    }
-
     static void SetF(object o, string field, object value)
     {
         o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(o, value);

@@ -177,6 +177,21 @@ namespace DG.Tweening
             return n;
         }
 
+        /// <summary>Kills the running tweens whose target is target; returns how many.</summary>
+        public static int Kill(object target)
+        {
+            int n = 0;
+            foreach (Tween t in tweens)
+            {
+                if (t.target == target && !t.killed && !t.inSequence)
+                {
+                    t.Stop();
+                    n++;
+                }
+            }
+            return n;
+        }
+
         /// <summary>Registers a new tween; (re)creates the hidden updater, dropping the tweens of a world that is gone.</summary>
         internal static T Add<T>(T t) where T : Tween
         {

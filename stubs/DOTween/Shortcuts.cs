@@ -35,6 +35,12 @@ namespace DG.Tweening
             return To(target, () => { start(); return 0f; }, step, 1f, d, (a, b, p) => p);
         }
 
+        /// <summary>The quaternion shortcuts move the four numbers straight to the target, with no turn to the shorter way.</summary>
+        static Quaternion Pure(Quaternion a, Quaternion b, float p)
+        {
+            return new Quaternion(a.x + (b.x - a.x) * p, a.y + (b.y - a.y) * p, a.z + (b.z - a.z) * p, a.w + (b.w - a.w) * p).normalized;
+        }
+
         static Quaternion E(Vector3 v, float k)
         {
             return Quaternion.Euler(v.x * k, v.y * k, v.z * k);
@@ -79,22 +85,22 @@ namespace DG.Tweening
 
         public static Tweener DORotate(this Transform t, Vector3 to, float d)
         {
-            return t.DORotateQuaternion(E(to, 1), d);
+            return Q(t, () => t.rotation, v => t.rotation = v, E(to, 1), d);
         }
 
         public static Tweener DOLocalRotate(this Transform t, Vector3 to, float d)
         {
-            return t.DOLocalRotateQuaternion(E(to, 1), d);
+            return Q(t, () => t.localRotation, v => t.localRotation = v, E(to, 1), d);
         }
 
         public static Tweener DORotateQuaternion(this Transform t, Quaternion to, float d)
         {
-            return Q(t, () => t.rotation, v => t.rotation = v, to, d);
+            return To(t, () => t.rotation, v => t.rotation = v, to, d, Pure);
         }
 
         public static Tweener DOLocalRotateQuaternion(this Transform t, Quaternion to, float d)
         {
-            return Q(t, () => t.localRotation, v => t.localRotation = v, to, d);
+            return To(t, () => t.localRotation, v => t.localRotation = v, to, d, Pure);
         }
 
         /// <summary>Turns the transform to look at the world point towards (the end rotation is taken at the start).</summary>
@@ -150,6 +156,12 @@ namespace DG.Tweening
         public static int DOPause(this Component target)
         {
             return DOTween.Pause(target);
+        }
+
+        /// <summary>Kills the running tweens of this target; returns how many.</summary>
+        public static int DOKill(this Component target)
+        {
+            return DOTween.Kill(target);
         }
 
         public static Tweener DOColor(this Image i, Color to, float d)
