@@ -67,12 +67,14 @@ public class BossTests : GameTest
 
     static boss3_eaemy[] Minions => UnityEngine.Object.FindObjectsOfType<boss3_eaemy>();
 
+    /// <summary>The turn from roll from to roll to, between -180° and 180°.</summary>
+    static float Turn(float from, float to) => ((to - from) % 360f + 540f) % 360f - 180f;
+
     /// <summary>Turns the camera (and the craft) to a roll by a one-frame drag of the held mouse
     /// (0.4° a pixel).</summary>
     static void Face(float roll)
     {
-        float turn = roll - Find("Player/3DThreeCamera").transform.eulerAngles.z;
-        turn = (turn % 360f + 540f) % 360f - 180f;
+        float turn = Turn(Find("Player/3DThreeCamera").transform.eulerAngles.z, roll);
         Input.mousePosition += new Vector3(turn / 0.4f, 0, 0);
         Engine.Step(1);
     }
@@ -130,7 +132,7 @@ public class BossTests : GameTest
         {
             float mz = (float)F(move, "mz"), pz = (float)F(move, "pz");
             Seconds(1f);
-            float turned = ((move.transform.eulerAngles.z - mz) % 360f + 540f) % 360f - 180f;
+            float turned = Turn(mz, move.transform.eulerAngles.z);
             Assert.True(mz < pz ? turned > 20f : turned < -20f, "a sweep from " + mz + " with the craft at " + pz + " turned " + turned);
             sweeps++;
             Assert.True(Until(() => (bool)F(sboss, "Overfire"), 10f), "a sweep did not end");
@@ -176,7 +178,7 @@ public class BossTests : GameTest
         {
             float was = roll;
             roll = boss.transform.eulerAngles.z;
-            turning = Mathf.Abs(Mathf.Abs(((roll - was) % 360f + 540f) % 360f - 180f) - 3f) < 0.01f ? turning + 1 : 0;
+            turning = Mathf.Abs(Mathf.Abs(Turn(was, roll)) - 3f) < 0.01f ? turning + 1 : 0;
             if (turning == 1) spunFrom = was;
             if (turning == 100) spins++;
         };

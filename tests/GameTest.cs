@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -73,6 +74,15 @@ public abstract class GameTest : IDisposable
     protected static object F(object o, string field)
     {
         return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+    }
+
+    /// <summary>Runs the action as on a device whose locale is culture.</summary>
+    protected static void InCulture(string culture, Action act)
+    {
+        CultureInfo was = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo(culture);
+        try { act(); }
+        finally { CultureInfo.CurrentCulture = was; }
     }
 
     /// <summary>What the scripts log while the action runs.</summary>

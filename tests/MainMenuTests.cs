@@ -82,20 +82,14 @@ public class MainMenuTests : GameTest
     [Fact]
     public void TheCoinBalanceReadsTheSameWhereTheLocaleWritesADecimalComma()
     {
-        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
-        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-        try
+        InCulture("de-DE", () =>
         {
             Pref.ZuanShiMoney = "2560000";
             Load("main");
             Assert.Equal("2.5M", Text("Canvas/Coin/Num"));
             Load("ZhuanPan");
             Assert.Equal("2.5M", Text("Canvas/zuan/ZuanShiNum"));
-        }
-        finally
-        {
-            System.Globalization.CultureInfo.CurrentCulture = culture;
-        }
+        });
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using DD;
@@ -750,17 +749,11 @@ public class RunTests : GameTest
         Assert.True(Find("Canvas/gameoverend/luck/notlucky").activeSelf);
 
         // On a device whose locale writes a decimal comma, the coin total reads the same.
-        CultureInfo culture = CultureInfo.CurrentCulture;
-        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-        try
+        InCulture("de-DE", () =>
         {
             Run(level: 2);
             Assert.Equal("1.2M", Text("Canvas/mymoney/Text"));
-        }
-        finally
-        {
-            CultureInfo.CurrentCulture = culture;
-        }
+        });
     }
 
     [Fact]
