@@ -14,17 +14,17 @@ namespace DG.Tweening
             return DOTween.Add(new Tw<T> { target = target, get = get, set = set, to = to, duration = d, lerp = lerp });
         }
 
-        static Tweener V(Transform t, Func<Vector3> get, Action<Vector3> set, Vector3 to, float d)
+        static Tweener ToVector3(Transform t, Func<Vector3> get, Action<Vector3> set, Vector3 to, float d)
         {
             return To(t, get, set, to, d, (a, b, p) => a + (b - a) * p);
         }
 
-        static Tweener F(object target, Func<float> get, Action<float> set, float to, float d)
+        static Tweener ToFloat(object target, Func<float> get, Action<float> set, float to, float d)
         {
             return To(target, get, set, to, d, (a, b, p) => a + (b - a) * p);
         }
 
-        static Tweener Q(Transform t, Func<Quaternion> get, Action<Quaternion> set, Quaternion to, float d)
+        static Tweener ToQuaternion(Transform t, Func<Quaternion> get, Action<Quaternion> set, Quaternion to, float d)
         {
             return To(t, get, set, to, d, Quaternion.Slerp);
         }
@@ -36,12 +36,12 @@ namespace DG.Tweening
         }
 
         /// <summary>The quaternion shortcuts move the four numbers straight to the target, with no turn to the shorter way.</summary>
-        static Quaternion Pure(Quaternion a, Quaternion b, float p)
+        static Quaternion Straight(Quaternion a, Quaternion b, float p)
         {
             return new Quaternion(a.x + (b.x - a.x) * p, a.y + (b.y - a.y) * p, a.z + (b.z - a.z) * p, a.w + (b.w - a.w) * p).normalized;
         }
 
-        static Quaternion E(Vector3 v, float k)
+        static Quaternion ScaledEuler(Vector3 v, float k)
         {
             return Quaternion.Euler(v.x * k, v.y * k, v.z * k);
         }
@@ -49,33 +49,33 @@ namespace DG.Tweening
         /// <summary>The turn from progress last to progress p of a rotation by the euler angles by.</summary>
         static Quaternion Turn(Vector3 by, float p, float last)
         {
-            Quaternion q = E(by, last);
-            return E(by, p) * new Quaternion(-q.x, -q.y, -q.z, q.w);
+            Quaternion q = ScaledEuler(by, last);
+            return ScaledEuler(by, p) * new Quaternion(-q.x, -q.y, -q.z, q.w);
         }
 
         public static Tweener DOMove(this Transform t, Vector3 to, float d, bool snapping = false)
         {
-            return V(t, () => t.position, v => t.position = v, to, d);
+            return ToVector3(t, () => t.position, v => t.position = v, to, d);
         }
 
         public static Tweener DOLocalMove(this Transform t, Vector3 to, float d)
         {
-            return V(t, () => t.localPosition, v => t.localPosition = v, to, d);
+            return ToVector3(t, () => t.localPosition, v => t.localPosition = v, to, d);
         }
 
         public static Tweener DOLocalMoveY(this Transform t, float to, float d)
         {
-            return F(t, () => t.localPosition.y, v => { Vector3 p = t.localPosition; t.localPosition = new Vector3(p.x, v, p.z); }, to, d);
+            return ToFloat(t, () => t.localPosition.y, v => { Vector3 p = t.localPosition; t.localPosition = new Vector3(p.x, v, p.z); }, to, d);
         }
 
         public static Tweener DOLocalMoveZ(this Transform t, float to, float d)
         {
-            return F(t, () => t.localPosition.z, v => { Vector3 p = t.localPosition; t.localPosition = new Vector3(p.x, p.y, v); }, to, d);
+            return ToFloat(t, () => t.localPosition.z, v => { Vector3 p = t.localPosition; t.localPosition = new Vector3(p.x, p.y, v); }, to, d);
         }
 
         public static Tweener DOScale(this Transform t, Vector3 to, float d)
         {
-            return V(t, () => t.localScale, v => t.localScale = v, to, d);
+            return ToVector3(t, () => t.localScale, v => t.localScale = v, to, d);
         }
 
         public static Tweener DOScale(this Transform t, float to, float d)
@@ -85,22 +85,22 @@ namespace DG.Tweening
 
         public static Tweener DORotate(this Transform t, Vector3 to, float d)
         {
-            return Q(t, () => t.rotation, v => t.rotation = v, E(to, 1), d);
+            return ToQuaternion(t, () => t.rotation, v => t.rotation = v, ScaledEuler(to, 1), d);
         }
 
         public static Tweener DOLocalRotate(this Transform t, Vector3 to, float d)
         {
-            return Q(t, () => t.localRotation, v => t.localRotation = v, E(to, 1), d);
+            return ToQuaternion(t, () => t.localRotation, v => t.localRotation = v, ScaledEuler(to, 1), d);
         }
 
         public static Tweener DORotateQuaternion(this Transform t, Quaternion to, float d)
         {
-            return To(t, () => t.rotation, v => t.rotation = v, to, d, Pure);
+            return To(t, () => t.rotation, v => t.rotation = v, to, d, Straight);
         }
 
         public static Tweener DOLocalRotateQuaternion(this Transform t, Quaternion to, float d)
         {
-            return To(t, () => t.localRotation, v => t.localRotation = v, to, d, Pure);
+            return To(t, () => t.localRotation, v => t.localRotation = v, to, d, Straight);
         }
 
         /// <summary>Turns the transform to look at the world point towards (the end rotation is taken at the start).</summary>
@@ -136,11 +136,11 @@ namespace DG.Tweening
             return By(t, d, () => a = t.localPosition, p =>
             {
                 float k = 1 - p;
-                t.localPosition = a + new Vector3(R() * strength.x * k, R() * strength.y * k, R() * strength.z * k);
+                t.localPosition = a + new Vector3(Jitter() * strength.x * k, Jitter() * strength.y * k, Jitter() * strength.z * k);
             });
         }
 
-        static float R()
+        static float Jitter()
         {
             return (float)shake.NextDouble() * 2 - 1;
         }
@@ -171,12 +171,12 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this CanvasGroup g, float to, float d)
         {
-            return F(g, () => g.alpha, v => g.alpha = v, to, d);
+            return ToFloat(g, () => g.alpha, v => g.alpha = v, to, d);
         }
 
         public static Tweener DOFade(this Material m, float to, float d)
         {
-            return F(m, () => m.color.a, v => { Color c = m.color; m.color = new Color(c.r, c.g, c.b, v); }, to, d);
+            return ToFloat(m, () => m.color.a, v => { Color c = m.color; m.color = new Color(c.r, c.g, c.b, v); }, to, d);
         }
 
         /// <summary>Types the text out: shows the first round(p * length) characters of it.</summary>
