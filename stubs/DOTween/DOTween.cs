@@ -262,7 +262,10 @@ namespace DG.Tweening
             if (!t.locked) t.MakeFrom();
             return t;
         }
+    }
 
+    public static class TweenExtensions
+    {
         public static T Pause<T>(this T t) where T : Tween
         {
             t.paused = true;
