@@ -25,7 +25,7 @@ public class big_boss : MonoBehaviour
         if (GamePref.sInstance.boss_run == 3)
         {
             nowhp = GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel) *
-                         GameUpdateCenter.GetFire火力() * 0.25f * (double)GamePref.sInstance.Punishment * 50.0f;
+                         GameUpdateCenter.GetFire火力() * 0.25f * GamePref.sInstance.Punishment * 50.0f;
             hp = nowhp;
             // boss0_oldhp keeps the full hp between scenes. It is also the bar's maximum and the
             // base for bullet damage.

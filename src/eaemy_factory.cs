@@ -56,7 +56,7 @@ public class eaemy_factory : MonoBehaviour
                 {
                     GameObject g=GamePool.eaemy1敌机1(this);
                       g.transform.position = new Vector3(0f, 0f, GameObject.Find("Player").transform.position.z + 500f);
-                    g.transform.rotation = Quaternion.Euler(0f, 0f, (float)(45 * i));
+                    g.transform.rotation = Quaternion.Euler(0f, 0f, 45 * i);
                 }
                 eaemyinsnumber = 1;
             }
@@ -69,7 +69,7 @@ public class eaemy_factory : MonoBehaviour
                 {
                     GameObject g = GamePool.eaemy1敌机1(this);
                     g.transform.position = new Vector3(0f, 0f, GameObject.Find("Player").transform.position.z);
-                    g.transform.rotation = Quaternion.Euler(0f, 0f, (float)(135 * i));
+                    g.transform.rotation = Quaternion.Euler(0f, 0f, 135 * i);
                 }
                 eaemyinsnumber = 1;
             }
@@ -84,7 +84,7 @@ public class eaemy_factory : MonoBehaviour
                     g.transform.position = new Vector3(0f, 0f, GameObject.Find("Player").transform.position.z );
                     // For the larger steps the angles pass 360. For example, 225*i gives 225, 450
                     // and 675, which are the same as 225, 90 and 315 degrees.
-                    g.transform.rotation = Quaternion.Euler(0f, 0f, (float)(225 * i));
+                    g.transform.rotation = Quaternion.Euler(0f, 0f, 225 * i);
                 }
                 eaemyinsnumber = 1;
             }
@@ -97,7 +97,7 @@ public class eaemy_factory : MonoBehaviour
                 {
                     GameObject g = GamePool.eaemy1敌机1(this);
                     g.transform.position = new Vector3(0f, 0f, GameObject.Find("Player").transform.position.z);
-                    g.transform.rotation = Quaternion.Euler(0f, 0f, (float)(315 * i));
+                    g.transform.rotation = Quaternion.Euler(0f, 0f, 315 * i);
                 }
                 eaemyinsnumber = 1;
             }

@@ -27,7 +27,7 @@ namespace MagicArsenal
         /// </summary>
         IEnumerator EffectLoop()
         {
-            GameObject effectPlayer = (GameObject)Instantiate(chosenEffect, transform.position, transform.rotation);
+            GameObject effectPlayer = Instantiate(chosenEffect, transform.position, transform.rotation);
             yield return new WaitForSeconds(loopTimeLimit);
             Destroy(effectPlayer);
             PlayEffect();
