@@ -289,8 +289,7 @@ public class boss4_move : MonoBehaviour {
 	{
 		if (bb4.count == 0)
 		{
-			float myf = pc3.threeCamera.transform.localEulerAngles.z;
-			return (myf);
+			return (pc3.threeCamera.transform.localEulerAngles.z);
 		}
 		return (pc3.threeCamera.transform.localEulerAngles.z);
 	}
