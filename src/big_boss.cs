@@ -9,7 +9,7 @@ using TDTank;
 public class big_boss : MonoBehaviour
 {
     internal double hp;
-    internal double nowhp;
+    internal double oldhp;
     public GameObject dead;
     public GameObject xiaobtl;
     GameObject btlPrefab;
@@ -24,9 +24,9 @@ public class big_boss : MonoBehaviour
         // example, 2 × 10 × 0.25 × 1 × 50 = 250.
         if (GamePref.sInstance.boss_run == 3)
         {
-            nowhp = GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel) *
+            oldhp = GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel) *
                          GameUpdateCenter.GetFire火力() * 0.25f * GamePref.sInstance.Punishment * 50.0f;
-            hp = nowhp;
+            hp = oldhp;
             // boss0_oldhp keeps the full hp between scenes. It is also the bar's maximum and the
             // base for bullet damage.
             GamePref.sInstance.boss0_oldhp = (float)hp;
@@ -35,7 +35,7 @@ public class big_boss : MonoBehaviour
         {
             // Any other boss_run value continues from the hp left last time.
             hp = GamePref.sInstance.boss0_hp;
-            nowhp = GamePref.sInstance.boss0_oldhp;
+            oldhp = GamePref.sInstance.boss0_oldhp;
         }
         Debug.Log("血++" + hp);
 
@@ -112,7 +112,7 @@ public class big_boss : MonoBehaviour
     private void hp_look()
     {
        
-        transform.parent.transform.Find("hp/hp/Image").GetComponent<Image>().fillAmount = (float)(hp / nowhp);
+        transform.parent.transform.Find("hp/hp/Image").GetComponent<Image>().fillAmount = (float)(hp / oldhp);
         
     }
 

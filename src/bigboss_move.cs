@@ -118,24 +118,24 @@ public class bigboss_move : MonoBehaviour
     {
         if (GamePref.sInstance.boss_run > 0)
         {
-            // Flee threshold depends on boss_run: 1 flees at 30% of nowhp, 2 at 50%, 3 at 70%.
+            // Flee threshold depends on boss_run: 1 flees at 30% of oldhp, 2 at 50%, 3 at 70%.
             // Only boss_run 1 also checks count逃跑, so that branch fires only once.
             if (transform.Find("big_boss").GetComponent<big_boss>().hp /
-                transform.Find("big_boss").GetComponent<big_boss>().nowhp <=
+                transform.Find("big_boss").GetComponent<big_boss>().oldhp <=
                 0.3f && count逃跑 == 0 && GamePref.sInstance.boss_run == 1 && !isrun)
             {
                 isrun = true;
                 count逃跑 = 1;
             }
             else if (transform.Find("big_boss").GetComponent<big_boss>().hp /
-                     transform.Find("big_boss").GetComponent<big_boss>().nowhp <=
+                     transform.Find("big_boss").GetComponent<big_boss>().oldhp <=
                      0.5f && GamePref.sInstance.boss_run == 2 && !isrun)
             {
                 isrun = true;
                 count逃跑 = 1;
             }
             else if (transform.Find("big_boss").GetComponent<big_boss>().hp /
-                     transform.Find("big_boss").GetComponent<big_boss>().nowhp <=
+                     transform.Find("big_boss").GetComponent<big_boss>().oldhp <=
                      0.7f && GamePref.sInstance.boss_run == 3 && !isrun)
             {
                 isrun = true;

@@ -10,17 +10,17 @@ public class emeay1 : MonoBehaviour
 {
     public GameObject btl;
     internal double hp;
-    private double lhp;
+    private double oldhp;
     private float stime;
     public ParticleSystem lizi;
     public Image hp_image;
     private int btl_num = 0;
     void Start()
     {
-        // Max hp grows with the level. For example, level 3 gives 8 hp, and lhp keeps that maximum
+        // Max hp grows with the level. For example, level 3 gives 8 hp, and oldhp keeps that maximum
         // for the health bar.
         hp = 5 + GamePref.sInstance.CurrentLevel;
-        lhp = hp;
+        oldhp = hp;
     }
 
 
@@ -30,8 +30,8 @@ public class emeay1 : MonoBehaviour
     }
     private void FixedUpdate()
     {
-        // This ratio is only meaningful while lhp is not zero. After hits it can go below 0.
-        hp_image.fillAmount = (float)(hp / lhp);
+        // This ratio is only meaningful while oldhp is not zero. After hits it can go below 0.
+        hp_image.fillAmount = (float)(hp / oldhp);
         attack(transform.parent.GetComponent<emeay1move>().control);
     }
 

@@ -4,7 +4,7 @@ using DG.Tweening;
 public class small_boss : MonoBehaviour {
 
     internal double hp;
-    double nowhp;
+    double oldhp;
     public GameObject dead;
     internal Camerrota Camerrotation;
     ParticleSystem tip;
@@ -13,8 +13,8 @@ public class small_boss : MonoBehaviour {
         // Health scales with the player's firepower, fire rate level and the punishment factor, so
         // a stronger player gets a tougher boss.
         hp = GameUpdateCenter.GetFire火力() * GameUpdateCenter.GetShesu射速(GamePref.sInstance.ZWeaponSpeedLevel) * 0.25f*10 * GamePref.sInstance.Punishment;
-        // nowhp keeps the starting health for the health bar ratio and bullet damage.
-        nowhp = hp;
+        // oldhp keeps the starting health for the health bar ratio and bullet damage.
+        oldhp = hp;
 	}
     void Update()
     {
@@ -75,7 +75,7 @@ public class small_boss : MonoBehaviour {
         {
             btl = GamePool.eaemybossbtlBoss子弹(this);
             // Each boss bullet deals one tenth of the boss's starting health.
-            btl.GetComponent<BtlHurt>().Hurt = nowhp / 10;
+            btl.GetComponent<BtlHurt>().Hurt = oldhp / 10;
             btl.transform.position = this.transform.position;
             btl.transform.rotation = Quaternion.Euler(0, 180, 0);
             if (tipStime >= 0.5f)
@@ -98,7 +98,7 @@ public class small_boss : MonoBehaviour {
     void hp_look()
     {
         // Fill is current over starting health, e.g. 250 of 1000 gives 0.25.
-        this.transform.parent.transform.Find("hp/hp/Image").GetComponent<UnityEngine.UI.Image>().fillAmount = (float)(this.hp / nowhp);
+        this.transform.parent.transform.Find("hp/hp/Image").GetComponent<UnityEngine.UI.Image>().fillAmount = (float)(this.hp / oldhp);
     }
 
     void OnTriggerEnter(Collider other)
@@ -190,7 +190,7 @@ public class small_boss : MonoBehaviour {
                         for (int i = 0; i < 2; i++)
                         {
                             btl = GamePool.eaemybossbtlBoss子弹(this);
-                            btl.GetComponent<BtlHurt>().Hurt = nowhp / 10f;
+                            btl.GetComponent<BtlHurt>().Hurt = oldhp / 10f;
                             btl.transform.position = btlpos[i].transform.position;
                             btl.transform.rotation = Quaternion.Euler(0, 180, 0);
                         }
@@ -200,7 +200,7 @@ public class small_boss : MonoBehaviour {
                         break;
                     case 1:
                         btl = GamePool.eaemybossbtlBoss子弹(this);
-                        btl.GetComponent<BtlHurt>().Hurt = nowhp / 10f;
+                        btl.GetComponent<BtlHurt>().Hurt = oldhp / 10f;
                         btl.transform.position = this.transform.position;
                         btl.transform.rotation = Quaternion.Euler(0, 180, 0);
                         this.count攻击提示 = 0;
@@ -211,7 +211,7 @@ public class small_boss : MonoBehaviour {
                         for (int i = 0; i < 2; i++)
                         {
                             btl = GamePool.eaemybossbtlBoss子弹(this);
-                            btl.GetComponent<BtlHurt>().Hurt = nowhp / 10f;
+                            btl.GetComponent<BtlHurt>().Hurt = oldhp / 10f;
                             btl.transform.position = btlpos[i].transform.position;
                             btl.transform.rotation = Quaternion.Euler(0, 180, 0);
                         }
