@@ -7,7 +7,7 @@ public class boss5_btlmove : MonoBehaviour {
 	
 	}
 
-    float monthdead_time;
+    float moondead_time;
 	void Update () {
 	
 	}
@@ -21,18 +21,18 @@ public class boss5_btlmove : MonoBehaviour {
         else if (this.name == "boss5_zhongbtl")//月亮
         {
             this.transform.Translate(new Vector3(0, 0, -2.5f));
-            monthdead();
+            moondead();
         }
 	}
 	public GameObject sun;
 	GameObject btlprefab;
 	int LR = 99;
     //月亮死亡
-    void monthdead()
+    void moondead()
     {
         // Fixed-step time accumulates, so the moon splits 0.4 seconds after it starts moving.
-        monthdead_time += Time.deltaTime;
-        if (monthdead_time >= 0.4f)
+        moondead_time += Time.deltaTime;
+        if (moondead_time >= 0.4f)
         {
            // Random.Range with int bounds excludes the upper bound, so LR is only 0 or 1 and one
            // branch always runs.
