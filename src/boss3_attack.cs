@@ -14,7 +14,7 @@ public class boss3_attack : MonoBehaviour
 
     private float deadstime;
     public GameObject boom;
-    internal GameObject myMonth;
+    internal GameObject myBoss;
 
     public GameObject mybtl;
     private boss3_move bo3m;
@@ -27,7 +27,7 @@ public class boss3_attack : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
-        bo3m = myMonth.GetComponent<boss3_move>();
+        bo3m = myBoss.GetComponent<boss3_move>();
         // The starting hp is the full value for the health bar fill and for bullet damage.
         oldhp = hp;
     }
@@ -35,7 +35,7 @@ public class boss3_attack : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (!myMonth) return;
+        if (!myBoss) return;
         myhp();
     }
 
@@ -66,7 +66,7 @@ public class boss3_attack : MonoBehaviour
             // if it touches the boss.
             if (stime逃跑时间 > 3)
             {
-                myMonth.transform.Find("boss").GetComponent<boss3_hp>().hp += hp;
+                myBoss.transform.Find("boss").GetComponent<boss3_hp>().hp += hp;
                 bo3m.Suns.Remove(transform.parent.gameObject);
                 Destroy(transform.parent.gameObject);
             }
@@ -131,7 +131,7 @@ public class boss3_attack : MonoBehaviour
         {
             if (transform.parent.GetComponent<boss3_eaemy>().run)
             {
-                myMonth.transform.Find("boss").GetComponent<boss3_hp>().hp += hp;
+                myBoss.transform.Find("boss").GetComponent<boss3_hp>().hp += hp;
                 bo3m.Suns.Remove(transform.parent.gameObject);
                 Destroy(transform.parent.gameObject);
             }

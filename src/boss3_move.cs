@@ -244,7 +244,7 @@ public class boss3_move : MonoBehaviour
 				sun.transform.Find("eaemy").GetComponent<boss3_attack>().hp = GamePref.sInstance.boss3_oldhp * Random.Range(0.02f, 0.1f);
 				transform.Find("boss").GetComponent<boss3_hp>().hp -= sun.transform.Find("eaemy").GetComponent<boss3_attack>().hp/5;
 				sun.GetComponent<boss3_eaemy>().mymon = transform.Find("boss").gameObject;
-				sun.transform.Find("eaemy").GetComponent<boss3_attack>().myMonth = this.gameObject;
+				sun.transform.Find("eaemy").GetComponent<boss3_attack>().myBoss = this.gameObject;
 				sun.transform.rotation = Quaternion.Euler(0, 0, oldposi * 22.5f);
 				Suns.Add(sun);
 				stime1 = 0;
