@@ -62,8 +62,8 @@ public class btl1move : MonoBehaviour
         {
             // The spark effect is placed at the impact point before the bullet is removed, while
             // its position can still be read.
-            ParticleSystem g11 = GamePool.xiaohuohua小火花(this);
-            g11.transform.position = transform.position;
+            ParticleSystem spark = GamePool.xiaohuohua小火花(this);
+            spark.transform.position = transform.position;
             GamePool.Despawn(gameObject); // 放回缓存池
         }
     }

@@ -33,14 +33,14 @@ public class css : MonoBehaviour
     float stime = 0;
     void FixedUpdate()
     {
-        toooe();
+        timedDestroy();
 
 
     }
 
     int i = 0;
 
-    void toooe()
+    void timedDestroy()
     {
 
         stime += Time.deltaTime;

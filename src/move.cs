@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class move : MonoBehaviour
 {
-    float a;
+    float stime;
     // Start is called before the first frame update
     void Start()
     {
@@ -20,9 +20,9 @@ public class move : MonoBehaviour
         // Moves 0.15 units along z per physics step, 7.5 units a second at the default 50 steps.
         transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z+0.15f);
 
-        a += Time.deltaTime;
+        stime += Time.deltaTime;
         // Self-destroys after 3 seconds of physics time.
-        if (a >= 3)
+        if (stime >= 3)
         {
             Destroy(this.gameObject);
         }
