@@ -23,7 +23,7 @@ public class big_boss4 : MonoBehaviour {
 	public LayerMask LayerMask = -1;//判断射线击中对象
 	private int count声音播放次数;
 	private GameObject zbtl;
-	private float btn_insTime;//游戏里射击的计时器
+	private float btl_insTime;//游戏里射击的计时器
 
 	void Start () {
 		Camerrotation = GameObject.Find("Player/3DThreeCamera").GetComponent<Camerrota>();
@@ -98,13 +98,13 @@ public class big_boss4 : MonoBehaviour {
 	{
 		// The caller invokes this every frame. The timer carries over between calls, so one small
 		// bullet is spawned each btltime seconds.
-		btn_insTime += Time.deltaTime;//子弹发射时间
-		if(btn_insTime >= btltime)
+		btl_insTime += Time.deltaTime;//子弹发射时间
+		if(btl_insTime >= btltime)
 		{
 			 zbtl = GameObject.Instantiate(btl[0], btlpos.transform.position, Quaternion.Euler(0, 0, 0));
 			// Each small bullet deals 1/200 of the boss's max health.
 			zbtl.GetComponent<BtlHurt>().Hurt = GamePref.sInstance.boss4_oldhp / 200;
-			btn_insTime = 0;
+			btl_insTime = 0;
 		}
 	}
 

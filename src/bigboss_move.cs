@@ -18,7 +18,7 @@ public class bigboss_move : MonoBehaviour
     private float stime;
 
     private missile mis;
-    private big_boss sboss;
+    private big_boss bboss;
     private eaemy_factory eaemyf;
 
     internal bool isrun;
@@ -84,7 +84,7 @@ public class bigboss_move : MonoBehaviour
     {
         pc3 = GameObject.Find("Player").GetComponent<PlayerController3D>();
         mis = GameObject.Find("Player").GetComponent<missile>();
-        sboss = transform.Find("big_boss").GetComponent<big_boss>();
+        bboss = transform.Find("big_boss").GetComponent<big_boss>();
         Mystatus = 2;
     }
 
@@ -251,7 +251,7 @@ public class bigboss_move : MonoBehaviour
 
                     if (stime攻击状态1 >= 0.4f)
                     {
-                        sboss.btl_fire();
+                        bboss.btl_fire();
                         xiao_btlnum -= 1;
                         stime攻击状态1 = 0;
                         count攻击提示 = 0;
@@ -317,7 +317,7 @@ public class bigboss_move : MonoBehaviour
                 // Fires every 0.5 s for the whole sweep.
                 if (btlIns_time >= 0.5f)
                 {
-                    sboss.btl_fire();
+                    bboss.btl_fire();
                     btlIns_time = 0;
                     count攻击提示 = 0;
                 }
@@ -440,7 +440,7 @@ public class bigboss_move : MonoBehaviour
                     if (stime攻击状态3 >= 0.4f)
                     {
                         count攻击提示 = 0;
-                        sboss.btl_fire();
+                        bboss.btl_fire();
                         stime攻击状态3 = 0;
                     }
                 }

@@ -39,8 +39,8 @@ public class small_boss : MonoBehaviour {
             Camerrotation.Shake晃动();
             // hp is clamped to zero so the health bar does not go negative before destruction.
             hp = 0;
-            GameObject tip = Instantiate(dead, this.transform.position, this.transform.rotation);
-            tip.transform.localScale = Vector3.one * 10f;
+            GameObject explosion = Instantiate(dead, this.transform.position, this.transform.rotation);
+            explosion.transform.localScale = Vector3.one * 10f;
             GameObject.Find("Player").GetComponent<PlayerController3D>().xiao_bossdead = true;
             // The player controller is given the death position along the track.
             GameObject.Find("Player").GetComponent<PlayerController3D>().xiao_bossdeadPos = base.transform.position.z;
