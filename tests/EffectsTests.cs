@@ -14,8 +14,8 @@ public class EffectsTests : GameTest
     // A prefab asset (outside the scene), as an inspector field would point at one.
     static GameObject Asset(string name, Action<GameObject> build = null)
     {
-        Engine.RegisterPrefab("p11/" + name, p => { if (build != null) build(p); });
-        return Resources.Load<GameObject>("p11/" + name);
+        Engine.RegisterPrefab("Effects/" + name, p => { if (build != null) build(p); });
+        return Resources.Load<GameObject>("Effects/" + name);
     }
 
     static void Press(KeyCode key)
