@@ -18,7 +18,7 @@ public class bigboss_move : MonoBehaviour
     private float stime;
 
     private missile mis;
-    private big_boss sboss;
+    private big_boss bboss;
     private eaemy_factory eaemyf;
 
     internal bool isrun;
@@ -84,7 +84,7 @@ public class bigboss_move : MonoBehaviour
     {
         pc3 = GameObject.Find("Player").GetComponent<PlayerController3D>();
         mis = GameObject.Find("Player").GetComponent<missile>();
-        sboss = transform.Find("big_boss").GetComponent<big_boss>();
+        bboss = transform.Find("big_boss").GetComponent<big_boss>();
         Mystatus = 2;
     }
 
@@ -118,24 +118,24 @@ public class bigboss_move : MonoBehaviour
     {
         if (GamePref.sInstance.boss_run > 0)
         {
-            // Flee threshold depends on boss_run: 1 flees at 30% of nowhp, 2 at 50%, 3 at 70%.
+            // Flee threshold depends on boss_run: 1 flees at 30% of oldhp, 2 at 50%, 3 at 70%.
             // Only boss_run 1 also checks count逃跑, so that branch fires only once.
             if (transform.Find("big_boss").GetComponent<big_boss>().hp /
-                transform.Find("big_boss").GetComponent<big_boss>().nowhp <=
+                transform.Find("big_boss").GetComponent<big_boss>().oldhp <=
                 0.3f && count逃跑 == 0 && GamePref.sInstance.boss_run == 1 && !isrun)
             {
                 isrun = true;
                 count逃跑 = 1;
             }
             else if (transform.Find("big_boss").GetComponent<big_boss>().hp /
-                     transform.Find("big_boss").GetComponent<big_boss>().nowhp <=
+                     transform.Find("big_boss").GetComponent<big_boss>().oldhp <=
                      0.5f && GamePref.sInstance.boss_run == 2 && !isrun)
             {
                 isrun = true;
                 count逃跑 = 1;
             }
             else if (transform.Find("big_boss").GetComponent<big_boss>().hp /
-                     transform.Find("big_boss").GetComponent<big_boss>().nowhp <=
+                     transform.Find("big_boss").GetComponent<big_boss>().oldhp <=
                      0.7f && GamePref.sInstance.boss_run == 3 && !isrun)
             {
                 isrun = true;
@@ -251,7 +251,7 @@ public class bigboss_move : MonoBehaviour
 
                     if (stime攻击状态1 >= 0.4f)
                     {
-                        sboss.btl_fire();
+                        bboss.btl_fire();
                         xiao_btlnum -= 1;
                         stime攻击状态1 = 0;
                         count攻击提示 = 0;
@@ -317,7 +317,7 @@ public class bigboss_move : MonoBehaviour
                 // Fires every 0.5 s for the whole sweep.
                 if (btlIns_time >= 0.5f)
                 {
-                    sboss.btl_fire();
+                    bboss.btl_fire();
                     btlIns_time = 0;
                     count攻击提示 = 0;
                 }
@@ -440,7 +440,7 @@ public class bigboss_move : MonoBehaviour
                     if (stime攻击状态3 >= 0.4f)
                     {
                         count攻击提示 = 0;
-                        sboss.btl_fire();
+                        bboss.btl_fire();
                         stime攻击状态3 = 0;
                     }
                 }
