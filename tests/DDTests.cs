@@ -16,9 +16,9 @@ public class DDTests : GameTest
     [Fact]
     public void PoolReusesADespawnedInstanceAndSendsOnSpawned()
     {
-        Engine.RegisterPrefab("p11/Pooled", p => p.AddComponent<PoolProbe>());
+        Engine.RegisterPrefab("Pool/Pooled", p => p.AddComponent<PoolProbe>());
         Scene scene = SceneManager.GetActiveScene();
-        GameObject a = DDPool.SpawnGO(scene, "p11/Pooled");
+        GameObject a = DDPool.SpawnGO(scene, "Pool/Pooled");
         PoolProbe probe = a.GetComponent<PoolProbe>();
         Assert.Equal(1, probe.spawned);
         a.transform.position = new Vector3(5, 0, 0);
@@ -26,18 +26,18 @@ public class DDTests : GameTest
         Assert.False(a.activeSelf);
         Assert.Equal(1, probe.despawned);
 
-        GameObject b = DDPool.SpawnGO(scene, "p11/Pooled");
+        GameObject b = DDPool.SpawnGO(scene, "Pool/Pooled");
         Assert.Same(a, b);
         Assert.True(b.activeSelf);
         Assert.Equal(2, probe.spawned);
         Assert.Equal(Vector3.zero, b.transform.position);
-        Assert.NotSame(b, DDPool.SpawnGO(scene, "p11/Pooled"));
+        Assert.NotSame(b, DDPool.SpawnGO(scene, "Pool/Pooled"));
 
         // A despawned instance destroyed meanwhile (as a scene change does) is not handed out.
         DDPool.Despawn(b.transform);
         Object.Destroy(b);
         Engine.Step(1);
-        GameObject c = DDPool.SpawnGO(scene, "p11/Pooled");
+        GameObject c = DDPool.SpawnGO(scene, "Pool/Pooled");
         Assert.True(c != null && c.activeSelf);
     }
 
