@@ -592,9 +592,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
 
                     // Layer 0 is Unity's Default layer.
                     daoju.layer = 0;
-                    DaoJuController ja;
-                    ja = daoju.GetComponent<DaoJuController>();
-                    ja.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.attackup;
+                    daoju.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.attackup;
                 }
 
                 else if (index == 1)
@@ -617,9 +615,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
                     }
 
                     daoju.layer = 0;
-                    DaoJuController jb;
-                    jb = daoju.GetComponent<DaoJuController>();
-                    jb.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.attackspeed;
+                    daoju.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.attackspeed;
                 }
 
                 else if (index == 2)
@@ -644,9 +640,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
                     }
 
                     daoju.layer = 0;
-                    DaoJuController jg;
-                    jg = daoju.GetComponent<DaoJuController>();
-                    jg.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.missile;
+                    daoju.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.missile;
                 }
 
                 else if (index == 3)
@@ -673,9 +667,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
                     }
 
                     daoju.layer = 0;
-                    DaoJuController me;
-                    me = daoju.GetComponent<DaoJuController>();
-                    me.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.stutterer;
+                    daoju.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.stutterer;
                 }
 
                 else if (index == 4)
@@ -698,9 +690,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
                     }
 
                     daoju.layer = 0;
-                    DaoJuController ok;
-                    ok = daoju.gameObject.GetComponent<DaoJuController>();
-                    ok.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.smash;
+                    daoju.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.smash;
                 }
 
                 else if (index == 5)
@@ -721,9 +711,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
                         daoju.transform.position = transform.position;
                     }
                     daoju.layer = 0;
-                    DaoJuController pi;
-                    pi = daoju.GetComponent<DaoJuController>();
-                    pi.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.citie;
+                    daoju.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.citie;
                 }
 
                 else if (index == 6)
@@ -746,9 +734,7 @@ public class ZhangAi3D_Controller : MonoBehaviour
                     }
 
                     daoju.layer = 0;
-                    DaoJuController rt;
-                    rt = daoju.GetComponent<DaoJuController>();
-                    rt.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.hpup;
+                    daoju.GetComponent<DaoJuController>().leixing = DaoJu_LeiXing.hpup;
                 }
 
             }
