@@ -1358,15 +1358,10 @@ public class PlayerController3D : MonoBehaviour
     void Creat钻石And道具盒子()
     {
         int tt = UnityEngine.Random.Range(0, 4);
-        int rand = 0;
-        rand = UnityEngine.Random.Range(3, 5);
-        Vector3 temp = Vector3.zero;
+        int rand = UnityEngine.Random.Range(3, 5);
         for (int i = 0; i < rand; i++)
         {
-            GameObject jinbi;
-            float dd = 0;
-            jinbi = GamePool.SpawnZuanShi钻石3D(this);
-            dd = 0;
+            GameObject jinbi = GamePool.SpawnZuanShi钻石3D(this);
             jinbi.name = "JinBi";
             jinbi.tag = "Zuan";
             if (tt == 0)
@@ -1391,7 +1386,7 @@ public class PlayerController3D : MonoBehaviour
             }
             jinbi.layer = 0;
             jinbi.transform.SetParent(djFactory.transform, false);
-            jinbi.transform.localScale = Vector3.one * dd;
+            jinbi.transform.localScale = Vector3.zero;
             DaoJuController daoju = jinbi.GetComponent<DaoJuController>();
             if (!daoju)
             {
@@ -1740,8 +1735,7 @@ public class PlayerController3D : MonoBehaviour
     {
         Material material = DDResourcesDD.Load<Material>("Materials/BoLiMaterial");
         // A renderer on the root takes priority over the children.
-        bool zict = (go.GetComponent<MeshRenderer>()) ? true : false;
-        if (zict)
+        if (go.GetComponent<MeshRenderer>())
         {
             go.GetComponent<MeshRenderer>().material = material;
             return;
@@ -1758,8 +1752,7 @@ public class PlayerController3D : MonoBehaviour
     void ChangeMaterial普通材质(GameObject go)
     {
         Material material = DDResourcesDD.Load<Material>("Materials/NoName");
-        bool zict = (go.GetComponent<MeshRenderer>()) ? true : false;
-        if (zict)
+        if (go.GetComponent<MeshRenderer>())
         {
             go.GetComponent<MeshRenderer>().material = material;
             return;
