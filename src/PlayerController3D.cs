@@ -2197,11 +2197,10 @@ public class PlayerController3D : MonoBehaviour
                         int r = UnityEngine.Random.Range(0, 2);
                         if (r == 1)
                         {
-                            GameObject jinbi;
-                            jinbi = Instantiate(BaoXiang);
-                            jinbi.transform.position = new Vector3(0, -26, base.transform.position.z + 500f);
+                            GameObject bx = Instantiate(BaoXiang);
+                            bx.transform.position = new Vector3(0, -26, base.transform.position.z + 500f);
                             int rangenum = UnityEngine.Random.Range(0, 360);
-                            jinbi.transform.RotateAround(Vector3.zero, Vector3.forward, rangenum);
+                            bx.transform.RotateAround(Vector3.zero, Vector3.forward, rangenum);
                             zhongdian.SetActive(true);
                             zhongdian.transform.localPosition = new Vector3(0, 0, base.transform.position.z + 1200);
                         }
