@@ -519,7 +519,7 @@ public class Game3D_UI : MonoBehaviour {
                     {
                         for (int i = 0; i < 5; i++)
                         {
-                            GameObject initial = (GameObject)Instantiate(sprite_prefab);
+                            GameObject initial = Instantiate(sprite_prefab);
                             initial.transform.position = slip.transform.Find("wingame/sprite").transform.position;
                             initial.name = "sprite";
                             initial.AddComponent<spriteGo>();

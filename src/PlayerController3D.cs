@@ -1469,7 +1469,7 @@ public class PlayerController3D : MonoBehaviour
                         zidan1.transform.rotation = fire.transform.rotation;
                         // Spreads the volley symmetrically. With zidan 2, the three bullets get
                         // pos −2, 0 and 2.
-                        zidan1.transform.Find("1").GetComponent<ZiDan3D_Controller>().pos = (int)(-1 * zidan + 2 * i);
+                        zidan1.transform.Find("1").GetComponent<ZiDan3D_Controller>().pos = -1 * zidan + 2 * i;
                         Set分别处理GO子弹和PS子弹(zidan1.gameObject, 1 + zidan);
                     }
                 }
@@ -1486,7 +1486,7 @@ public class PlayerController3D : MonoBehaviour
                         zidan1.name = "zidan";
                         zidan1.transform.position = fire.transform.position;
                         zidan1.transform.rotation = fire.transform.rotation;
-                        zidan1.transform.Find("0").GetComponent<ZiDan3D_Controller>().pos = (int)(-1 * zidan + 2 * i);
+                        zidan1.transform.Find("0").GetComponent<ZiDan3D_Controller>().pos = -1 * zidan + 2 * i;
                         Set分别处理GO子弹和PS子弹(zidan1.gameObject, 1 + zidan);
                     }
                 }
