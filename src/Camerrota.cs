@@ -17,7 +17,7 @@ public class Camerrota : MonoBehaviour
 	public Transform camear;
 	[Header("DaoJu")]
 	public GameObject daojuParent;
-	public float z;
+	public float rotaspeed;
 	GameObject player;
     void Start()
     {
@@ -26,7 +26,7 @@ public class Camerrota : MonoBehaviour
 		GameObject.Find("Player/" + GamePref.sInstance.ChooseName_Player).transform.SetParent(camear);
 		player = GameObject.Find("Player/3DThreeCamera/" + GamePref.sInstance.ChooseName_Player);
 		// Degrees of rotation per pixel of drag, used only by the callback-based Rotation摄像机旋转.
-		z = GamePref.sInstance.rotaspeed;
+		rotaspeed = GamePref.sInstance.rotaspeed;
 	}
 	
     void Update()
@@ -93,17 +93,17 @@ public class Camerrota : MonoBehaviour
 				{
 					newps = touch.Position.x;
 					// The sign is taken from the comparison below, so xdis only carries magnitude;
-					// for example 20 px of drag at z = 0.5 turns 10 degrees.
+					// for example 20 px of drag at rotaspeed 0.5 turns 10 degrees.
 					xdis = Mathf.Abs(newps - oldps);
 					if (newps < oldps)
 					{
-						transform.Rotate(Vector3.forward, -z * xdis);
+						transform.Rotate(Vector3.forward, -rotaspeed * xdis);
 						// Keeps daojuParent on the player after every rotation step.
 						daojuParent.transform.position = player.transform.position;
 					}
 					else if (newps > oldps)
 					{
-						transform.Rotate(Vector3.forward, z * xdis);
+						transform.Rotate(Vector3.forward, rotaspeed * xdis);
 						daojuParent.transform.position = player.transform.position;
 
 					}
@@ -413,7 +413,7 @@ public class Camerrota : MonoBehaviour
 	/// <summary>
 	/// Mouse-only variant at 0.3 degrees per pixel; it is not called from this class.
 	/// </summary>
-	void opop()
+	void RotaCameraMouseOnly()
 	{
 		if (Input.GetMouseButtonDown(0))
 		{
