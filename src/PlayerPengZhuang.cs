@@ -126,9 +126,9 @@ public class PlayerPengZhuang : MonoBehaviour
 			{
 				// Each level cleared without dying adds 10 + (CurrentLevel − n) × 2, clamped to
 				// 10..40. For example, CurrentLevel 5 with 3 such levels gives 18 + 16 + 14 = 48.
-				int disabledScore = 10 + (GamePref.sInstance.CurrentLevel - (i + 1)) * 2;
-				disabledScore = Mathf.Clamp(disabledScore, 10, 40);
-				GamePref.sInstance.currentScore += disabledScore;
+				int levelScore = 10 + (GamePref.sInstance.CurrentLevel - (i + 1)) * 2;
+				levelScore = Mathf.Clamp(levelScore, 10, 40);
+				GamePref.sInstance.currentScore += levelScore;
 			}
 		}
 
