@@ -417,12 +417,12 @@ public class Game3D_UI : MonoBehaviour {
     //弧形进度条
     private void Lucky幸运大抽奖()
     {
-        AnimatorStateInfo atimestite = gameoverend.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0);
+        AnimatorStateInfo gameoverState = gameoverend.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0);
 
         // Arc is drawn from oldlucky, which climbs one point per frame toward lucky only after the
         // game-over animation ends, so the bar animates up.
         lucky_image.fillAmount = GamePref.sInstance.oldlucky / 100f;
-        if (atimestite.IsName("gameoverend") && atimestite.normalizedTime >= 1)
+        if (gameoverState.IsName("gameoverend") && gameoverState.normalizedTime >= 1)
         {
             if (GamePref.sInstance.oldlucky < GamePref.sInstance.lucky)
                 GamePref.sInstance.oldlucky++;

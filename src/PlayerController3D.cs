@@ -1602,8 +1602,8 @@ public class PlayerController3D : MonoBehaviour
     #region 内部辅助函数
     internal void AddScore分数加一()
     {
-        GameObject dun = GamePool.SpawnAddScore分数加一(this);
-        dun.transform.SetParent(GameObject.Find("Canvas").transform, false);
+        GameObject popup = GamePool.SpawnAddScore分数加一(this);
+        popup.transform.SetParent(GameObject.Find("Canvas").transform, false);
         Canvas canvas = GameObject.Find("Canvas").GetComponent<Canvas>();
         RectTransform canvasTransform = GameObject.Find("Canvas").GetComponent<RectTransform>();
         // Converts the craft's world position to canvas-local coordinates for the popup. The popup
@@ -1613,17 +1613,17 @@ public class PlayerController3D : MonoBehaviour
         ViewportPosition.Set(screenPos.x, screenPos.y);
         Vector2 screenPos1;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(canvasTransform, ViewportPosition, canvas.worldCamera, out screenPos1);
-        dun.GetComponent<RectTransform>().anchoredPosition = screenPos1;
-        dun.transform.DOBlendableMoveBy(new Vector3(0, -3, 0), 1f);
-        AddOneScore add = dun.GetComponent<AddOneScore>();
+        popup.GetComponent<RectTransform>().anchoredPosition = screenPos1;
+        popup.transform.DOBlendableMoveBy(new Vector3(0, -3, 0), 1f);
+        AddOneScore add = popup.GetComponent<AddOneScore>();
         if (!add)
         {
-            add = dun.AddComponent<AddOneScore>();
+            add = popup.AddComponent<AddOneScore>();
         }
-        CanvasGroup canvasgroup = dun.GetComponent<CanvasGroup>();
+        CanvasGroup canvasgroup = popup.GetComponent<CanvasGroup>();
         if (!canvasgroup)
         {
-            canvasgroup = dun.AddComponent<CanvasGroup>();
+            canvasgroup = popup.AddComponent<CanvasGroup>();
         }
         canvasgroup.alpha = 1;
         canvasgroup.DOFade(0f, 0.4f).SetDelay(0.3f);
