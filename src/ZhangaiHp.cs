@@ -23,7 +23,7 @@ public class ZhangaiHp : MonoBehaviour
             transform.Find("hp").gameObject.SetActive(true);
             // Fill is current HP over starting HP, e.g. 25 of 100 gives 0.25; a starting HP of 0
             // would divide by zero.
-            transform.Find("hp/" + "hp/Image").GetComponent<Image>().fillAmount = (float)(gameObject.GetComponent<ZhangAi3D_Controller>().hp / hp);
+            transform.Find("hp/hp/Image").GetComponent<Image>().fillAmount = (float)(gameObject.GetComponent<ZhangAi3D_Controller>().hp / hp);
         }
     }
 }
