@@ -1358,15 +1358,10 @@ public class PlayerController3D : MonoBehaviour
     void Creat钻石And道具盒子()
     {
         int tt = UnityEngine.Random.Range(0, 4);
-        int rand = 0;
-        rand = UnityEngine.Random.Range(3, 5);
-        Vector3 temp = Vector3.zero;
+        int rand = UnityEngine.Random.Range(3, 5);
         for (int i = 0; i < rand; i++)
         {
-            GameObject jinbi;
-            float dd = 0;
-            jinbi = GamePool.SpawnZuanShi钻石3D(this);
-            dd = 0;
+            GameObject jinbi = GamePool.SpawnZuanShi钻石3D(this);
             jinbi.name = "JinBi";
             jinbi.tag = "Zuan";
             if (tt == 0)
@@ -1391,7 +1386,7 @@ public class PlayerController3D : MonoBehaviour
             }
             jinbi.layer = 0;
             jinbi.transform.SetParent(djFactory.transform, false);
-            jinbi.transform.localScale = Vector3.one * dd;
+            jinbi.transform.localScale = Vector3.zero;
             DaoJuController daoju = jinbi.GetComponent<DaoJuController>();
             if (!daoju)
             {
@@ -1474,7 +1469,7 @@ public class PlayerController3D : MonoBehaviour
                         zidan1.transform.rotation = fire.transform.rotation;
                         // Spreads the volley symmetrically. With zidan 2, the three bullets get
                         // pos −2, 0 and 2.
-                        zidan1.transform.Find("1").GetComponent<ZiDan3D_Controller>().pos = (int)(-1 * zidan + 2 * i);
+                        zidan1.transform.Find("1").GetComponent<ZiDan3D_Controller>().pos = -1 * zidan + 2 * i;
                         Set分别处理GO子弹和PS子弹(zidan1.gameObject, 1 + zidan);
                     }
                 }
@@ -1491,7 +1486,7 @@ public class PlayerController3D : MonoBehaviour
                         zidan1.name = "zidan";
                         zidan1.transform.position = fire.transform.position;
                         zidan1.transform.rotation = fire.transform.rotation;
-                        zidan1.transform.Find("0").GetComponent<ZiDan3D_Controller>().pos = (int)(-1 * zidan + 2 * i);
+                        zidan1.transform.Find("0").GetComponent<ZiDan3D_Controller>().pos = -1 * zidan + 2 * i;
                         Set分别处理GO子弹和PS子弹(zidan1.gameObject, 1 + zidan);
                     }
                 }
@@ -1607,8 +1602,8 @@ public class PlayerController3D : MonoBehaviour
     #region 内部辅助函数
     internal void AddScore分数加一()
     {
-        GameObject dun = GamePool.SpawnAddScore分数加一(this);
-        dun.transform.SetParent(GameObject.Find("Canvas").transform, false);
+        GameObject popup = GamePool.SpawnAddScore分数加一(this);
+        popup.transform.SetParent(GameObject.Find("Canvas").transform, false);
         Canvas canvas = GameObject.Find("Canvas").GetComponent<Canvas>();
         RectTransform canvasTransform = GameObject.Find("Canvas").GetComponent<RectTransform>();
         // Converts the craft's world position to canvas-local coordinates for the popup. The popup
@@ -1618,17 +1613,17 @@ public class PlayerController3D : MonoBehaviour
         ViewportPosition.Set(screenPos.x, screenPos.y);
         Vector2 screenPos1;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(canvasTransform, ViewportPosition, canvas.worldCamera, out screenPos1);
-        dun.GetComponent<RectTransform>().anchoredPosition = screenPos1;
-        dun.transform.DOBlendableMoveBy(new Vector3(0, -3, 0), 1f);
-        AddOneScore add = dun.GetComponent<AddOneScore>();
+        popup.GetComponent<RectTransform>().anchoredPosition = screenPos1;
+        popup.transform.DOBlendableMoveBy(new Vector3(0, -3, 0), 1f);
+        AddOneScore add = popup.GetComponent<AddOneScore>();
         if (!add)
         {
-            add = dun.AddComponent<AddOneScore>();
+            add = popup.AddComponent<AddOneScore>();
         }
-        CanvasGroup canvasgroup = dun.GetComponent<CanvasGroup>();
+        CanvasGroup canvasgroup = popup.GetComponent<CanvasGroup>();
         if (!canvasgroup)
         {
-            canvasgroup = dun.AddComponent<CanvasGroup>();
+            canvasgroup = popup.AddComponent<CanvasGroup>();
         }
         canvasgroup.alpha = 1;
         canvasgroup.DOFade(0f, 0.4f).SetDelay(0.3f);
@@ -1740,8 +1735,7 @@ public class PlayerController3D : MonoBehaviour
     {
         Material material = DDResourcesDD.Load<Material>("Materials/BoLiMaterial");
         // A renderer on the root takes priority over the children.
-        bool zict = (go.GetComponent<MeshRenderer>()) ? true : false;
-        if (zict)
+        if (go.GetComponent<MeshRenderer>())
         {
             go.GetComponent<MeshRenderer>().material = material;
             return;
@@ -1758,8 +1752,7 @@ public class PlayerController3D : MonoBehaviour
     void ChangeMaterial普通材质(GameObject go)
     {
         Material material = DDResourcesDD.Load<Material>("Materials/NoName");
-        bool zict = (go.GetComponent<MeshRenderer>()) ? true : false;
-        if (zict)
+        if (go.GetComponent<MeshRenderer>())
         {
             go.GetComponent<MeshRenderer>().material = material;
             return;
@@ -2204,11 +2197,10 @@ public class PlayerController3D : MonoBehaviour
                         int r = UnityEngine.Random.Range(0, 2);
                         if (r == 1)
                         {
-                            GameObject jinbi;
-                            jinbi = Instantiate(BaoXiang);
-                            jinbi.transform.position = new Vector3(0, -26, base.transform.position.z + 500f);
+                            GameObject bx = Instantiate(BaoXiang);
+                            bx.transform.position = new Vector3(0, -26, base.transform.position.z + 500f);
                             int rangenum = UnityEngine.Random.Range(0, 360);
-                            jinbi.transform.RotateAround(Vector3.zero, Vector3.forward, rangenum);
+                            bx.transform.RotateAround(Vector3.zero, Vector3.forward, rangenum);
                             zhongdian.SetActive(true);
                             zhongdian.transform.localPosition = new Vector3(0, 0, base.transform.position.z + 1200);
                         }
