@@ -74,7 +74,7 @@ public class PlayInformation : MonoBehaviour
     public Image HpNotUp_img;
     public Sprite[] HpNotUp_sp;
 
-    public Xmain kill;
+    public Xmain xmain;
     public special sp;
     public GameObject LevelUpHelp;
     public EventPermeate ep;
@@ -219,8 +219,8 @@ public class PlayInformation : MonoBehaviour
             GamePref.sInstance.MoneyProfitLevel++;
             sp.MoneyProfit金币价值暴涨数();
             btnIsOn();
-            kill.nature玩家主属性数据();
-            kill.money金币();
+            xmain.nature玩家主属性数据();
+            xmain.money金币();
         }
         else
         {
@@ -325,8 +325,8 @@ public class PlayInformation : MonoBehaviour
             GamePref.sInstance.MoneyDailyLevel++;
             sp.MoneyDayte日常收益暴涨数();
             btnIsOn();
-            kill.nature玩家主属性数据();
-            kill.money金币();
+            xmain.nature玩家主属性数据();
+            xmain.money金币();
             
         }
         else
@@ -431,8 +431,8 @@ public class PlayInformation : MonoBehaviour
             GamePref.sInstance.ZWeaponSpeedLevel++;
             sp.ZWeaponSpeed攻速暴涨数();
             btnIsOn();
-            kill.nature玩家主属性数据();
-            kill.money金币();
+            xmain.nature玩家主属性数据();
+            xmain.money金币();
             // Finishing the fire-rate upgrade during tutorial step 2 advances the tutorial and
             // removes the highlight that Update keeps applying.
             if (GamePref.sInstance.CountIsOnLevel == 2)
@@ -555,8 +555,8 @@ public class PlayInformation : MonoBehaviour
             GamePref.sInstance.Hurt伤害[GamePref.sInstance.ZWeaponHurtLevel] = PlayerPrefs.GetInt("等级" + GamePref.sInstance.ZWeaponHurtLevel);
             sp.ZWeaponHurt火力暴涨数();
             btnIsOn();
-            kill.nature玩家主属性数据();
-            kill.money金币();
+            xmain.nature玩家主属性数据();
+            xmain.money金币();
         }
         else
         {
@@ -703,8 +703,8 @@ public class PlayInformation : MonoBehaviour
 
                 sp.PlayerHp生命暴涨数();
                 btnIsOn();
-                kill.nature玩家主属性数据();
-                kill.money金币();
+                xmain.nature玩家主属性数据();
+                xmain.money金币();
             }
             else
             {

@@ -82,7 +82,7 @@ public class XMainBth : MonoBehaviour
     private ParticleSystem sui;
     public GameObject Z;//主角
 
-    public Xmain kill;//金币
+    public Xmain xmain;//金币
     public PlayInformation pi;//主武器面板
     public Xbuff xb;//副武器面板
 
@@ -428,7 +428,7 @@ public class XMainBth : MonoBehaviour
             }
 
             //添加宝箱个数
-            kill.money金币();//调用宝箱计数的方法
+            xmain.money金币();//调用宝箱计数的方法
 
             
 
@@ -498,7 +498,7 @@ public class XMainBth : MonoBehaviour
         }
 
         //添加宝箱个数
-        kill.money金币();//调用宝箱计数的方法
+        xmain.money金币();//调用宝箱计数的方法
 
 
 
@@ -566,7 +566,7 @@ public class XMainBth : MonoBehaviour
             }
 
             //添加宝箱个数
-            kill.money金币();//调用宝箱计数的方法
+            xmain.money金币();//调用宝箱计数的方法
 
 
 

@@ -31,7 +31,7 @@ public class Xbuff : MonoBehaviour
 	public Text gongsu_needmoney_text;
 	public GameObject[]btn;
 	public ParticleSystem[] buyon;
-	public Xmain kill;
+	public Xmain xmain;
 	public special sp;
 	// Use this for initialization
 	void Start ()
@@ -300,7 +300,7 @@ public class Xbuff : MonoBehaviour
 			// re-evaluates every button against the reduced balance.
 			Start ();
 			// Refreshes the currency display on Xmain after the balance changes.
-			kill.money金币 ();
+			xmain.money金币 ();
 		} else if (GamePref.sInstance.missLevel >= 40 ) {
 			Debug.Log ("最高级");
 		} else {
@@ -340,7 +340,7 @@ public class Xbuff : MonoBehaviour
 			GamePref.sInstance.ZuanShiMoney = (long.Parse (GamePref.sInstance.ZuanShiMoney) - (int)GameUpdateCenter.PlayerhpNeedMoney恢复升级费用 (GamePref.sInstance.hpLevelQ)).ToString ();
 			GamePref.sInstance.hpLevelQ = GamePref.sInstance.hpLevelQ + 1;
 			Start ();
-			kill.money金币 ();
+			xmain.money金币 ();
 		} else if (GamePref.sInstance.hpLevelQ == 4) {
 
 			Debug.Log ("最高级");
@@ -365,7 +365,7 @@ public class Xbuff : MonoBehaviour
 			GamePref.sInstance.ZuanShiMoney = (long.Parse (GamePref.sInstance.ZuanShiMoney) - (int)GameUpdateCenter.Playerwudi无敌升级费用 (GamePref.sInstance.wudiLevel)).ToString ();
 			GamePref.sInstance.wudiLevel = GamePref.sInstance.wudiLevel + 1;
 			Start ();
-			kill.money金币 ();
+			xmain.money金币 ();
 		} else if (GamePref.sInstance.wudiLevel == 3) {
 			Debug.Log ("最高级");
 		} else {
@@ -402,7 +402,7 @@ public class Xbuff : MonoBehaviour
 			}
 			sp.Daoju机炮暴涨数 ();
 			Start ();
-			kill.money金币 ();
+			xmain.money金币 ();
 		} else if (GamePref.sInstance.jipaoSpeedLevel + GamePref.sInstance.jipaoHurtLevel >= 40) {
 
 			Debug.Log ("最高级");
@@ -443,7 +443,7 @@ public class Xbuff : MonoBehaviour
 
 			GamePref.sInstance.citieLevel = GamePref.sInstance.citieLevel + 1;
 			Start ();
-			kill.money金币 ();
+			xmain.money金币 ();
 		} else if (GamePref.sInstance.citieLevel == 3) {
 
 			Debug.Log ("最高级");
@@ -466,7 +466,7 @@ public class Xbuff : MonoBehaviour
 			GamePref.sInstance.ZuanShiMoney = (long.Parse (GamePref.sInstance.ZuanShiMoney) - (int)GameUpdateCenter.PlayerattackNeedMoney火力升级费用 (GamePref.sInstance.huoliLevel)).ToString ();
 			GamePref.sInstance.huoliLevel = GamePref.sInstance.huoliLevel + 1;
 			Start ();
-			kill.money金币 ();
+			xmain.money金币 ();
 		} else if (GamePref.sInstance.huoliLevel == 3) {
 
 			Debug.Log ("最高级");
@@ -490,7 +490,7 @@ public class Xbuff : MonoBehaviour
 			GamePref.sInstance.ZuanShiMoney = (long.Parse (GamePref.sInstance.ZuanShiMoney) - (int)GameUpdateCenter.PlayerattackspeedNeedMoney攻速升级费用 (GamePref.sInstance.gongsuLevel)).ToString ();
 			GamePref.sInstance.gongsuLevel = GamePref.sInstance.gongsuLevel + 1;
 			Start ();
-			kill.money金币 ();
+			xmain.money金币 ();
 		} else if (GamePref.sInstance.gongsuLevel == 3) {
 
 			Debug.Log ("最高级");

@@ -24,7 +24,7 @@ public static partial class GameScenes
         PlayInformation pi = up.AddComponent<PlayInformation>();
         special sp = up.AddComponent<special>();
         Xbuff buff = HostTools.Make<Xbuff>("Canvas/FWeapon");
-        xb.kill = pi.kill = buff.kill = xm;
+        xb.xmain = pi.xmain = buff.xmain = xm;
         xb.pi = pi;
         xb.xb = buff;
         pi.sp = buff.sp = sp;
