@@ -14,7 +14,7 @@ public class XCollect : MonoBehaviour
     private float Stime对话框出现时间;
     [Header("卖面板")]
     public GameObject sellPanle;
-    public MyName names;   //当前物体的名字
+    public MyName card;   //当前物体的名字
     [Header("图标数量")]
     public Text[] TuBiao_text;
 
@@ -176,101 +176,101 @@ public class XCollect : MonoBehaviour
     public void shouyu手语按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.shouyu;
-        // names is set first so that sellname.I() can read the chosen icon before the panel is
+        card = MyName.shouyu;
+        // card is set first so that sellname.Refresh() can read the chosen icon before the panel is
         // shown.
-        this.sellname.I();
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void ren人按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.ren;
-        this.sellname.I();
+        card = MyName.ren;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void tuteng图腾按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.tuteng;
-        this.sellname.I();
+        card = MyName.tuteng;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void zhonggu钟鼓按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.zhonggu;
-        this.sellname.I();
+        card = MyName.zhonggu;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void fenghuo烽火按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.fenghuo;
-        this.sellname.I();
+        card = MyName.fenghuo;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void yizhuan驿传按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.yichuan;
-        this.sellname.I();
+        card = MyName.yichuan;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void xinge信鸽按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.xinge;
-        this.sellname.I();
+        card = MyName.xinge;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void dianbao电报按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.dianbao;
-        this.sellname.I();
+        card = MyName.dianbao;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void dianhuaji电话机()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.dianhuaji;
-        this.sellname.I();
+        card = MyName.dianhuaji;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void G1G1按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.G1;
-        this.sellname.I();
+        card = MyName.G1;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void G2G2按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.G2;
-        this.sellname.I();
+        card = MyName.G2;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void G3G3按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.G3;
-        this.sellname.I();
+        card = MyName.G3;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void G4G4按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.G4;
-        this.sellname.I();
+        card = MyName.G4;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void G5G5按钮()
     {
         if (GamePref.sInstance.IsMusicPlay) { GamePool.SpawnButtonClick_按钮点击(this); }
-        names = MyName.G5;
-        this.sellname.I();
+        card = MyName.G5;
+        this.sellname.Refresh();
         sellPanle.SetActive(true);
     }
     public void backPanle关闭卖面板()

@@ -6,14 +6,14 @@ using UnityEngine.UI;
 /// </summary>
 public class sellname : MonoBehaviour
 {
-    public GameObject mymonth;
+    public GameObject collect;
     public Sprite[] I_S;//获取照片Sprite的数组
     public Text[] HaveMoney;//文字
     public Text HaveNum;//文字
     public Xmain xm;
     void Start()
     {
-        I();
+        Refresh();
     }
 
     // Update is called once per frame
@@ -26,12 +26,12 @@ public class sellname : MonoBehaviour
        
     }
     /// <summary>
-    /// Refreshes the icon, owned count and prices for the card type set on mymonth's XCollect. It
+    /// Refreshes the icon, owned count and prices for the card type set on collect's XCollect. It
     /// runs in Start and after every sale so the count shown matches storage.
     /// </summary>
-    public void I()
+    public void Refresh()
     {
-        if (mymonth.GetComponent<XCollect>().names == MyName.shouyu)
+        if (collect.GetComponent<XCollect>().card == MyName.shouyu)
         {
             this.GetComponent<Image>().sprite = I_S[0];
             HaveNum.text = GamePref.sInstance.ShouYu_num.ToString();
@@ -40,84 +40,84 @@ public class sellname : MonoBehaviour
             HaveMoney[0].text = 5.ToString();
             HaveMoney[1].text = 75.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.ren)
+        else if (collect.GetComponent<XCollect>().card == MyName.ren)
         {
             this.GetComponent<Image>().sprite = I_S[1];
             HaveNum.text = GamePref.sInstance.Ren_num.ToString();
             HaveMoney[0].text = 10.ToString();
             HaveMoney[1].text = 150.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.tuteng)
+        else if (collect.GetComponent<XCollect>().card == MyName.tuteng)
         {
             this.GetComponent<Image>().sprite = I_S[2];
             HaveNum.text = GamePref.sInstance.TuTeng_num.ToString();
             HaveMoney[0].text = 15.ToString();
             HaveMoney[1].text = 225.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.zhonggu)
+        else if (collect.GetComponent<XCollect>().card == MyName.zhonggu)
         {
             this.GetComponent<Image>().sprite = I_S[3];
             HaveNum.text = GamePref.sInstance.ZhongGu_num.ToString();
             HaveMoney[0].text = 20.ToString();
             HaveMoney[1].text = 300.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.fenghuo)
+        else if (collect.GetComponent<XCollect>().card == MyName.fenghuo)
         {
             this.GetComponent<Image>().sprite = I_S[4];
             HaveNum.text = GamePref.sInstance.FengHuo_num.ToString();
             HaveMoney[0].text = 25.ToString();
             HaveMoney[1].text = 375.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.yichuan)
+        else if (collect.GetComponent<XCollect>().card == MyName.yichuan)
         {
             this.GetComponent<Image>().sprite = I_S[5];
             HaveNum.text = GamePref.sInstance.YiChuan_num.ToString();
             HaveMoney[0].text = 30.ToString();
             HaveMoney[1].text = 450.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.xinge)
+        else if (collect.GetComponent<XCollect>().card == MyName.xinge)
         {
             this.GetComponent<Image>().sprite = I_S[6];
             HaveNum.text = GamePref.sInstance.XinGe_num.ToString();
             HaveMoney[0].text = 35.ToString();
             HaveMoney[1].text = 525.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.dianbao)
+        else if (collect.GetComponent<XCollect>().card == MyName.dianbao)
         {
             this.GetComponent<Image>().sprite = I_S[7];
             HaveNum.text = GamePref.sInstance.DianBao_num.ToString();
             HaveMoney[0].text = 40.ToString();
             HaveMoney[1].text = 600.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.dianhuaji)
+        else if (collect.GetComponent<XCollect>().card == MyName.dianhuaji)
         {
             this.GetComponent<Image>().sprite = I_S[8];
             HaveNum.text = GamePref.sInstance.DianHuaJi_num.ToString();
             HaveMoney[0].text = 45.ToString();
             HaveMoney[1].text = 675.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G1)
+        else if (collect.GetComponent<XCollect>().card == MyName.G1)
         {
             this.GetComponent<Image>().sprite = I_S[9];
             HaveNum.text = GamePref.sInstance.G1_num.ToString();
             HaveMoney[0].text = 50.ToString();
             HaveMoney[1].text = 750.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G2)
+        else if (collect.GetComponent<XCollect>().card == MyName.G2)
         {
             this.GetComponent<Image>().sprite = I_S[10];
             HaveNum.text = GamePref.sInstance.G2_num.ToString();
             HaveMoney[0].text = 55.ToString();
             HaveMoney[1].text = 825.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G3)
+        else if (collect.GetComponent<XCollect>().card == MyName.G3)
         {
             this.GetComponent<Image>().sprite = I_S[11];
             HaveNum.text = GamePref.sInstance.G3_num.ToString();
             HaveMoney[0].text = 60.ToString();
             HaveMoney[1].text = 900.ToString();
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G4)
+        else if (collect.GetComponent<XCollect>().card == MyName.G4)
         {
             this.GetComponent<Image>().sprite = I_S[12];
             HaveNum.text = GamePref.sInstance.G4_num.ToString();
@@ -142,7 +142,7 @@ public class sellname : MonoBehaviour
     {
         if (GamePref.sInstance.IsMusicPlay == true)
             GamePool.SpawnButtonClick_按钮点击(this);
-        if (mymonth.GetComponent<XCollect>().names == MyName.shouyu)
+        if (collect.GetComponent<XCollect>().card == MyName.shouyu)
         {
             // Requires at least one card. With none, nothing changes, but the display still
             // refreshes below.
@@ -161,7 +161,7 @@ public class sellname : MonoBehaviour
 
             }
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.ren)
+        else if (collect.GetComponent<XCollect>().card == MyName.ren)
         {
             if (GamePref.sInstance.Ren_num >= 1)
             {
@@ -175,7 +175,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.tuteng)
+        else if (collect.GetComponent<XCollect>().card == MyName.tuteng)
         {
             if (GamePref.sInstance.TuTeng_num >= 1)
             {
@@ -189,7 +189,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.zhonggu)
+        else if (collect.GetComponent<XCollect>().card == MyName.zhonggu)
         {
             if (GamePref.sInstance.ZhongGu_num >= 1)
             {
@@ -203,7 +203,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.fenghuo)
+        else if (collect.GetComponent<XCollect>().card == MyName.fenghuo)
         {
             if (GamePref.sInstance.FengHuo_num >= 1)
             {
@@ -215,7 +215,7 @@ public class sellname : MonoBehaviour
                 }
             }
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.yichuan)
+        else if (collect.GetComponent<XCollect>().card == MyName.yichuan)
         {
             if (GamePref.sInstance.YiChuan_num >= 1)
             {
@@ -228,7 +228,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.xinge)
+        else if (collect.GetComponent<XCollect>().card == MyName.xinge)
         {
             if (GamePref.sInstance.XinGe_num >= 1)
             {
@@ -241,7 +241,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.dianbao)
+        else if (collect.GetComponent<XCollect>().card == MyName.dianbao)
         {
             if (GamePref.sInstance.DianBao_num >= 1)
             {
@@ -254,7 +254,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.dianhuaji)
+        else if (collect.GetComponent<XCollect>().card == MyName.dianhuaji)
         {
             if (GamePref.sInstance.DianHuaJi_num >= 1)
             {
@@ -267,7 +267,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G1)
+        else if (collect.GetComponent<XCollect>().card == MyName.G1)
         {
             if (GamePref.sInstance.G1_num >= 1)
             {
@@ -280,7 +280,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G2)
+        else if (collect.GetComponent<XCollect>().card == MyName.G2)
         {
             if (GamePref.sInstance.G2_num >= 1)
             {
@@ -292,7 +292,7 @@ public class sellname : MonoBehaviour
 
             }
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G3)
+        else if (collect.GetComponent<XCollect>().card == MyName.G3)
         {
             if (GamePref.sInstance.G3_num >= 1)
             {
@@ -305,7 +305,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G4)
+        else if (collect.GetComponent<XCollect>().card == MyName.G4)
         {
             if (GamePref.sInstance.G4_num >= 1)
             {
@@ -318,7 +318,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G5)
+        else if (collect.GetComponent<XCollect>().card == MyName.G5)
         {
             if (GamePref.sInstance.G5_num >= 1)
             {
@@ -332,7 +332,7 @@ public class sellname : MonoBehaviour
 
         }
         // Refresh runs whether or not a sale happened, so the shown count always matches storage.
-        I();
+        Refresh();
         // Updates the currency display through Xmain after the balance may have changed.
         xm.money金币();
     }
@@ -344,7 +344,7 @@ public class sellname : MonoBehaviour
     {
         if (GamePref.sInstance.IsMusicPlay == true)
             GamePool.SpawnButtonClick_按钮点击(this);
-        if (mymonth.GetComponent<XCollect>().names == MyName.shouyu)
+        if (collect.GetComponent<XCollect>().card == MyName.shouyu)
         {
             // The bundle needs at least ten cards; with nine or fewer nothing is sold and no
             // partial sale happens.
@@ -362,7 +362,7 @@ public class sellname : MonoBehaviour
 
             }
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.ren)
+        else if (collect.GetComponent<XCollect>().card == MyName.ren)
         {
             if (GamePref.sInstance.Ren_num >= 10)
             {
@@ -376,7 +376,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.tuteng)
+        else if (collect.GetComponent<XCollect>().card == MyName.tuteng)
         {
             if (GamePref.sInstance.TuTeng_num >= 10)
             {
@@ -390,7 +390,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.zhonggu)
+        else if (collect.GetComponent<XCollect>().card == MyName.zhonggu)
         {
             if (GamePref.sInstance.ZhongGu_num >= 10)
             {
@@ -404,7 +404,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.fenghuo)
+        else if (collect.GetComponent<XCollect>().card == MyName.fenghuo)
         {
             if (GamePref.sInstance.FengHuo_num >= 10)
             {
@@ -416,7 +416,7 @@ public class sellname : MonoBehaviour
 
             }
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.yichuan)
+        else if (collect.GetComponent<XCollect>().card == MyName.yichuan)
         {
             if (GamePref.sInstance.YiChuan_num >= 10)
             {
@@ -429,7 +429,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.xinge)
+        else if (collect.GetComponent<XCollect>().card == MyName.xinge)
         {
             if (GamePref.sInstance.XinGe_num >= 10)
             {
@@ -442,7 +442,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.dianbao)
+        else if (collect.GetComponent<XCollect>().card == MyName.dianbao)
         {
             if (GamePref.sInstance.DianBao_num >= 10)
             {
@@ -455,7 +455,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.dianhuaji)
+        else if (collect.GetComponent<XCollect>().card == MyName.dianhuaji)
         {
             if (GamePref.sInstance.DianHuaJi_num >= 10)
             {
@@ -468,7 +468,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G1)
+        else if (collect.GetComponent<XCollect>().card == MyName.G1)
         {
             if (GamePref.sInstance.G1_num >= 10)
             {
@@ -481,7 +481,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G2)
+        else if (collect.GetComponent<XCollect>().card == MyName.G2)
         {
             if (GamePref.sInstance.G2_num >= 10)
             {
@@ -493,7 +493,7 @@ public class sellname : MonoBehaviour
 
             }
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G3)
+        else if (collect.GetComponent<XCollect>().card == MyName.G3)
         {
             if (GamePref.sInstance.G3_num >= 10)
             {
@@ -506,7 +506,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G4)
+        else if (collect.GetComponent<XCollect>().card == MyName.G4)
         {
             if (GamePref.sInstance.G4_num >= 10)
             {
@@ -519,7 +519,7 @@ public class sellname : MonoBehaviour
             }
 
         }
-        else if (mymonth.GetComponent<XCollect>().names == MyName.G5)
+        else if (collect.GetComponent<XCollect>().card == MyName.G5)
         {
             if (GamePref.sInstance.G5_num >= 10)
             {
@@ -533,7 +533,7 @@ public class sellname : MonoBehaviour
 
         }
         // Refreshes the counts and prices even when the bundle was refused.
-        I();
+        Refresh();
         xm.money金币();
     }
 }

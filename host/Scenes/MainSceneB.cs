@@ -96,7 +96,7 @@ public static partial class GameScenes
         sellname sell = HostTools.Make<sellname>("Canvas/Collect/Sell/Card");
         HostTools.Make<Image>("Canvas/Collect/Sell/Card");
         xc.sellname = sell;
-        sell.mymonth = xc.gameObject;
+        sell.collect = xc.gameObject;
         sell.xm = xm;
         sell.I_S = HostTools.Sprites("card", 14);
         sell.HaveNum = HostTools.Text("Canvas/Collect/Sell/Num");
