@@ -331,15 +331,12 @@ public class VIP_Management : MonoBehaviour
         GamePref.sInstance.btlhurtg -= int.Parse(btl_hurtg.text);
     }
 
-    /// <summary>
-    /// Despite the name, this pair changes btlhurtb, the variable part, not btlhurtg.
-    /// </summary>
-    public void btl_hurtg加子弹火力变值()
+    public void btl_hurtb加子弹火力变值()
     {
         isOnBtn = true;
         GamePref.sInstance.btlhurtb += int.Parse(btl_hurtb.text);
     }
-    public void btl_hurtg减子弹火力变值()
+    public void btl_hurtb减子弹火力变值()
     {
         isOnBtn = true;
         GamePref.sInstance.btlhurtb -= int.Parse(btl_hurtb.text);

@@ -117,11 +117,11 @@ public static partial class GameScenes
         UnityAction[] adds = { vip.movespeed加_移动速度, vip.rotationspeed加_旋转速度, vip.btl_加移动速度, vip.btl_lvl加速度等级, vip.btl_g加子弹速度固值,
             vip.btl_b加子弹速度变值, vip.money_lvl加金币价值等级, vip.money_g加金币价值固值, vip.money_b加金币价值变值, vip.daymoney_lvl加日常收益等级,
             vip.daymoney_g加日常收益固值, vip.daymoney_b加日常收益的变值, vip.playhp_lvl加玩家生命等级, vip.playhp_g加玩家生命固值, vip.playhp_b加玩家生命变值,
-            vip.btl_hurtlvl加子弹火力等级, vip.btl_hurtg加子弹火力固值, vip.btl_hurtg加子弹火力变值 };
+            vip.btl_hurtlvl加子弹火力等级, vip.btl_hurtg加子弹火力固值, vip.btl_hurtb加子弹火力变值 };
         UnityAction[] subs = { vip.movespeed减_移动速度, vip.rotationspeed减_旋转速度, vip.btl_减移动速度, vip.btl_lvl减速度等级, vip.btl_g减子弹速度固值,
             vip.btl_b减子弹速度变值, vip.money_lvl减金币价值等级, vip.money_g减金币价值固值, vip.money_b减金币价值变值, vip.daymoney_lvl减日常收益等级,
             vip.daymoney_g减日常收益固值, vip.daymoney_b减日常收益的变值, vip.playhp_lvl减玩家生命等级, vip.playhp_g减玩家生命固值, vip.playhp_b减玩家生命变值,
-            vip.btl_hurtlvl减子弹火力等级, vip.btl_hurtg减子弹火力固值, vip.btl_hurtg减子弹火力变值 };
+            vip.btl_hurtlvl减子弹火力等级, vip.btl_hurtg减子弹火力固值, vip.btl_hurtb减子弹火力变值 };
         for (int i = 0; i < rows.Length; i++)
         {
             string r = "Canvas/VIP/" + rows[i];
