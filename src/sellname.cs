@@ -340,7 +340,7 @@ public class sellname : MonoBehaviour
     /// Sells ten cards at once. Each bundle pays 15 times the single price, e.g. shouyu 5 * 15 =
     /// 75, so bundles pay 1.5 times more per card than single sales.
     /// </summary>
-    public void set买卡片10()
+    public void set卖卡片10()
     {
         if (GamePref.sInstance.IsMusicPlay == true)
             GamePool.SpawnButtonClick_按钮点击(this);
