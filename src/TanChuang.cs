@@ -24,8 +24,9 @@ public class TanChuang : MonoBehaviour {
 			GamePool.SpawnButtonClick_按钮点击(this);
 		}
 		isDian = true;
-		// ZhuanPanRotate.n is the wheel result; the main menu adds Get转盘Num to the balance later.
-		GamePref.sInstance.Get转盘Num = ZhuanPanRotate.n;
+		// ZhuanPanRotate.multiplier is the wheel result; the main menu adds Get转盘Num to the
+		// balance later.
+		GamePref.sInstance.Get转盘Num = ZhuanPanRotate.multiplier;
 		GamePref.sInstance.ForeverTime = System.DateTime.Now.AddHours(4);
 		GamePref.sInstance.IsZhuanPanTimeEnd = false;
 		SceneManager.LoadScene("main");
@@ -40,7 +41,7 @@ public class TanChuang : MonoBehaviour {
 		DDAd.sInstance.RewardAdShow((aSuccess) => {
 			if (!aSuccess)
 				return;
-			GamePref.sInstance.Get转盘Num = ZhuanPanRotate.n * 2;
+			GamePref.sInstance.Get转盘Num = ZhuanPanRotate.multiplier * 2;
 			GamePref.sInstance.IsZhuanPanTimeEnd = false;
 			GamePref.sInstance.ForeverTime = System.DateTime.Now.AddHours(4);
 			isDian = true;

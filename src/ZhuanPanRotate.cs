@@ -12,7 +12,7 @@ using UnityEngine.SceneManagement;
 public class ZhuanPanRotate : MonoBehaviour {
 
 	private Button but;
-	private float minSpeed;
+	private float speed;
 	/// <summary>
 	/// Set to 1 when the wheel stops; Update grants the reward once and resets it to 0.
 	/// </summary>
@@ -40,7 +40,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 	/// <summary>
 	/// Reward multiplier read from the stop angle, 3 to 10; static so TanChuang can read it.
 	/// </summary>
-	public static int n = 0; // 获得金币的变量类型
+	public static int multiplier = 0; // 获得金币的变量类型
 	public AsyncOperation async;
 	void Awake() {
 	}
@@ -70,7 +70,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 		if (count > 0) {
 			music.Stop();
 			// Unity reports eulerAngles.z in [0, 360), which is the range PanDuan covers.
-			n = PanDuan(transform.rotation.eulerAngles.z);
+			multiplier = PanDuan(transform.rotation.eulerAngles.z);
 			count = 0;
 			luckymoney = true;
 			but.GetComponent<Button>().interactable = false;
@@ -79,18 +79,18 @@ public class ZhuanPanRotate : MonoBehaviour {
 
 		if (!isPause) {
 			// Negative z means clockwise; speed is in degrees per second.
-			transform.Rotate(new Vector3(0, 0, -1) * Time.deltaTime * minSpeed);
+			transform.Rotate(new Vector3(0, 0, -1) * Time.deltaTime * speed);
 
 			timing += Time.deltaTime;
 			// For the first 2 seconds speed rises by 15 per frame, then falls by 12 per frame
 			// until it reaches zero, so spin length depends on frame rate.
 			if (timing <= 2) { //加速
-				minSpeed += 5 * mDelta;
+				speed += 5 * mDelta;
 				return;
 			} else {
 				//减速
-				minSpeed -= 4 * mDelta;
-				if (minSpeed <= 0) {
+				speed -= 4 * mDelta;
+				if (speed <= 0) {
 					count++;
 					isPause = true;
 				}
@@ -182,7 +182,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 
 		// Reward is the multiplier times Council; the balance is stored as a string and capped at
 		// 999999999999999999, just under long.MaxValue.
-		GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + n * GamePref.sInstance.Council).ToString();
+		GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + multiplier * GamePref.sInstance.Council).ToString();
 		if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 999999999999999999) {
 			GamePref.sInstance.ZuanShiMoney = "999999999999999999";
 		}
@@ -228,7 +228,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 			but.GetComponent<Button>().enabled = false;
 			timing = 0;
 			// Integer overload gives a starting speed from 100 to 149.
-			minSpeed = Random.Range(100, 150);
+			speed = Random.Range(100, 150);
 			isPause = false;
 		}
 	}

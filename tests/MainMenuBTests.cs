@@ -197,7 +197,7 @@ public class MainMenuBTests : GameTest
         Click("Canvas/_main/Buttons/ZhuanPan");
         Assert.Equal("ZhuanPan", ActiveScene);
 
-        ZhuanPanRotate.n = 7;
+        ZhuanPanRotate.multiplier = 7;
         Click("Canvas/TanChuang/OK");
         Engine.Step(1);
         Assert.Equal("main", ActiveScene);

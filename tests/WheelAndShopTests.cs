@@ -19,7 +19,7 @@ public class WheelAndShopTests : GameTest
     /// <summary>Runs until the spinning wheel has stopped on its multiplier.</summary>
     static void UntilStopped()
     {
-        for (int i = 0; i < 500 && ZhuanPanRotate.n == 0; i++) Engine.Step(1);
+        for (int i = 0; i < 500 && ZhuanPanRotate.multiplier == 0; i++) Engine.Step(1);
     }
 
     [Theory]
@@ -38,7 +38,7 @@ public class WheelAndShopTests : GameTest
         Assert.False(Find("Canvas/jiazi/Spin_Ios").GetComponent<Button>().enabled);
         Assert.NotEqual(0f, Find("Canvas/ZhuanPan").transform.eulerAngles.z);
         UntilStopped();
-        int n = ZhuanPanRotate.n;
+        int n = ZhuanPanRotate.multiplier;
         Assert.InRange(n, 3, 10);
         Seconds(0.6f);
         Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<ZuanshiGo>());
@@ -65,7 +65,7 @@ public class WheelAndShopTests : GameTest
         Click("Canvas/jiazi/Spin_Ios");
         UntilStopped();
         Click("Canvas/TanChuang/OK");
-        Assert.Equal(ZhuanPanRotate.n, Pref.Get转盘Num);
+        Assert.Equal(ZhuanPanRotate.multiplier, Pref.Get转盘Num);
         Engine.Step(1);
         Assert.Equal("main", ActiveScene);
         Assert.False(Pref.IsZhuanPanTimeEnd);
@@ -86,7 +86,7 @@ public class WheelAndShopTests : GameTest
         Assert.True(Pref.IsZhuanPanTimeEnd);
         DDAd.sInstance.mTestRewardFails = false;
         Click("Canvas/TanChuang/X2");
-        Assert.Equal(ZhuanPanRotate.n * 2, Pref.Get转盘Num);
+        Assert.Equal(ZhuanPanRotate.multiplier * 2, Pref.Get转盘Num);
         Engine.Step(1);
         Assert.Equal("main", ActiveScene);
         Assert.False(Pref.IsZhuanPanTimeEnd);
