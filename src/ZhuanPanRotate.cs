@@ -73,7 +73,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 			multiplier = PanDuan(transform.rotation.eulerAngles.z);
 			count = 0;
 			luckymoney = true;
-			but.GetComponent<Button>().interactable = false;
+			but.interactable = false;
 			win();
 		}
 
@@ -97,32 +97,27 @@ public class ZhuanPanRotate : MonoBehaviour {
 			}
 		}
 		if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000000) {
-			string str_GA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
-			int tempGA = str_GA.IndexOf(".");
+			string str_PA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
+			int tempPA = str_PA.IndexOf(".");
 			// Keeps the integer part plus the dot and one decimal, e.g. 2500000 / 10^6 = "2.5.00"
 			// gives "2.5M"; the appended ".00" guarantees a dot exists.
-			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "P";
-			moneyNum.text = GAOK;
+			moneyNum.text = str_PA.Substring(0, tempPA).Trim() + str_PA.Substring(tempPA, 2).Trim() + "P";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000) {
 			string str_TA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempTA = str_TA.IndexOf(".");
-			string TAOK = str_TA.Substring(0, tempTA).Trim() + str_TA.Substring(tempTA, 2).Trim() + "T";
-			moneyNum.text = TAOK;
+			moneyNum.text = str_TA.Substring(0, tempTA).Trim() + str_TA.Substring(tempTA, 2).Trim() + "T";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000) { 
 			string str_GA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempGA = str_GA.IndexOf(".");
-			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "G";
-			moneyNum.text = GAOK;
+			moneyNum.text = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "G";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000) {
 			string str_MA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempMA = str_MA.IndexOf(".");
-			string MAOK = str_MA.Substring(0, tempMA).Trim() + str_MA.Substring(tempMA, 2).Trim() + "M";
-			moneyNum.text = MAOK;
+			moneyNum.text = str_MA.Substring(0, tempMA).Trim() + str_MA.Substring(tempMA, 2).Trim() + "M";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 1000) {
 			string str_KA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempKA = str_KA.IndexOf(".");
-			string KAOK = str_KA.Substring(0, tempKA).Trim() + str_KA.Substring(tempKA, 2).Trim() + "K";
-			moneyNum.text = KAOK;
+			moneyNum.text = str_KA.Substring(0, tempKA).Trim() + str_KA.Substring(tempKA, 2).Trim() + "K";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) <= 999) {
 			moneyNum.text = long.Parse(GamePref.sInstance.ZuanShiMoney).ToString();
 		}
@@ -225,7 +220,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 			music.Play();
 			GamePref.sInstance.oldlucky = 0;
 			GamePref.sInstance.lucky = 0;
-			but.GetComponent<Button>().enabled = false;
+			but.enabled = false;
 			timing = 0;
 			// Integer overload gives a starting speed from 100 to 149.
 			speed = Random.Range(100, 150);
