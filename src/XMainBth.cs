@@ -303,12 +303,12 @@ public class XMainBth : MonoBehaviour
     {
 
         // Adds up the income stored for every level, skipping zero entries.
-        double spirit11 = 0;
+        double incomeSum = 0;
         for (int i = 0; i < GamePref.sInstance.日常收益.Count; i++)
         {
             if (GamePref.sInstance.日常收益[i] != 0)
             {
-                spirit11 += GamePref.sInstance.日常收益[i];
+                incomeSum += GamePref.sInstance.日常收益[i];
 
             }
         }
@@ -318,7 +318,7 @@ public class XMainBth : MonoBehaviour
         // income is the level total divided by 10, rounded down.
         if(money<1000)
         {
-            moneyget = Mathf.Floor((float)(spirit11 / 10));
+            moneyget = Mathf.Floor((float)(incomeSum / 10));
         }
         else
         {
