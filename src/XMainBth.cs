@@ -345,25 +345,25 @@ public class XMainBth : MonoBehaviour
         if (GamePref.sInstance.Daymoney >= 1000000000)
         {
 
-            daymoney_text.text = ((GamePref.sInstance.Daymoney / 1000000000)).ToString("0.0S");
-            Moneys.text = Convert.ToDouble(GamePref.sInstance.Daymoney / 1000000000).ToString("0.0S");
+            daymoney_text.text = (GamePref.sInstance.Daymoney / 1000000000).ToString("0.0S");
+            Moneys.text = (GamePref.sInstance.Daymoney / 1000000000).ToString("0.0S");
 
         }
         else if (GamePref.sInstance.Daymoney >= 1000000)
         {
-            daymoney_text.text = ((GamePref.sInstance.Daymoney / 1000000)).ToString("0.0M");
-            Moneys.text = Convert.ToDouble(GamePref.sInstance.Daymoney / 1000000).ToString("0.0M");
+            daymoney_text.text = (GamePref.sInstance.Daymoney / 1000000).ToString("0.0M");
+            Moneys.text = (GamePref.sInstance.Daymoney / 1000000).ToString("0.0M");
         }
         else if (GamePref.sInstance.Daymoney >= 1000)
         {
 
-            daymoney_text.text = ((GamePref.sInstance.Daymoney / 1000)).ToString("0.0K");
-            Moneys.text = Convert.ToDouble(GamePref.sInstance.Daymoney / 1000).ToString("0.0K");
+            daymoney_text.text = (GamePref.sInstance.Daymoney / 1000).ToString("0.0K");
+            Moneys.text = (GamePref.sInstance.Daymoney / 1000).ToString("0.0K");
         }
         else if (GamePref.sInstance.Daymoney < 1000)
         {
 
-            daymoney_text.text = ((GamePref.sInstance.Daymoney)).ToString();
+            daymoney_text.text = GamePref.sInstance.Daymoney.ToString();
             Moneys.text = GamePref.sInstance.Daymoney.ToString();
         }
 
@@ -641,7 +641,7 @@ public class XMainBth : MonoBehaviour
                 }
                 // Tapping without enough stamina toggles the low-stamina panel; while it is open,
                 // UIpushCount 2 and yesgame false block the start.
-                if (!(notspirit.activeInHierarchy == true))
+                if (!notspirit.activeInHierarchy)
                 {
                     notspirit.SetActive(true);
 
