@@ -116,15 +116,15 @@ public class ButtonController_Main : MonoBehaviour {
 	void FixedUpdate()
 	{
 	}
-	void preffortrue()
+	void RefreshPreview()
 	{
-		pl();
+		ShowChosenPreview();
 	}
 	/// <summary>
 	/// Shows only the preview matching the chosen player; the names skip 2 and 5, so pages 0 to 6
 	/// follow Player_0, 1, 3, 4, 6, 7, 8. Unknown names change nothing.
 	/// </summary>
-	void pl()
+	void ShowChosenPreview()
 	{
 		switch (GamePref.sInstance.ChooseName_Player)
 		{
@@ -307,7 +307,7 @@ public class ButtonController_Main : MonoBehaviour {
 	/// shifts it.
 	/// </summary>
 	void Update() {
-		preffortrue();
+		RefreshPreview();
 		
 		if (!GamePref.sInstance.IsZhuanPanTimeEnd) {
 
