@@ -325,7 +325,6 @@ public class ButtonController_Main : MonoBehaviour {
 	}
 
 	public void OnButtonClick_DianZan点赞() {
-		GameObject pc = EventSystem.current.currentSelectedGameObject;
 		if (GamePref.sInstance.IsMusicPlay) {
 			GamePool.SpawnButtonClick_按钮点击(this);
 		}
@@ -384,7 +383,7 @@ public class ButtonController_Main : MonoBehaviour {
 		if (GamePref.sInstance.IsMusicPlay) {
 			GamePool.SpawnButtonClick_按钮点击(this);
 		}
-		DDTwiter.OpenTwitterPage(); ;
+		DDTwiter.OpenTwitterPage();
 	}
 
 	public void OnButtonClick_Advert去广告() {
