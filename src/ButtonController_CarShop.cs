@@ -22,7 +22,7 @@ public class ButtonController_CarShop : MonoBehaviour
     public GameObject shopIos;
     ScrollRect sc;
     int num当前页数;
-    public GameObject[] modes;
+    public GameObject[] models;
     public GameObject particle;
     public GameObject panel;
 
@@ -75,7 +75,7 @@ public class ButtonController_CarShop : MonoBehaviour
     Sequence s;
 
     /// <summary>
-    /// Walks cars.Length but indexes modes, so modes needs at least as many entries as cars. Each
+    /// Walks cars.Length but indexes models, so models needs at least as many entries as cars. Each
     /// model is appended 0.05 s after the one before, which staggers the bobbing.
     /// </summary>
     IEnumerator Ani模型动画()
@@ -83,7 +83,7 @@ public class ButtonController_CarShop : MonoBehaviour
         for (int i = 0; i < cars.Length; i++)
         {
             // Moves 2 units down over 0.4 s. The Yoyo loop below brings it back up, without end.
-            s.Append(modes[i].transform.DOLocalMoveY(modes[i].transform.localPosition.y - 2.0f, 0.4f));
+            s.Append(models[i].transform.DOLocalMoveY(models[i].transform.localPosition.y - 2.0f, 0.4f));
             s.SetLoops(-1, LoopType.Yoyo);
             yield return new WaitForSeconds(0.05f);
         }

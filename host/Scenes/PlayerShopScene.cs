@@ -17,13 +17,13 @@ public static partial class GameScenes
         ButtonController_CarShop shop = HostTools.Make<ButtonController_CarShop>(content);
         int[] prices = { 0, 600, 800, 1000, 1200, 1500, 2000, 2500, 4000, 6666, 6666, 6666, 6666 };
         shop.cars = new GameObject[prices.Length];
-        shop.modes = new GameObject[prices.Length];
+        shop.models = new GameObject[prices.Length];
         for (int i = 0; i < prices.Length; i++)
         {
             string page = content + "/Page" + (i <= 7 ? 0 : 1) + "/", name = "Player_" + i;
             shop.cars[i] = HostTools.Button(page + "BaiKuang/" + name, shop.OnButtonClick鼠标按下).gameObject;
             HostTools.Make(page + "BaiKuang/" + name + "/frame");
-            shop.modes[i] = HostTools.Make(page + "BaiKuang/" + name + "/" + name, typeof(MeshRenderer));
+            shop.models[i] = HostTools.Make(page + "BaiKuang/" + name + "/" + name, typeof(MeshRenderer));
             HostTools.Text(page + "zuan/" + name + "/num", prices[i].ToString());
             HostTools.Make<Image>(page + "zuan/" + name + "/zuan");
             HostTools.Make<Image>(page + "yello/" + name);
