@@ -14,8 +14,8 @@ public class Xmain : MonoBehaviour
     /// drawn at 708x235.
     /// </summary>
     [Header("|标题|")]
-    public GameObject item;
-    public Sprite[] item_sprite;//[0]英文标题[1]中文标题
+    public GameObject title;
+    public Sprite[] title_sprite;//[0]英文标题[1]中文标题
     [Header("|音效振动面板|")]
     public GameObject contract;
     /// <summary>
@@ -114,7 +114,7 @@ public class Xmain : MonoBehaviour
     public GameObject[] btn;
 
     [Header("关卡")]
-    public Text[] customs;
+    public Text[] levels;
     public GameObject[] icom;
     public static bool NotLevel = true;
     public static bool isOnBtn = true;
@@ -326,9 +326,9 @@ public class Xmain : MonoBehaviour
     //关卡数
     void G关卡()
     {
-        customs[0].text = (GamePref.sInstance.CurrentLevel - 1).ToString();
-        customs[1].text = (GamePref.sInstance.CurrentLevel).ToString();
-        customs[2].text = (GamePref.sInstance.CurrentLevel + 1).ToString();
+        levels[0].text = (GamePref.sInstance.CurrentLevel - 1).ToString();
+        levels[1].text = (GamePref.sInstance.CurrentLevel).ToString();
+        levels[2].text = (GamePref.sInstance.CurrentLevel + 1).ToString();
         // A level gets a special icon when it is level 3 or a multiple of 5. The left slot also
         // hides it for level 0 or below, because 0 % 5 is 0.
         if (GamePref.sInstance.CurrentLevel - 1 == 3 || (GamePref.sInstance.CurrentLevel - 1) % 5 == 0)
@@ -442,13 +442,13 @@ public class Xmain : MonoBehaviour
         // not switched to English with ENORCH.
         if (DDLang.IsCN_OR_TW() && isCH)
         {
-            item.GetComponent<Image>().sprite = item_sprite[1];
-            item.GetComponent<RectTransform>().sizeDelta = new Vector2(708, 235);
+            title.GetComponent<Image>().sprite = title_sprite[1];
+            title.GetComponent<RectTransform>().sizeDelta = new Vector2(708, 235);
         }
         else
         {
-            item.GetComponent<Image>().sprite = item_sprite[0];
-            item.GetComponent<RectTransform>().sizeDelta = new Vector2(708, 235);
+            title.GetComponent<Image>().sprite = title_sprite[0];
+            title.GetComponent<RectTransform>().sizeDelta = new Vector2(708, 235);
         }
     }
     public void Png图片变换()

@@ -30,13 +30,13 @@ public static partial class GameScenes
         pi.sp = buff.sp = sp;
 
         // title, level strip, coins, stamina
-        xm.item = HostTools.Make("Canvas/_main/Title", typeof(Image));
-        xm.item_sprite = HostTools.Sprites("title", 2);
-        xm.customs = new Text[3];
+        xm.title = HostTools.Make("Canvas/_main/Title", typeof(Image));
+        xm.title_sprite = HostTools.Sprites("title", 2);
+        xm.levels = new Text[3];
         xm.icom = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            xm.customs[i] = HostTools.Text("Canvas/Level/L" + i);
+            xm.levels[i] = HostTools.Text("Canvas/Level/L" + i);
             xm.icom[i] = HostTools.Inactive(HostTools.Make("Canvas/Level/L" + i + "/Boss", typeof(Image)));
         }
         xm.myMoney_text = HostTools.Text("Canvas/Coin/Num");

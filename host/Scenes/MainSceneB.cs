@@ -133,7 +133,7 @@ public static partial class GameScenes
         HostTools.Inactive(vip.gameObject);
 
         // small animations: the level strip's previous level, the power-up icons, the coin icon and its burst
-        HostTools.Make<hideZero>("Canvas/Level").UP = xm.customs[0].gameObject;
+        HostTools.Make<hideZero>("Canvas/Level").UP = xm.levels[0].gameObject;
         HostTools.Make<mainUIBuffRotation>("Canvas/FWeapon/Jipao/Icon/jipao");
         HostTools.Make<mainUIBuffRotation>("Canvas/FWeapon/Daodan/Icon/daodan");
         HostTools.Make<ZuanShiRotate>("Canvas/Text/ZuanShi");
