@@ -420,12 +420,10 @@ public class GamePref
 
 	/// <summary>
 	/// Each get parses the stored string again and, through TSInit, also overwrites the static
-	/// foreverTime. The "name" computed here is not the key; the key is the fixed "foreverTime".
+	/// foreverTime. The key is the fixed "foreverTime".
 	/// </summary>
 	public System.DateTime ForeverTime {
 		get {
-			var name = MethodBase.GetCurrentMethod ().Name.Substring (4);
-
 			return TSInit (PlayerPrefs.GetString ("foreverTime"));
 		}
 		set { 
@@ -733,7 +731,6 @@ public class GamePref
 	/// method returns at that entry either way. It returns false when every skin is unlocked.
 	/// </summary>
 	public bool is是否能够购买() {
-		bool isOk = false;
 		foreach (var item in Player_Dic) {
 			if (!item.Value) {
 				// Removes the 7-character "Player_" prefix. The key must have the form "Player_N",
@@ -743,12 +740,12 @@ public class GamePref
 				// ZuanShiMoney is kept as a string and must parse as a whole number. long leaves
 				// room beyond the int range that ZuanShiNum uses.
 				if (long.Parse (ZuanShiMoney) >= zuan_Nums [num - 1]) {
-					return isOk = true;
+					return true;
 				} else
-					return isOk = false;
+					return false;
 			}
 		}
-		return isOk;
+		return false;
 
 
 	}
