@@ -78,7 +78,7 @@ public class XMainBth : MonoBehaviour
     [Header("设置面板")]
     public GameObject install;
     #endregion
-    private GameObject Prefab;
+    private GameObject coin;
     private ParticleSystem sui;
     public GameObject Z;//主角
 
@@ -161,16 +161,16 @@ public class XMainBth : MonoBehaviour
             {
                 sui = GamePool.JinBiDead金币碎块(this);
                 sui.transform.position = new Vector3(-2.5f, 0, 0);
-                Prefab = GamePool.SpawnMain得到钻石效果(this);
-                Prefab.name = "JinBi";
-                Prefab.transform.localScale = Vector3.one * 0.8f;
-                Prefab.transform.rotation = Quaternion.Euler(0, 0, 180);
-                Prefab.AddComponent<ZuanshiGo>();
-                Prefab.AddComponent<ZuanShiRotate>();
-                Prefab.GetComponent<ZuanshiGo>().Main = true;
-                Prefab.GetComponent<ZuanshiGo>().Z = Z;
-                Prefab.transform.position = new Vector3(-2.5f, 0, 0);
-                Prefab.transform.DOLocalMove(new Vector3(UnityEngine.Random.Range(-2.78f, -1.24f), UnityEngine.Random.Range(-1.23f, 1.9f), 0), 0.1f);
+                coin = GamePool.SpawnMain得到钻石效果(this);
+                coin.name = "JinBi";
+                coin.transform.localScale = Vector3.one * 0.8f;
+                coin.transform.rotation = Quaternion.Euler(0, 0, 180);
+                coin.AddComponent<ZuanshiGo>();
+                coin.AddComponent<ZuanShiRotate>();
+                coin.GetComponent<ZuanshiGo>().Main = true;
+                coin.GetComponent<ZuanshiGo>().Z = Z;
+                coin.transform.position = new Vector3(-2.5f, 0, 0);
+                coin.transform.DOLocalMove(new Vector3(UnityEngine.Random.Range(-2.78f, -1.24f), UnityEngine.Random.Range(-1.23f, 1.9f), 0), 0.1f);
                 addTime = 0;
                 moneynum++;
             }

@@ -125,7 +125,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 		addmoney();
 	}
 
-	GameObject Prefab;
+	GameObject coin;
 	float JStime = 0;
 	int jinbiNum = 0;
 	/// <summary>
@@ -137,24 +137,24 @@ public class ZhuanPanRotate : MonoBehaviour {
 			if (JStime >= 0.02f && jinbiNum <= 50) {
 				JStime = 0;
 				jinbiNum++;
-				Prefab = GamePool.SpawnMain得到钻石效果(this);
-				Prefab.name = "JinBi";
-				Prefab.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
-				Prefab.transform.localScale = Vector3.one * 0.8f;
+				coin = GamePool.SpawnMain得到钻石效果(this);
+				coin.name = "JinBi";
+				coin.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+				coin.transform.localScale = Vector3.one * 0.8f;
 
-				if (!Prefab.GetComponent<ZuanshiGo>()) {
-					Prefab.AddComponent<ZuanshiGo>();
+				if (!coin.GetComponent<ZuanshiGo>()) {
+					coin.AddComponent<ZuanshiGo>();
 				}
 				// Z is passed along, presumably as the gem's target.
-				Prefab.GetComponent<ZuanshiGo>().Z = Z;
+				coin.GetComponent<ZuanshiGo>().Z = Z;
 
-				if (!Prefab.GetComponent<ZuanShiRotate>()) {
-					Prefab.AddComponent<ZuanShiRotate>();
+				if (!coin.GetComponent<ZuanShiRotate>()) {
+					coin.AddComponent<ZuanShiRotate>();
 				}
-				Prefab.GetComponent<ZuanshiGo>().Main = true;
+				coin.GetComponent<ZuanshiGo>().Main = true;
 
-				Prefab.transform.position = new Vector3(0, 1.23f, -410);
-				Prefab.transform.DOMove(new Vector3(Random.Range(-2f, 2f), Random.Range(-2.3f, 2.3f), -410), 0.1f, false);
+				coin.transform.position = new Vector3(0, 1.23f, -410);
+				coin.transform.DOMove(new Vector3(Random.Range(-2f, 2f), Random.Range(-2.3f, 2.3f), -410), 0.1f, false);
 			}
 
 			// Clearing isAddmoney first ensures LuckMoney starts only once.

@@ -4,7 +4,7 @@ using UnityEngine;
 public class ZuanShiRotate : MonoBehaviour
 {
     bool isWIN字体;
-    ParticleSystem prefab;
+    ParticleSystem debris;
     internal float speed = 1f;
     // Start is called before the first frame update
     void Start()
@@ -53,8 +53,8 @@ public class ZuanShiRotate : MonoBehaviour
             {
                 GamePool.EatCoin吃金币音乐(this);
             }
-            prefab = GamePool.JinBiDead金币碎块(this);
-            prefab.transform.position = transform.position;
+            debris = GamePool.JinBiDead金币碎块(this);
+            debris.transform.position = transform.position;
             Destroy(other.gameObject);
             transform.DOScale(new Vector3(150, 150, 150), 0.2f);
             transform.DOScale(new Vector3(80, 80, 80), 0.5f).SetDelay(0.2f);

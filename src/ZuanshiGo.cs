@@ -10,7 +10,7 @@ public class ZuanshiGo : MonoBehaviour
     private int count = 0;
     internal bool Main;
     internal GameObject Z;
-    private ParticleSystem prefab;
+    private ParticleSystem debris;
     void Start()
     {
 
@@ -39,8 +39,8 @@ public class ZuanshiGo : MonoBehaviour
             {
                 count = 1;
                 stime = 0;
-                prefab = GamePool.JinBiDead金币碎块(this);
-                prefab.transform.position = this.transform.position;
+                debris = GamePool.JinBiDead金币碎块(this);
+                debris.transform.position = this.transform.position;
 
 
             }
@@ -56,8 +56,8 @@ public class ZuanshiGo : MonoBehaviour
             {
                 count = 1;
                 GamePool.EatCoin吃金币音乐(this);
-                prefab = GamePool.JinBiDead金币碎块(this);
-                prefab.transform.position = this.transform.position;
+                debris = GamePool.JinBiDead金币碎块(this);
+                debris.transform.position = this.transform.position;
                 Destroy(gameObject);
             }
         }
