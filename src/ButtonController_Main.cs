@@ -89,7 +89,7 @@ public class ButtonController_Main : MonoBehaviour {
 			AddZuan();
 		}
 		if (GamePref.sInstance.is是否能够购买()) {
-			hongDian.gameObject.SetActive(true);
+			hongDian.SetActive(true);
 		}
 		else {
 			hongDian.SetActive(false);
@@ -97,7 +97,7 @@ public class ButtonController_Main : MonoBehaviour {
 
 		// Shows loadButton only after the first launch and when no wheel reward is pending.
 		if (GamePref.sInstance.isFirst != 0 && GamePref.sInstance.Get转盘Num == 0) {
-			DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").gameObject.SetActive(true);
+			DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").SetActive(true);
 		}
 		// isFirst goes 0, then 1, then 2 over successive loads; only the very first load schedules
 		// FirstLoadZhuanPan.
@@ -352,7 +352,7 @@ public class ButtonController_Main : MonoBehaviour {
 		}
 		GamePref.sInstance.IsMusicPlay = !GamePref.sInstance.IsMusicPlay;
 		music_control.count = 1;
-		close.gameObject.SetActive(!GamePref.sInstance.IsMusicPlay);
+		close.SetActive(!GamePref.sInstance.IsMusicPlay);
 	}
 
 	public void OnButtonClick_APP更多APP() {
@@ -453,7 +453,7 @@ public class ButtonController_Main : MonoBehaviour {
 			GamePref.sInstance.ZuanShiMoney = "999999999999999999";
 		}
 		GamePref.sInstance.Get转盘Num = 0;
-		DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").gameObject.SetActive(true);
+		DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").SetActive(true);
 	}
 
 	public void LoadPlayer_ShopScene() {

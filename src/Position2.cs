@@ -10,7 +10,7 @@ public class Position2 : MonoBehaviour
     {
         // Offset from the target's local position by (110, 15, 1000), set once in Start, so it
         // does not follow later moves.
-        transform.localPosition = new Vector3(zuanshi.transform.localPosition.x+110, zuanshi.transform.localPosition.y+15, zuanshi.transform.localPosition.z+1000);
+        transform.localPosition = new Vector3(zuanshi.localPosition.x+110, zuanshi.localPosition.y+15, zuanshi.localPosition.z+1000);
     }
 
     // Update is called once per frame

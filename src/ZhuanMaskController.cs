@@ -18,7 +18,7 @@ public class ZhuanMaskController : MonoBehaviour
     {
         ball = GameObject.Find("Canvas/empty/ball");
         player = GameObject.Find("Canvas/empty");
-        txt = transform.Find("_Zhuan/Text").gameObject.GetComponent<Text>();
+        txt = transform.Find("_Zhuan/Text").GetComponent<Text>();
 
 
     }
