@@ -8,7 +8,7 @@ public class sellname : MonoBehaviour
 {
     public GameObject collect;
     public Sprite[] I_S;//获取照片Sprite的数组
-    public Text[] HaveMoney;//文字
+    public Text[] prices;//文字
     public Text HaveNum;//文字
     public Xmain xm;
     void Start()
@@ -35,94 +35,94 @@ public class sellname : MonoBehaviour
         {
             this.GetComponent<Image>().sprite = I_S[0];
             HaveNum.text = GamePref.sInstance.ShouYu_num.ToString();
-            // HaveMoney[0] is the single-card price and HaveMoney[1] the ten-card price; the
+            // prices[0] is the single-card price and prices[1] the ten-card price; the
             // ten-card price is the single price times 15, e.g. 5 gives 75.
-            HaveMoney[0].text = 5.ToString();
-            HaveMoney[1].text = 75.ToString();
+            prices[0].text = 5.ToString();
+            prices[1].text = 75.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.ren)
         {
             this.GetComponent<Image>().sprite = I_S[1];
             HaveNum.text = GamePref.sInstance.Ren_num.ToString();
-            HaveMoney[0].text = 10.ToString();
-            HaveMoney[1].text = 150.ToString();
+            prices[0].text = 10.ToString();
+            prices[1].text = 150.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.tuteng)
         {
             this.GetComponent<Image>().sprite = I_S[2];
             HaveNum.text = GamePref.sInstance.TuTeng_num.ToString();
-            HaveMoney[0].text = 15.ToString();
-            HaveMoney[1].text = 225.ToString();
+            prices[0].text = 15.ToString();
+            prices[1].text = 225.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.zhonggu)
         {
             this.GetComponent<Image>().sprite = I_S[3];
             HaveNum.text = GamePref.sInstance.ZhongGu_num.ToString();
-            HaveMoney[0].text = 20.ToString();
-            HaveMoney[1].text = 300.ToString();
+            prices[0].text = 20.ToString();
+            prices[1].text = 300.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.fenghuo)
         {
             this.GetComponent<Image>().sprite = I_S[4];
             HaveNum.text = GamePref.sInstance.FengHuo_num.ToString();
-            HaveMoney[0].text = 25.ToString();
-            HaveMoney[1].text = 375.ToString();
+            prices[0].text = 25.ToString();
+            prices[1].text = 375.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.yichuan)
         {
             this.GetComponent<Image>().sprite = I_S[5];
             HaveNum.text = GamePref.sInstance.YiChuan_num.ToString();
-            HaveMoney[0].text = 30.ToString();
-            HaveMoney[1].text = 450.ToString();
+            prices[0].text = 30.ToString();
+            prices[1].text = 450.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.xinge)
         {
             this.GetComponent<Image>().sprite = I_S[6];
             HaveNum.text = GamePref.sInstance.XinGe_num.ToString();
-            HaveMoney[0].text = 35.ToString();
-            HaveMoney[1].text = 525.ToString();
+            prices[0].text = 35.ToString();
+            prices[1].text = 525.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.dianbao)
         {
             this.GetComponent<Image>().sprite = I_S[7];
             HaveNum.text = GamePref.sInstance.DianBao_num.ToString();
-            HaveMoney[0].text = 40.ToString();
-            HaveMoney[1].text = 600.ToString();
+            prices[0].text = 40.ToString();
+            prices[1].text = 600.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.dianhuaji)
         {
             this.GetComponent<Image>().sprite = I_S[8];
             HaveNum.text = GamePref.sInstance.DianHuaJi_num.ToString();
-            HaveMoney[0].text = 45.ToString();
-            HaveMoney[1].text = 675.ToString();
+            prices[0].text = 45.ToString();
+            prices[1].text = 675.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.G1)
         {
             this.GetComponent<Image>().sprite = I_S[9];
             HaveNum.text = GamePref.sInstance.G1_num.ToString();
-            HaveMoney[0].text = 50.ToString();
-            HaveMoney[1].text = 750.ToString();
+            prices[0].text = 50.ToString();
+            prices[1].text = 750.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.G2)
         {
             this.GetComponent<Image>().sprite = I_S[10];
             HaveNum.text = GamePref.sInstance.G2_num.ToString();
-            HaveMoney[0].text = 55.ToString();
-            HaveMoney[1].text = 825.ToString();
+            prices[0].text = 55.ToString();
+            prices[1].text = 825.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.G3)
         {
             this.GetComponent<Image>().sprite = I_S[11];
             HaveNum.text = GamePref.sInstance.G3_num.ToString();
-            HaveMoney[0].text = 60.ToString();
-            HaveMoney[1].text = 900.ToString();
+            prices[0].text = 60.ToString();
+            prices[1].text = 900.ToString();
         }
         else if (collect.GetComponent<XCollect>().card == MyName.G4)
         {
             this.GetComponent<Image>().sprite = I_S[12];
             HaveNum.text = GamePref.sInstance.G4_num.ToString();
-            HaveMoney[0].text = 65.ToString();
-            HaveMoney[1].text = 975.ToString();
+            prices[0].text = 65.ToString();
+            prices[1].text = 975.ToString();
         }
         else 
         {
@@ -130,8 +130,8 @@ public class sellname : MonoBehaviour
             // get its own branch before this else.
             this.GetComponent<Image>().sprite = I_S[13];
             HaveNum.text = GamePref.sInstance.G5_num.ToString();
-            HaveMoney[0].text = 70.ToString();
-            HaveMoney[1].text = 1050.ToString();
+            prices[0].text = 70.ToString();
+            prices[1].text = 1050.ToString();
         }
     }
     /// <summary>

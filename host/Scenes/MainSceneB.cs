@@ -100,7 +100,7 @@ public static partial class GameScenes
         sell.xm = xm;
         sell.I_S = HostTools.Sprites("card", 14);
         sell.HaveNum = HostTools.Text("Canvas/Collect/Sell/Num");
-        sell.HaveMoney = new[] { HostTools.Text("Canvas/Collect/Sell/Sell1/Price"), HostTools.Text("Canvas/Collect/Sell/Sell10/Price") };
+        sell.prices = new[] { HostTools.Text("Canvas/Collect/Sell/Sell1/Price"), HostTools.Text("Canvas/Collect/Sell/Sell10/Price") };
         HostTools.Button("Canvas/Collect/Sell/Sell1", sell.set卖卡片1);
         HostTools.Button("Canvas/Collect/Sell/Sell10", sell.set卖卡片10);
         HostTools.Button("Canvas/Collect/Sell/Back", xc.backPanle关闭卖面板);
