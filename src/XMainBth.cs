@@ -76,7 +76,7 @@ public class XMainBth : MonoBehaviour
     #endregion
     #region 设置面板
     [Header("设置面板")]
-    public GameObject install;
+    public GameObject settings;
     #endregion
     private GameObject coin;
     private ParticleSystem sui;
@@ -693,7 +693,7 @@ public class XMainBth : MonoBehaviour
             FWeapon.SetActive(false);
             Money.SetActive(false);
             notspirit.SetActive(false);
-            install.SetActive(false);
+            settings.SetActive(false);
             Collect.SetActive(false);
             Xmain.ZWeapon_on = false;
             Xmain.FWeapon_on = false;

@@ -72,7 +72,7 @@ public static partial class GameScenes
         xm.ZWeapon = xb.ZWeapon = HostTools.Make("Canvas/ZWeapon");
         xm.FWeapon = xb.FWeapon = buff.gameObject;
         xm.Money = xb.Money = HostTools.Make("Canvas/Money");
-        xm.contract = xb.install = HostTools.Make("Canvas/contract");
+        xm.contract = xb.settings = HostTools.Make("Canvas/contract");
         xm.Collect = xb.Collect = HostTools.Make("Canvas/Collect");
         xm.music = HostTools.Make("Canvas/contract/Music", typeof(Image));
         xm.vibrate = HostTools.Make("Canvas/contract/Vibrate", typeof(Image));
