@@ -1160,7 +1160,6 @@ public class GamePref
 			return GetFloatDefault (name, (float)_DayMoney);
 		}
 		set {
-			var name = MethodBase.GetCurrentMethod ().Name.Substring (4);
 			_DayMoney = value;
 		}
 	}
