@@ -89,7 +89,7 @@ public class ButtonController_Main : MonoBehaviour {
 			AddZuan();
 		}
 		if (GamePref.sInstance.is是否能够购买()) {
-			hongDian.gameObject.SetActive(true);
+			hongDian.SetActive(true);
 		}
 		else {
 			hongDian.SetActive(false);
@@ -97,7 +97,7 @@ public class ButtonController_Main : MonoBehaviour {
 
 		// Shows loadButton only after the first launch and when no wheel reward is pending.
 		if (GamePref.sInstance.isFirst != 0 && GamePref.sInstance.Get转盘Num == 0) {
-			DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").gameObject.SetActive(true);
+			DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").SetActive(true);
 		}
 		// isFirst goes 0, then 1, then 2 over successive loads; only the very first load schedules
 		// FirstLoadZhuanPan.
@@ -116,15 +116,15 @@ public class ButtonController_Main : MonoBehaviour {
 	void FixedUpdate()
 	{
 	}
-	void preffortrue()
+	void RefreshPreview()
 	{
-		pl();
+		ShowChosenPreview();
 	}
 	/// <summary>
 	/// Shows only the preview matching the chosen player; the names skip 2 and 5, so pages 0 to 6
 	/// follow Player_0, 1, 3, 4, 6, 7, 8. Unknown names change nothing.
 	/// </summary>
-	void pl()
+	void ShowChosenPreview()
 	{
 		switch (GamePref.sInstance.ChooseName_Player)
 		{
@@ -307,7 +307,7 @@ public class ButtonController_Main : MonoBehaviour {
 	/// shifts it.
 	/// </summary>
 	void Update() {
-		preffortrue();
+		RefreshPreview();
 		
 		if (!GamePref.sInstance.IsZhuanPanTimeEnd) {
 
@@ -325,7 +325,6 @@ public class ButtonController_Main : MonoBehaviour {
 	}
 
 	public void OnButtonClick_DianZan点赞() {
-		GameObject pc = EventSystem.current.currentSelectedGameObject;
 		if (GamePref.sInstance.IsMusicPlay) {
 			GamePool.SpawnButtonClick_按钮点击(this);
 		}
@@ -353,7 +352,7 @@ public class ButtonController_Main : MonoBehaviour {
 		}
 		GamePref.sInstance.IsMusicPlay = !GamePref.sInstance.IsMusicPlay;
 		music_control.count = 1;
-		close.gameObject.SetActive(!GamePref.sInstance.IsMusicPlay);
+		close.SetActive(!GamePref.sInstance.IsMusicPlay);
 	}
 
 	public void OnButtonClick_APP更多APP() {
@@ -384,7 +383,7 @@ public class ButtonController_Main : MonoBehaviour {
 		if (GamePref.sInstance.IsMusicPlay) {
 			GamePool.SpawnButtonClick_按钮点击(this);
 		}
-		DDTwiter.OpenTwitterPage(); ;
+		DDTwiter.OpenTwitterPage();
 	}
 
 	public void OnButtonClick_Advert去广告() {
@@ -454,7 +453,7 @@ public class ButtonController_Main : MonoBehaviour {
 			GamePref.sInstance.ZuanShiMoney = "999999999999999999";
 		}
 		GamePref.sInstance.Get转盘Num = 0;
-		DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").gameObject.SetActive(true);
+		DDTransform.ddexFindDescendantGO(gameObject.scene, "Canvas/loadButton").SetActive(true);
 	}
 
 	public void LoadPlayer_ShopScene() {

@@ -76,13 +76,13 @@ public class XMainBth : MonoBehaviour
     #endregion
     #region 设置面板
     [Header("设置面板")]
-    public GameObject install;
+    public GameObject settings;
     #endregion
-    private GameObject Prefab;
+    private GameObject coin;
     private ParticleSystem sui;
     public GameObject Z;//主角
 
-    public Xmain kill;//金币
+    public Xmain xmain;//金币
     public PlayInformation pi;//主武器面板
     public Xbuff xb;//副武器面板
 
@@ -161,16 +161,16 @@ public class XMainBth : MonoBehaviour
             {
                 sui = GamePool.JinBiDead金币碎块(this);
                 sui.transform.position = new Vector3(-2.5f, 0, 0);
-                Prefab = GamePool.SpawnMain得到钻石效果(this);
-                Prefab.name = "JinBi";
-                Prefab.transform.localScale = Vector3.one * 0.8f;
-                Prefab.transform.rotation = Quaternion.Euler(0, 0, 180);
-                Prefab.AddComponent<ZuanshiGo>();
-                Prefab.AddComponent<ZuanShiRotate>();
-                Prefab.GetComponent<ZuanshiGo>().Main = true;
-                Prefab.GetComponent<ZuanshiGo>().Z = Z;
-                Prefab.transform.position = new Vector3(-2.5f, 0, 0);
-                Prefab.transform.DOLocalMove(new Vector3(UnityEngine.Random.Range(-2.78f, -1.24f), UnityEngine.Random.Range(-1.23f, 1.9f), 0), 0.1f);
+                coin = GamePool.SpawnMain得到钻石效果(this);
+                coin.name = "JinBi";
+                coin.transform.localScale = Vector3.one * 0.8f;
+                coin.transform.rotation = Quaternion.Euler(0, 0, 180);
+                coin.AddComponent<ZuanshiGo>();
+                coin.AddComponent<ZuanShiRotate>();
+                coin.GetComponent<ZuanshiGo>().Main = true;
+                coin.GetComponent<ZuanshiGo>().Z = Z;
+                coin.transform.position = new Vector3(-2.5f, 0, 0);
+                coin.transform.DOLocalMove(new Vector3(UnityEngine.Random.Range(-2.78f, -1.24f), UnityEngine.Random.Range(-1.23f, 1.9f), 0), 0.1f);
                 addTime = 0;
                 moneynum++;
             }
@@ -303,12 +303,12 @@ public class XMainBth : MonoBehaviour
     {
 
         // Adds up the income stored for every level, skipping zero entries.
-        double spirit11 = 0;
+        double incomeSum = 0;
         for (int i = 0; i < GamePref.sInstance.日常收益.Count; i++)
         {
             if (GamePref.sInstance.日常收益[i] != 0)
             {
-                spirit11 += GamePref.sInstance.日常收益[i];
+                incomeSum += GamePref.sInstance.日常收益[i];
 
             }
         }
@@ -318,7 +318,7 @@ public class XMainBth : MonoBehaviour
         // income is the level total divided by 10, rounded down.
         if(money<1000)
         {
-            moneyget = Mathf.Floor((float)(spirit11 / 10));
+            moneyget = Mathf.Floor((float)(incomeSum / 10));
         }
         else
         {
@@ -345,25 +345,25 @@ public class XMainBth : MonoBehaviour
         if (GamePref.sInstance.Daymoney >= 1000000000)
         {
 
-            daymoney_text.text = ((GamePref.sInstance.Daymoney / 1000000000)).ToString("0.0S");
-            Moneys.text = Convert.ToDouble(GamePref.sInstance.Daymoney / 1000000000).ToString("0.0S");
+            daymoney_text.text = (GamePref.sInstance.Daymoney / 1000000000).ToString("0.0S");
+            Moneys.text = (GamePref.sInstance.Daymoney / 1000000000).ToString("0.0S");
 
         }
         else if (GamePref.sInstance.Daymoney >= 1000000)
         {
-            daymoney_text.text = ((GamePref.sInstance.Daymoney / 1000000)).ToString("0.0M");
-            Moneys.text = Convert.ToDouble(GamePref.sInstance.Daymoney / 1000000).ToString("0.0M");
+            daymoney_text.text = (GamePref.sInstance.Daymoney / 1000000).ToString("0.0M");
+            Moneys.text = (GamePref.sInstance.Daymoney / 1000000).ToString("0.0M");
         }
         else if (GamePref.sInstance.Daymoney >= 1000)
         {
 
-            daymoney_text.text = ((GamePref.sInstance.Daymoney / 1000)).ToString("0.0K");
-            Moneys.text = Convert.ToDouble(GamePref.sInstance.Daymoney / 1000).ToString("0.0K");
+            daymoney_text.text = (GamePref.sInstance.Daymoney / 1000).ToString("0.0K");
+            Moneys.text = (GamePref.sInstance.Daymoney / 1000).ToString("0.0K");
         }
         else if (GamePref.sInstance.Daymoney < 1000)
         {
 
-            daymoney_text.text = ((GamePref.sInstance.Daymoney)).ToString();
+            daymoney_text.text = GamePref.sInstance.Daymoney.ToString();
             Moneys.text = GamePref.sInstance.Daymoney.ToString();
         }
 
@@ -428,7 +428,7 @@ public class XMainBth : MonoBehaviour
             }
 
             //添加宝箱个数
-            kill.money金币();//调用宝箱计数的方法
+            xmain.money金币();//调用宝箱计数的方法
 
             
 
@@ -498,7 +498,7 @@ public class XMainBth : MonoBehaviour
         }
 
         //添加宝箱个数
-        kill.money金币();//调用宝箱计数的方法
+        xmain.money金币();//调用宝箱计数的方法
 
 
 
@@ -566,7 +566,7 @@ public class XMainBth : MonoBehaviour
             }
 
             //添加宝箱个数
-            kill.money金币();//调用宝箱计数的方法
+            xmain.money金币();//调用宝箱计数的方法
 
 
 
@@ -641,7 +641,7 @@ public class XMainBth : MonoBehaviour
                 }
                 // Tapping without enough stamina toggles the low-stamina panel; while it is open,
                 // UIpushCount 2 and yesgame false block the start.
-                if (!(notspirit.activeInHierarchy == true))
+                if (!notspirit.activeInHierarchy)
                 {
                     notspirit.SetActive(true);
 
@@ -693,7 +693,7 @@ public class XMainBth : MonoBehaviour
             FWeapon.SetActive(false);
             Money.SetActive(false);
             notspirit.SetActive(false);
-            install.SetActive(false);
+            settings.SetActive(false);
             Collect.SetActive(false);
             Xmain.ZWeapon_on = false;
             Xmain.FWeapon_on = false;

@@ -12,7 +12,7 @@ using UnityEngine.SceneManagement;
 public class ZhuanPanRotate : MonoBehaviour {
 
 	private Button but;
-	private float minSpeed;
+	private float speed;
 	/// <summary>
 	/// Set to 1 when the wheel stops; Update grants the reward once and resets it to 0.
 	/// </summary>
@@ -40,7 +40,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 	/// <summary>
 	/// Reward multiplier read from the stop angle, 3 to 10; static so TanChuang can read it.
 	/// </summary>
-	public static int n = 0; // 获得金币的变量类型
+	public static int multiplier = 0; // 获得金币的变量类型
 	public AsyncOperation async;
 	void Awake() {
 	}
@@ -70,59 +70,54 @@ public class ZhuanPanRotate : MonoBehaviour {
 		if (count > 0) {
 			music.Stop();
 			// Unity reports eulerAngles.z in [0, 360), which is the range PanDuan covers.
-			n = PanDuan(transform.rotation.eulerAngles.z);
+			multiplier = PanDuan(transform.rotation.eulerAngles.z);
 			count = 0;
 			luckymoney = true;
-			but.GetComponent<Button>().interactable = false;
+			but.interactable = false;
 			win();
 		}
 
 		if (!isPause) {
 			// Negative z means clockwise; speed is in degrees per second.
-			transform.Rotate(new Vector3(0, 0, -1) * Time.deltaTime * minSpeed);
+			transform.Rotate(new Vector3(0, 0, -1) * Time.deltaTime * speed);
 
 			timing += Time.deltaTime;
 			// For the first 2 seconds speed rises by 15 per frame, then falls by 12 per frame
 			// until it reaches zero, so spin length depends on frame rate.
 			if (timing <= 2) { //加速
-				minSpeed += 5 * mDelta;
+				speed += 5 * mDelta;
 				return;
 			} else {
 				//减速
-				minSpeed -= 4 * mDelta;
-				if (minSpeed <= 0) {
+				speed -= 4 * mDelta;
+				if (speed <= 0) {
 					count++;
 					isPause = true;
 				}
 			}
 		}
 		if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000000) {
-			string str_GA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
-			int tempGA = str_GA.IndexOf(".");
+			string str_PA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
+			int tempPA = str_PA.IndexOf(".");
 			// Keeps the integer part plus the dot and one decimal, e.g. 2500000 / 10^6 = "2.5.00"
 			// gives "2.5M"; the appended ".00" guarantees a dot exists.
-			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "P";
-			moneyNum.text = GAOK;
+			moneyNum.text = str_PA.Substring(0, tempPA).Trim() + str_PA.Substring(tempPA, 2).Trim() + "P";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000000) {
 			string str_TA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempTA = str_TA.IndexOf(".");
-			string TAOK = str_TA.Substring(0, tempTA).Trim() + str_TA.Substring(tempTA, 2).Trim() + "T";
-			moneyNum.text = TAOK;
+			moneyNum.text = str_TA.Substring(0, tempTA).Trim() + str_TA.Substring(tempTA, 2).Trim() + "T";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000000) { 
 			string str_GA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempGA = str_GA.IndexOf(".");
-			string GAOK = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "G";
-			moneyNum.text = GAOK;
+			moneyNum.text = str_GA.Substring(0, tempGA).Trim() + str_GA.Substring(tempGA, 2).Trim() + "G";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) > 1000000) {
 			string str_MA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempMA = str_MA.IndexOf(".");
-			string MAOK = str_MA.Substring(0, tempMA).Trim() + str_MA.Substring(tempMA, 2).Trim() + "M";
-			moneyNum.text = MAOK;
+			moneyNum.text = str_MA.Substring(0, tempMA).Trim() + str_MA.Substring(tempMA, 2).Trim() + "M";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 1000) {
 			string str_KA = (long.Parse(GamePref.sInstance.ZuanShiMoney) / 1000.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + ".00";
 			int tempKA = str_KA.IndexOf(".");
-			string KAOK = str_KA.Substring(0, tempKA).Trim() + str_KA.Substring(tempKA, 2).Trim() + "K";
-			moneyNum.text = KAOK;
+			moneyNum.text = str_KA.Substring(0, tempKA).Trim() + str_KA.Substring(tempKA, 2).Trim() + "K";
 		} else if (long.Parse(GamePref.sInstance.ZuanShiMoney) <= 999) {
 			moneyNum.text = long.Parse(GamePref.sInstance.ZuanShiMoney).ToString();
 		}
@@ -130,7 +125,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 		addmoney();
 	}
 
-	GameObject Prefab;
+	GameObject coin;
 	float JStime = 0;
 	int jinbiNum = 0;
 	/// <summary>
@@ -142,24 +137,24 @@ public class ZhuanPanRotate : MonoBehaviour {
 			if (JStime >= 0.02f && jinbiNum <= 50) {
 				JStime = 0;
 				jinbiNum++;
-				Prefab = GamePool.SpawnMain得到钻石效果(this);
-				Prefab.name = "JinBi";
-				Prefab.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
-				Prefab.transform.localScale = Vector3.one * 0.8f;
+				coin = GamePool.SpawnMain得到钻石效果(this);
+				coin.name = "JinBi";
+				coin.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+				coin.transform.localScale = Vector3.one * 0.8f;
 
-				if (!Prefab.GetComponent<ZuanshiGo>()) {
-					Prefab.AddComponent<ZuanshiGo>();
+				if (!coin.GetComponent<ZuanshiGo>()) {
+					coin.AddComponent<ZuanshiGo>();
 				}
 				// Z is passed along, presumably as the gem's target.
-				Prefab.GetComponent<ZuanshiGo>().Z = Z;
+				coin.GetComponent<ZuanshiGo>().Z = Z;
 
-				if (!Prefab.GetComponent<ZuanShiRotate>()) {
-					Prefab.AddComponent<ZuanShiRotate>();
+				if (!coin.GetComponent<ZuanShiRotate>()) {
+					coin.AddComponent<ZuanShiRotate>();
 				}
-				Prefab.GetComponent<ZuanshiGo>().Main = true;
+				coin.GetComponent<ZuanshiGo>().Main = true;
 
-				Prefab.transform.position = new Vector3(0, 1.23f, -410);
-				Prefab.transform.DOMove(new Vector3(Random.Range(-2f, 2f), Random.Range(-2.3f, 2.3f), -410), 0.1f, false);
+				coin.transform.position = new Vector3(0, 1.23f, -410);
+				coin.transform.DOMove(new Vector3(Random.Range(-2f, 2f), Random.Range(-2.3f, 2.3f), -410), 0.1f, false);
 			}
 
 			// Clearing isAddmoney first ensures LuckMoney starts only once.
@@ -182,7 +177,7 @@ public class ZhuanPanRotate : MonoBehaviour {
 
 		// Reward is the multiplier times Council; the balance is stored as a string and capped at
 		// 999999999999999999, just under long.MaxValue.
-		GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + n * GamePref.sInstance.Council).ToString();
+		GamePref.sInstance.ZuanShiMoney = (long.Parse(GamePref.sInstance.ZuanShiMoney) + multiplier * GamePref.sInstance.Council).ToString();
 		if (long.Parse(GamePref.sInstance.ZuanShiMoney) >= 999999999999999999) {
 			GamePref.sInstance.ZuanShiMoney = "999999999999999999";
 		}
@@ -225,10 +220,10 @@ public class ZhuanPanRotate : MonoBehaviour {
 			music.Play();
 			GamePref.sInstance.oldlucky = 0;
 			GamePref.sInstance.lucky = 0;
-			but.GetComponent<Button>().enabled = false;
+			but.enabled = false;
 			timing = 0;
 			// Integer overload gives a starting speed from 100 to 149.
-			minSpeed = Random.Range(100, 150);
+			speed = Random.Range(100, 150);
 			isPause = false;
 		}
 	}

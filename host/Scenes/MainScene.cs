@@ -24,19 +24,19 @@ public static partial class GameScenes
         PlayInformation pi = up.AddComponent<PlayInformation>();
         special sp = up.AddComponent<special>();
         Xbuff buff = HostTools.Make<Xbuff>("Canvas/FWeapon");
-        xb.kill = pi.kill = buff.kill = xm;
+        xb.xmain = pi.xmain = buff.xmain = xm;
         xb.pi = pi;
         xb.xb = buff;
         pi.sp = buff.sp = sp;
 
         // title, level strip, coins, stamina
-        xm.item = HostTools.Make("Canvas/_main/Title", typeof(Image));
-        xm.item_sprite = HostTools.Sprites("title", 2);
-        xm.customs = new Text[3];
+        xm.title = HostTools.Make("Canvas/_main/Title", typeof(Image));
+        xm.title_sprite = HostTools.Sprites("title", 2);
+        xm.levels = new Text[3];
         xm.icom = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            xm.customs[i] = HostTools.Text("Canvas/Level/L" + i);
+            xm.levels[i] = HostTools.Text("Canvas/Level/L" + i);
             xm.icom[i] = HostTools.Inactive(HostTools.Make("Canvas/Level/L" + i + "/Boss", typeof(Image)));
         }
         xm.myMoney_text = HostTools.Text("Canvas/Coin/Num");
@@ -72,7 +72,7 @@ public static partial class GameScenes
         xm.ZWeapon = xb.ZWeapon = HostTools.Make("Canvas/ZWeapon");
         xm.FWeapon = xb.FWeapon = buff.gameObject;
         xm.Money = xb.Money = HostTools.Make("Canvas/Money");
-        xm.contract = xb.install = HostTools.Make("Canvas/contract");
+        xm.contract = xb.settings = HostTools.Make("Canvas/contract");
         xm.Collect = xb.Collect = HostTools.Make("Canvas/Collect");
         xm.music = HostTools.Make("Canvas/contract/Music", typeof(Image));
         xm.vibrate = HostTools.Make("Canvas/contract/Vibrate", typeof(Image));

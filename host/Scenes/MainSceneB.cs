@@ -96,13 +96,13 @@ public static partial class GameScenes
         sellname sell = HostTools.Make<sellname>("Canvas/Collect/Sell/Card");
         HostTools.Make<Image>("Canvas/Collect/Sell/Card");
         xc.sellname = sell;
-        sell.mymonth = xc.gameObject;
+        sell.collect = xc.gameObject;
         sell.xm = xm;
         sell.I_S = HostTools.Sprites("card", 14);
         sell.HaveNum = HostTools.Text("Canvas/Collect/Sell/Num");
-        sell.HaveMoney = new[] { HostTools.Text("Canvas/Collect/Sell/Sell1/Price"), HostTools.Text("Canvas/Collect/Sell/Sell10/Price") };
+        sell.prices = new[] { HostTools.Text("Canvas/Collect/Sell/Sell1/Price"), HostTools.Text("Canvas/Collect/Sell/Sell10/Price") };
         HostTools.Button("Canvas/Collect/Sell/Sell1", sell.set卖卡片1);
-        HostTools.Button("Canvas/Collect/Sell/Sell10", sell.set买卡片10);
+        HostTools.Button("Canvas/Collect/Sell/Sell10", sell.set卖卡片10);
         HostTools.Button("Canvas/Collect/Sell/Back", xc.backPanle关闭卖面板);
 
         // debug buttons and the tuning panel (each row: step, current value, + and -)
@@ -117,11 +117,11 @@ public static partial class GameScenes
         UnityAction[] adds = { vip.movespeed加_移动速度, vip.rotationspeed加_旋转速度, vip.btl_加移动速度, vip.btl_lvl加速度等级, vip.btl_g加子弹速度固值,
             vip.btl_b加子弹速度变值, vip.money_lvl加金币价值等级, vip.money_g加金币价值固值, vip.money_b加金币价值变值, vip.daymoney_lvl加日常收益等级,
             vip.daymoney_g加日常收益固值, vip.daymoney_b加日常收益的变值, vip.playhp_lvl加玩家生命等级, vip.playhp_g加玩家生命固值, vip.playhp_b加玩家生命变值,
-            vip.btl_hurtlvl加子弹火力等级, vip.btl_hurtg加子弹火力固值, vip.btl_hurtg加子弹火力变值 };
+            vip.btl_hurtlvl加子弹火力等级, vip.btl_hurtg加子弹火力固值, vip.btl_hurtb加子弹火力变值 };
         UnityAction[] subs = { vip.movespeed减_移动速度, vip.rotationspeed减_旋转速度, vip.btl_减移动速度, vip.btl_lvl减速度等级, vip.btl_g减子弹速度固值,
             vip.btl_b减子弹速度变值, vip.money_lvl减金币价值等级, vip.money_g减金币价值固值, vip.money_b减金币价值变值, vip.daymoney_lvl减日常收益等级,
             vip.daymoney_g减日常收益固值, vip.daymoney_b减日常收益的变值, vip.playhp_lvl减玩家生命等级, vip.playhp_g减玩家生命固值, vip.playhp_b减玩家生命变值,
-            vip.btl_hurtlvl减子弹火力等级, vip.btl_hurtg减子弹火力固值, vip.btl_hurtg减子弹火力变值 };
+            vip.btl_hurtlvl减子弹火力等级, vip.btl_hurtg减子弹火力固值, vip.btl_hurtb减子弹火力变值 };
         for (int i = 0; i < rows.Length; i++)
         {
             string r = "Canvas/VIP/" + rows[i];
@@ -133,7 +133,7 @@ public static partial class GameScenes
         HostTools.Inactive(vip.gameObject);
 
         // small animations: the level strip's previous level, the power-up icons, the coin icon and its burst
-        HostTools.Make<hideZero>("Canvas/Level").UP = xm.customs[0].gameObject;
+        HostTools.Make<hideZero>("Canvas/Level").UP = xm.levels[0].gameObject;
         HostTools.Make<mainUIBuffRotation>("Canvas/FWeapon/Jipao/Icon/jipao");
         HostTools.Make<mainUIBuffRotation>("Canvas/FWeapon/Daodan/Icon/daodan");
         HostTools.Make<ZuanShiRotate>("Canvas/Text/ZuanShi");
