@@ -162,34 +162,26 @@ namespace DG.Tweening
             return Add(new Sequence());
         }
 
+        /// <summary>The running tweens whose target is target.</summary>
+        static List<Tween> Running(object target)
+        {
+            return tweens.FindAll(t => t.target == target && !t.killed && !t.inSequence);
+        }
+
         /// <summary>Pauses the running tweens whose target is target; returns how many.</summary>
         public static int Pause(object target)
         {
-            int n = 0;
-            foreach (Tween t in tweens)
-            {
-                if (t.target == target && !t.killed && !t.inSequence && !t.paused)
-                {
-                    t.paused = true;
-                    n++;
-                }
-            }
-            return n;
+            List<Tween> paused = Running(target).FindAll(t => !t.paused);
+            foreach (Tween t in paused) t.paused = true;
+            return paused.Count;
         }
 
         /// <summary>Kills the running tweens whose target is target; returns how many.</summary>
         public static int Kill(object target)
         {
-            int n = 0;
-            foreach (Tween t in tweens)
-            {
-                if (t.target == target && !t.killed && !t.inSequence)
-                {
-                    t.Stop();
-                    n++;
-                }
-            }
-            return n;
+            List<Tween> killed = Running(target);
+            foreach (Tween t in killed) t.Stop();
+            return killed.Count;
         }
 
         /// <summary>Registers a new tween; (re)creates the hidden updater, dropping the tweens of a world that is gone.</summary>
