@@ -71,10 +71,14 @@ public abstract class GameTest : IDisposable
     protected static int Count(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 
     /// <summary>A field of a script's object, private ones too.</summary>
-    protected static object F(object o, string field)
+    static FieldInfo Field(object o, string field)
     {
-        return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
+
+    protected static object F(object o, string field) { return Field(o, field).GetValue(o); }
+
+    protected static void SetF(object o, string field, object value) { Field(o, field).SetValue(o, value); }
 
     /// <summary>Runs the action as on a device whose locale is culture.</summary>
     protected static void InCulture(string culture, Action act)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using DD;
 using UnityEngine;
 using UnityEngine.UI;
@@ -28,11 +27,6 @@ public class RunTests : GameTest
     }
 
     static void Hold(bool held = true) { Input.SetMouseButton(0, held); }
-
-    static void SetF(object o, string field, object value)
-    {
-        o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(o, value);
-    }
 
     /// <summary>While the mouse is held, drags it sideways so the camera rig (and the craft) turns to the angle.</summary>
     static void TurnTo(float angle)
